@@ -1,0 +1,22 @@
+namespace PelteMex.Data.IntegrationDB
+{
+	/// <summary>
+	/// This is a collection class that represents all the records in the 'dbo.tbl_sequence_ids' table.
+	/// </summary>
+	public class tbl_sequence_idsCollection : tbl_sequence_idsCollection_Base
+	{
+		#region constructors
+		/// <summary>
+		/// No direct instantiation.  This constructor only accessible
+		/// by way of the Database object.  This forces the public
+		/// interface to be through the TableCollection object.
+		/// </summary>
+		/// <remarks>
+		/// This constructor is used by the Database object.
+		/// </remarks>
+		internal tbl_sequence_idsCollection(TfsIntegration db) : base(db)
+		{
+		}
+		#endregion
+	}
+}

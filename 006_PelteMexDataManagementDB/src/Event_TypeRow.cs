@@ -1,0 +1,20 @@
+using System;
+
+namespace PelteMex.Data.ManagementDB
+{
+
+	/// <summary>
+	/// Serializable so rows can be copied across boundaries. The base class carries no such
+	/// attribute.
+	/// </summary>
+	[Serializable]
+	public class Event_TypeRow : Event_TypeRow_Base
+	{
+		
+		public Event_TypeRow() {
+		}
+		
+		
+	}
+
+}

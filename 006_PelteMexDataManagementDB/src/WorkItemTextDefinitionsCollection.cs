@@ -1,0 +1,25 @@
+using System.Data.SqlClient;
+
+namespace PelteMex.Data.ManagementDB
+{
+  /// <summary>
+  /// Defines a data type that represents the WorkItemTextDefintions table.
+  /// </summary>
+  public class WorkItemTextDefinitionsCollection : WorkItemTextDefinitionsCollection_Base
+  {
+    #region Construction.
+
+    /// <summary>
+    /// Create a new instance.
+    /// </summary>
+    /// <param name="db">
+    /// The database to use to carry out data access.
+    /// </param>
+    internal WorkItemTextDefinitionsCollection(TFSDB db) : base(db)
+    {
+    }
+
+    #endregion
+
+  }
+}

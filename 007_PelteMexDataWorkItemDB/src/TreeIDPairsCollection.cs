@@ -1,0 +1,7 @@
+namespace PelteMex.Data.WorkItemDB
+{
+	public class TreeIDPairsCollection : TreeIDPairsCollection_Base
+	{
+		internal TreeIDPairsCollection(TfsWorkItemTracking db) : base(db) {}
+	}
+}
