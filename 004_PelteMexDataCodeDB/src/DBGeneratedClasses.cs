@@ -1298,18 +1298,6 @@ namespace PelteMex.Data.CodeDB {
     }
 
     /// <summary>
-    ///Represents the tbl_LabelEntry access layer. It enables data managmenet on tbl_LabelEntry.
-    ///<para> tbl_LabelEntry description: </para>
-    ///</summary>
-    public class tbl_LabelEntryCollection : tbl_LabelEntryCollection_Base {
-        
-        internal tbl_LabelEntryCollection(TfsVersionControl db) : 
-                base(db) {
-        }
-    }
-    
-
-    /// <summary>
     ///Represents a record of tbl_File table.
     ///<para> tbl_File description: </para>
     ///</summary>

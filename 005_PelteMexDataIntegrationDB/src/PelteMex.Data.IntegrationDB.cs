@@ -936,6 +936,7 @@ namespace PelteMex.Data.IntegrationDB
 	///
 	/// <summary>This class is a wrapper for the tbl_security_permission_cache table. It enables you to select, insert and delete rows from the table.</summary>
 	/// <remarks>If custom functionality is required, you can update this (and only this) class with any code that you find useful. The CodeSmith 'regenerate with changes' feature ensures that this class is not overwritten.</remarks>
+	[Serializable]
 	public class tbl_security_permission_cacheCollection : tbl_security_permission_cacheCollection_Base
 	{
 		internal tbl_security_permission_cacheCollection(TfsIntegration db) : base(db) {}

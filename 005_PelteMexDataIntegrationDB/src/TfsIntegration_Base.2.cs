@@ -12,26 +12,22 @@ namespace PelteMex.Data.IntegrationDB
 	/// </summary>
 	public abstract partial class TfsIntegration_Base
 	{
-		//===============================
-		// Constructor
-		//===============================
-		/// <summary>
-		/// Constructs a new TfsIntegration object.
-		/// </summary>
-		/// <param name="pooling">When (pooling==true) the connection is assumed to come from a pool that requires strict management.
-		/// Leaving a connection open will constipate the pool and may cause new connections to not be available.</param>
-		public TfsIntegration_Base(bool pooling)
-		{
-			// Only stored here; the comment above describes how a pooled connection must be
-			// handled.
-			_pooling = pooling;
-		}
-
 		//-----------------------------
 		/// Instance Variables
 		//-----------------------------
-		protected IDbConnection _connection;
+		/// <summary>
+		/// When true the connection is assumed to come from a pool that requires strict management.
+		/// Leaving a connection open will constipate the pool and may cause new connections to not be available.
+		/// </summary>
 		protected bool _pooling;
+
+		/// <summary>
+		/// The connection opened by InitConnection; the SqlCommands below run on it.
+		/// </summary>
+		protected IDbConnection GetConnection()
+		{
+			return Connection;
+		}
 		
 		
 		//===============================

@@ -3,7 +3,7 @@ using System.Data;
 
 
 namespace PelteMex.Data.IntegrationDB {
-  public abstract class TfsIntegration_Base : IDisposable {
+  public abstract partial class TfsIntegration_Base : IDisposable {
 
 		// -----------------------------------------------------------------------
     // Constructors

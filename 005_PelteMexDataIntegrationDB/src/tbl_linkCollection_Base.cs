@@ -19,6 +19,9 @@ namespace PelteMex.Data.IntegrationDB
 		public const string Link_nameColumnName = "link_name";
 		public const string Sink_registry_entry_typeColumnName = "sink_registry_entry_type";
 		public const string Sink_artifact_type_nameColumnName = "sink_artifact_type_name";
+		public const string Fk_registry_entry_idColumnName = "fk_registry_entry_id";
+		public const string Context1ColumnName = "context1";
+		public const string Context2ColumnName = "context2";
 		private TfsIntegration _db;
 		#endregion
 		#region Constructors

@@ -18,6 +18,9 @@ namespace PelteMex.Data.IntegrationDB
 		private string _link_name;
 		private string _sink_registry_entry_type;
 		private string _sink_artifact_type_name;
+		private int _fk_registry_entry_id;
+		private string _context1;
+		private string _context2;
 
 		public tbl_linkRow_Base()
 		{
@@ -73,6 +76,34 @@ namespace PelteMex.Data.IntegrationDB
 			set { _sink_artifact_type_name = value; }
 		}
 
+		/// <summary>
+		/// Gets or sets the value for column <c>fk_registry_entry_id</c>.
+		/// Many link rows can share one registry entry id.
+		/// </summary>
+		public int Fk_registry_entry_id
+		{
+			get { return _fk_registry_entry_id; }
+			set { _fk_registry_entry_id = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the value for column <c>context1</c>.
+		/// </summary>
+		public string Context1
+		{
+			get { return _context1; }
+			set { _context1 = value; }
+		}
+
+		/// <summary>
+		/// Gets or sets the value for column <c>context2</c>.
+		/// </summary>
+		public string Context2
+		{
+			get { return _context2; }
+			set { _context2 = value; }
+		}
+
 		public override string ToString()
 		{
 			// Starts the text with the runtime type name, so a subclass shows its own name. A null
@@ -84,6 +115,9 @@ namespace PelteMex.Data.IntegrationDB
 			sb.Append("  Link_name="); sb.Append(Link_name);
 			sb.Append("  Sink_registry_entry_type="); sb.Append(Sink_registry_entry_type);
 			sb.Append("  Sink_artifact_type_name="); sb.Append(Sink_artifact_type_name);
+			sb.Append("  Fk_registry_entry_id="); sb.Append(Fk_registry_entry_id);
+			sb.Append("  Context1="); sb.Append(Context1);
+			sb.Append("  Context2="); sb.Append(Context2);
 			return sb.ToString();
 		}
 	}// End tbl_linkRow_Base class
