@@ -10,7 +10,7 @@ using PelteMex.TFS.Management;
 
 using Microsoft.SharePoint;
 
-using Microsoft.TeamFoundation.Server;
+using Microsoft.TeamFoundation.Server; using ProjectInfo = Microsoft.TeamFoundation.Server.ProjectInfo;
 using Microsoft.TeamFoundation.Client;
 using Microsoft.TeamFoundation.VersionControl.Client;
 using Microsoft.TeamFoundation.WorkItemTracking.Client;

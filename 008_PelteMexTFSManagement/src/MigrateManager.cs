@@ -11,12 +11,12 @@ using System.Web.Services;
 using Microsoft.SharePoint;
 using Microsoft.TeamFoundation.Client;
 using Microsoft.TeamFoundation.VersionControl.Client;
-using Microsoft.TeamFoundation.WorkItemTracking.Client;
+using Microsoft.TeamFoundation.WorkItemTracking.Client; using WorkItem = Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem; using WorkItemCollection = Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItemCollection; using Project = Microsoft.TeamFoundation.WorkItemTracking.Client.Project;
 using PelteMex.Data.IntegrationDB;
 using PelteMex.Data.ManagementDB;
 using PelteMex.TFS.WebMethods;
 using PelteMex.Application.WorkFlow;
-using Microsoft.TeamFoundation.Server;
+using Microsoft.TeamFoundation.Server; using ProjectInfo = Microsoft.TeamFoundation.Server.ProjectInfo;
 using System.Xml;
 using Microsoft.SqlServer.Dts.Runtime;
 #endregion
@@ -46,7 +46,7 @@ namespace PelteMex.TFS.Management
         private string _remark;
         private string _sourceServer;
         #region ctor
-        public MigrateManager(string destServer, string SourceServer)
+        public MigrateManager(string destServer, string SourceServer, string Remark = null)
         {                        
             try
             {
@@ -59,7 +59,7 @@ namespace PelteMex.TFS.Management
                 _BKUP_HISTORY_FILE = sp.ReadSetting("BackupHistoryFile");
                 _TIMEOUT = Convert.ToInt32(sp.ReadSetting("TimeOut").ToString());
                 _sourceServer = SourceServer;
-
+                _remark = Remark;
 
             }
             catch (Exception Ex)
@@ -510,7 +510,7 @@ namespace PelteMex.TFS.Management
                     TFSProjectInfo info = sp.GetProject(ProjectName, SrcServer);
 
                     // Backup the project from source server
-                    _projectBackupInfo = sp.BackupRemoteProject(ProjectName, SrcServer, null, (Utility.TFSCredential)null);
+                    _projectBackupInfo = sp.BackupRemoteProject(ProjectName, SrcServer, null, null);
                     PelteMex.Application.WorkFlow.Utility.TFSICredential = PelteMex.Application.WorkFlow.Utility.DestTFSICredential;
 
                     if (_projectBackupInfo.TransactionId != 0 && _projectBackupInfo.ProjectInfo && _projectBackupInfo.WorkIteminfo && _projectBackupInfo.WSSInfo && _projectBackupInfo.SourceCodeInfo)
@@ -640,9 +640,9 @@ namespace PelteMex.TFS.Management
 
             try
             {
-                // CodeBase is a file URI; removing "file:\" after GetDirectoryName leaves the
-                // local folder of the assembly, where Classification.xml is expected.
-                string classificationFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace(@"file:\", ""), @"Classification.xml");                
+                // CodeBase is a file URI; its local path gives the folder of the assembly, where
+                // Classification.xml is expected.
+                string classificationFile = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), @"Classification.xml");                
 
                 // get common structure service
                 TeamFoundationServer tfs = TeamFoundationServerFactory.GetServer(Server);

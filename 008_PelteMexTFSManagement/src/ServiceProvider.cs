@@ -16,7 +16,7 @@ using PelteMex.Data.IntegrationDB;
 using PelteMex.Data.ManagementDB;
 using Microsoft.TeamFoundation.Client;
 using Microsoft.TeamFoundation.WorkItemTracking.Client;
-using Microsoft.TeamFoundation.Server;
+using Microsoft.TeamFoundation.Server; using ProjectInfo = Microsoft.TeamFoundation.Server.ProjectInfo;
 using Microsoft.TeamFoundation.VersionControl.Client;
 using Microsoft.SqlServer.Dts.Runtime;
 using Microsoft.SharePoint;
@@ -29,7 +29,7 @@ namespace PelteMex.TFS.Management
     public class ServiceProvider : MarshalByRefObject, IServiceProvider
     {
         // Private declarations
-        private string ConfigFile = Path.Combine(System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", ""), @"TFSDataManager.exe.config");
+        private string ConfigFile = Path.Combine(System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), @"TFSDataManager.exe.config");
         const string DFLT_CONN_STR = "Server={0};Database={1};Integrated Security=SSPI";
         const string DFLT_RMTCONN_STR = "Server={0};Database={1};uid={2};pwd={3}";
 
@@ -2536,7 +2536,7 @@ namespace PelteMex.TFS.Management
         /// <summary>
         /// Flush Cache
         /// </summary>
-        private void FlushCache()
+        internal void FlushCache()
         {
             PelteMex.TFS.Management.TFSWorkItemTrackingClientService.ClientService flushSer = new PelteMex.TFS.Management.TFSWorkItemTrackingClientService.ClientService();
             flushSer.UseDefaultCredentials = true;

@@ -1,6 +1,6 @@
 using System;
 using System.Xml;
-using Microsoft.TeamFoundation.Server;
+using Microsoft.TeamFoundation.Server; using ProjectInfo = Microsoft.TeamFoundation.Server.ProjectInfo;
 using PelteMex.Data.IntegrationDB;
 using PelteMex.TFS.Management.Data;
 

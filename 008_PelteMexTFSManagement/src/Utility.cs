@@ -15,7 +15,6 @@ using PelteMex.Data.WorkItemDB;
 using System.IO.Compression;
 using PelteMex.Data.ManagementDB;
 using System.Data.SqlClient;
-using PelteMex.TFS.Management.TFSManagementWebReference;
 using PelteMex.Data.IntegrationDB;
 namespace PelteMex.TFS.Management
 {

@@ -2,7 +2,7 @@ using System;
 using PelteMex.TFS.Management;
 using System.Data;
 using System.Net;
-using PelteMex.TFS.Management.Utility;
+using static PelteMex.TFS.Management.Utility;
 
 namespace TFSDataManager.Business
 {

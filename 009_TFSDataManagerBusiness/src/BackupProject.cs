@@ -2,7 +2,7 @@ using System;
 using PelteMex.TFS.Management;
 using System.Data;
 using Microsoft.TeamFoundation.Server;
-using PelteMex.TFS.Management.Utility;
+using static PelteMex.TFS.Management.Utility;
 
 namespace TFSDataManager.Business
 {

@@ -3,7 +3,7 @@ using PelteMex.TFS.Management;
 using System.Windows;
 using System.ServiceProcess;
 using System.ServiceModel;
-using PelteMex.Application.WorkFlow;
+using PelteMex.Application.WorkFlow; using Utility = PelteMex.Application.WorkFlow.Utility;
 namespace TFSDataManager.Business
 {
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using PelteMex.TFS.Management;
-using PelteMex.TFS.Management.Utility;
+using static PelteMex.TFS.Management.Utility;
 
 namespace TFSDataManager.Business
 {

@@ -13,13 +13,13 @@ namespace TFSDataManager.Business
     public class ConfigSettings
     {
         /// <summary>
-        /// CodeBase is a file URI; after GetDirectoryName it begins with "file:\", which is
-        /// stripped to leave a plain directory path.
+        /// CodeBase is a file URI; its local path gives the folder of the assembly, where the
+        /// config files are.
         /// </summary>
-        private static string ConfigFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", ""), "TFSDataManager.exe.config");
-        string appnpath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "") + "\\";
-        string ConfigFile1 = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", ""), "TFSDataManager.vshost.exe");
-        string AgentConfigFile = Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", ""), "PelteMex.Agent.exe.config");
+        private static string ConfigFile = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "TFSDataManager.exe.config");
+        string appnpath = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\";
+        string ConfigFile1 = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "TFSDataManager.vshost.exe");
+        string AgentConfigFile = Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath), "PelteMex.Agent.exe.config");
         public ConfigSettings()
         {            
             

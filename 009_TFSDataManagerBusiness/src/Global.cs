@@ -4,7 +4,7 @@ using System.Xml;
 using System.IO;
 using System.Reflection;
 using PelteMex.TFS.Management;
-using PelteMex.TFS.Management.Utility;
+using static PelteMex.TFS.Management.Utility;
 using System.Data.SqlClient;
 using Microsoft.Win32;
 using Microsoft.TeamFoundation.Client;
@@ -32,7 +32,7 @@ namespace TFSDataManager.Business
         String _msg;
         string _caption;
         // folder of the application
-        private string appnpath = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "") + "\\";
+        private string appnpath = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\";
 
         #endregion
 
@@ -61,7 +61,7 @@ namespace TFSDataManager.Business
         public static string RSUserPassword = null;
 
         // folder to save image name on disk        
-        public static string WRK_FLDR = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "") + "\\Image\\";
+        public static string WRK_FLDR = System.IO.Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + "\\Image\\";
         #endregion
 
         public System.Data.DataTable TFSInfo(Uri ServerURI, string TFSDataTier)

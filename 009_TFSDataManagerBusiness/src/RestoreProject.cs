@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using PelteMex.TFS.Management;
 using System.Data.SqlClient;
-using PelteMex.TFS.Management.Utility;
+using static PelteMex.TFS.Management.Utility;
 
 namespace TFSDataManager.Business
 {

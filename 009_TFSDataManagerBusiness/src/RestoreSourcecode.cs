@@ -1,6 +1,6 @@
 using System;
 using PelteMex.TFS.Management;
-using PelteMex.TFS.Management.Utility;
+using static PelteMex.TFS.Management.Utility;
 
 namespace TFSDataManager.Business
 {

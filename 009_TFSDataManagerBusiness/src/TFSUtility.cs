@@ -16,7 +16,7 @@ namespace TFSDataManager.Business
        /// <summary>
        /// Icons are loaded from an Image folder beside the assembly, not from embedded resources.
        /// </summary>
-       static string WRK_FLDR = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase).Replace("file:\\", "") + @"\Image\";
+       static string WRK_FLDR = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath) + @"\Image\";
         /// <summary>
         /// Function to change Server icon while the mouse over.
         /// </summary>
