@@ -1,0 +1,3 @@
+-- TfsActivityLogging: a database of the TFS 2008 data tier, as the SQL Server stand-in creates it.
+-- The tool only backs it up and restores it (master's BackupDatabase/RestoreDatabase, for each database
+-- that TfsIntegration's tbl_database or sys.databases names); it reads none of its tables, so none are declared.
