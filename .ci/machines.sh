@@ -1,22 +1,54 @@
 #!/bin/bash
-# Starts or stops the stand-ins of the emulated machines: machine TFSAPP (this one) with its
-# SQL Server stand-in on 127.0.0.1,1433. Its folders live in $STANDIN_ROOT/TFSAPP, and
-# /TFSAPP links to them, so that the share \\TFSAPP\Backup\ is the machine's BackupFolder.
+# Starts or stops the two emulated machines on this one:
+#   TFSAPP (this machine): SQL stand-in on 127.0.0.1,1433; the program and the tests run from bin/;
+#          its agent runs from $STANDIN_ROOT/TFSAPP/deploy and listens on port 8124.
+#   TFSB   (the second server): SQL stand-in on 127.0.0.1,1435; its agent runs from
+#          $STANDIN_ROOT/TFSB/deploy, with its own config, and listens on port 8123, the port of
+#          the shipped client endpoint, so that TFSAPP reaches it as net.tcp://TFSB:8123.
+# Each machine's folders live in $STANDIN_ROOT/<NAME>; /<NAME> links to them, so that the share
+# \\NAME\Backup\ is the machine's BackupFolder. Both names resolve to 127.0.0.1 through the
+# private hosts file $STANDIN_ROOT/hosts, which `machines.sh run NAME cmd...` mounts.
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 : "${STANDIN_ROOT:=$ROOT/run}"
+
+# machine NAME SQLPORT AGENTPORT PEERPORT
+machine() {
+  M=$STANDIN_ROOT/$1
+  mkdir -p "$M/sql" "$M/Backup" "$M/tfs" "$M/sharepoint" "$M/reports"
+  echo "127.0.0.1,$2" > "$M/datatier"
+  ln -sfn "$M" "/$1"
+  mono "$ROOT/bin/SqlServer.exe" 127.0.0.1 "$2" "$M/sql" > "$STANDIN_ROOT/sql-$1.log" 2>&1 &
+  echo $! > "$STANDIN_ROOT/sql-$1.pid"
+  rm -rf "$M/deploy"; cp -r "$ROOT/bin" "$M/deploy"
+  sed -i -e "s|/TFSAPP/|/$1/|g" -e "s|value=\"localhost\"|value=\"127.0.0.1,$2\"|" \
+      -e "s|localhost:8123/|localhost:$4/|" "$M/deploy/TFSDataManager.exe.config"
+  sed -i -e "s|/TFSAPP/|/$1/|g" -e "s|<endpoint contract=\(.*\)localhost:8123/|<endpoint contract=\1localhost:$3/|" \
+      -e "s|name=\"PelteMex.Agent.Provider\" address=\"net.tcp://localhost:8123/|name=\"PelteMex.Agent.Provider\" address=\"net.tcp://localhost:$4/|" \
+      "$M/deploy/PelteMex.Agent.exe.config"
+  for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$2) 2>/dev/null && break; sleep 0.2; done
+  rm -f "$STANDIN_ROOT/agent-$1.lock"
+  run "$1" mono-service -l:"$STANDIN_ROOT/agent-$1.lock" -d:"$M/deploy" PelteMex.Agent.exe
+  for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$3) 2>/dev/null && break; sleep 0.2; done
+}
+
+# run NAME cmd...: runs a command as machine NAME (its host name, the private hosts file).
+run() {
+  name=$1; shift
+  unshare --mount --uts sh -c 'mount --bind "$0" /etc/hosts && hostname "$1" && shift && exec "$@"' \
+    "$STANDIN_ROOT/hosts" "$name" "$@"
+}
+
 case "$1" in
 start)
-  M=$STANDIN_ROOT/TFSAPP
-  mkdir -p "$M/sql" "$M/Backup" "$M/tfs" "$M/sharepoint" "$M/reports"
-  echo "127.0.0.1,1433" > "$M/datatier"
-  ln -sfn "$M" /TFSAPP
-  if [ -f "$ROOT/bin/SqlServer.exe" ]; then
-    mono "$ROOT/bin/SqlServer.exe" 127.0.0.1 1433 "$M/sql" > "$STANDIN_ROOT/sql-TFSAPP.log" 2>&1 &
-    echo $! > "$STANDIN_ROOT/sql-TFSAPP.pid"
-    for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
-  fi
+  mkdir -p "$STANDIN_ROOT"
+  printf '127.0.0.1 localhost\n127.0.0.1 TFSAPP tfsapp\n127.0.0.1 TFSB tfsb\n' > "$STANDIN_ROOT/hosts"
+  machine TFSAPP 1433 8124 8123
+  machine TFSB 1435 8123 8124
+  ;;
+run)
+  shift; run "$@"
   ;;
 stop)
-  for p in "$STANDIN_ROOT"/*.pid; do [ -f "$p" ] && kill "$(cat "$p")" 2>/dev/null; rm -f "$p"; done
+  for p in "$STANDIN_ROOT"/agent-*.lock "$STANDIN_ROOT"/*.pid; do [ -f "$p" ] && kill "$(cat "$p")" 2>/dev/null; rm -f "$p"; done
   ;;
 esac

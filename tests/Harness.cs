@@ -15,6 +15,12 @@ namespace TFSDataManager.Tests
             get { return Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath); }
         }
 
+        /// <summary>The folder of the emulated machines' state (one subfolder per machine).</summary>
+        public static string StandInRoot
+        {
+            get { return Environment.GetEnvironmentVariable("STANDIN_ROOT"); }
+        }
+
         /// <summary>The SQL stand-in of this machine, as the ServerName setting names it.</summary>
         public static string DataTier
         {
