@@ -19,7 +19,7 @@ machine() {
   ln -sfn "$M" "/$1"
   mono "$ROOT/bin/SqlServer.exe" 127.0.0.1 "$2" "$M/sql" > "$STANDIN_ROOT/sql-$1.log" 2>&1 &
   echo $! > "$STANDIN_ROOT/sql-$1.pid"
-  rm -rf "$M/deploy"; cp -r "$ROOT/bin" "$M/deploy"
+  rm -rf "$M/deploy"; cp -r "$ROOT/bin" "$M/deploy"; tools "$M/deploy"
   sed -i -e "s|/TFSAPP/|/$1/|g" -e "s|value=\"localhost\"|value=\"127.0.0.1,$2\"|" \
       -e "s|localhost:8123/|localhost:$4/|" "$M/deploy/TFSDataManager.exe.config"
   sed -i -e "s|/TFSAPP/|/$1/|g" -e "s|<endpoint contract=\(.*\)localhost:8123/|<endpoint contract=\1localhost:$3/|" \
@@ -29,6 +29,13 @@ machine() {
   rm -f "$STANDIN_ROOT/agent-$1.lock"
   run "$1" mono-service -l:"$STANDIN_ROOT/agent-$1.lock" -d:"$M/deploy" PelteMex.Agent.exe
   for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$3) 2>/dev/null && break; sleep 0.2; done
+}
+
+# tools DIR: installs the tool stand-ins of stubs/tools/tools.list into DIR under the names the code launches.
+tools() {
+  grep -v '^#' "$ROOT/stubs/tools/tools.list" | while IFS='|' read -r file path; do
+    [ -n "$file" ] && [ -f "$ROOT/bin/$file" ] && cp "$ROOT/bin/$file" "$1/$path" && chmod +x "$1/$path"
+  done
 }
 
 # run NAME cmd...: runs a command as machine NAME (its host name, the private hosts file).
@@ -41,6 +48,7 @@ run() {
 case "$1" in
 start)
   mkdir -p "$STANDIN_ROOT"
+  tools "$ROOT/bin"
   printf '127.0.0.1 localhost\n127.0.0.1 TFSAPP tfsapp\n127.0.0.1 TFSB tfsb\n' > "$STANDIN_ROOT/hosts"
   machine TFSAPP 1433 8124 8123
   machine TFSB 1435 8123 8124
