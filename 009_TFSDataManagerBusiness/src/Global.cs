@@ -228,9 +228,8 @@ namespace TFSDataManager.Business
 
                     for (int i = 0; i < nodelist.Count; i++)
                     {
-                        // The stored name is upper-cased, but _ServerName is not, so only an
-                        // upper-case argument matches.
-                        if (nodelist[i].FirstChild.InnerText.ToUpper() == _ServerName)
+                        // The stored name is upper-cased, and so is the name to remove.
+                        if (nodelist[i].FirstChild.InnerText.ToUpper() == _ServerName.ToUpper())
                         {
                             // Removing from the live node list shifts later items down, so the
                             // entry right after a removed one is skipped.
