@@ -5,13 +5,15 @@
 #   TFSB   (the second server): SQL stand-in on 127.0.0.1,1435; its agent runs from
 #          $STANDIN_ROOT/TFSB/deploy, with its own config, and listens on port 8123, the port of
 #          the shipped client endpoint, so that TFSAPP reaches it as net.tcp://TFSB:8123.
+# Each machine's report server (the Reporting Services stand-in over $STANDIN_ROOT/<NAME>/reports)
+# listens on http://127.0.0.1:8081/ReportServer/ (TFSAPP) or :8082 (TFSB).
 # Each machine's folders live in $STANDIN_ROOT/<NAME>; /<NAME> links to them, so that the share
 # \\NAME\Backup\ is the machine's BackupFolder. Both names resolve to 127.0.0.1 through the
 # private hosts file $STANDIN_ROOT/hosts, which `machines.sh run NAME cmd...` mounts.
 ROOT=$(cd "$(dirname "$0")/.." && pwd)
 : "${STANDIN_ROOT:=$ROOT/run}"
 
-# machine NAME SQLPORT AGENTPORT PEERPORT
+# machine NAME SQLPORT AGENTPORT PEERPORT REPORTPORT
 machine() {
   M=$STANDIN_ROOT/$1
   mkdir -p "$M/sql" "$M/Backup" "$M/tfs" "$M/sharepoint" "$M/reports"
@@ -19,6 +21,8 @@ machine() {
   ln -sfn "$M" "/$1"
   mono "$ROOT/bin/SqlServer.exe" 127.0.0.1 "$2" "$M/sql" > "$STANDIN_ROOT/sql-$1.log" 2>&1 &
   echo $! > "$STANDIN_ROOT/sql-$1.pid"
+  mono "$ROOT/bin/ReportServer.exe" "http://127.0.0.1:$5/ReportServer/" "$M/reports" > "$STANDIN_ROOT/reports-$1.log" 2>&1 &
+  echo $! > "$STANDIN_ROOT/reports-$1.pid"
   rm -rf "$M/deploy"; cp -r "$ROOT/bin" "$M/deploy"; tools "$M/deploy"
   sed -i -e "s|/TFSAPP/|/$1/|g" -e "s|value=\"localhost\"|value=\"127.0.0.1,$2\"|" \
       -e "s|localhost:8123/|localhost:$4/|" "$M/deploy/TFSDataManager.exe.config"
@@ -31,10 +35,13 @@ machine() {
   for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$3) 2>/dev/null && break; sleep 0.2; done
 }
 
-# tools DIR: installs the tool stand-ins of stubs/tools/tools.list into DIR under the names the code launches.
+# tools DIR: installs the tool stand-ins of stubs/tools/tools.list into DIR under the names the code launches
+# (the literal file name with backslashes, and the same path with slashes under DIR).
 tools() {
   grep -v '^#' "$ROOT/stubs/tools/tools.list" | while IFS='|' read -r file path; do
-    [ -n "$file" ] && [ -f "$ROOT/bin/$file" ] && cp "$ROOT/bin/$file" "$1/$path" && chmod +x "$1/$path"
+    [ -n "$file" ] && [ -f "$ROOT/bin/$file" ] && cp "$ROOT/bin/$file" "$1/$path" && chmod +x "$1/$path" &&
+      # Mono's Process.Start checks that literal file, then starts <cwd>/C:/Program Files/...
+      mkdir -p "$1/$(dirname "${path//\\//}")" && cp "$1/$path" "$1/${path//\\//}"
   done
 }
 
@@ -50,8 +57,8 @@ start)
   mkdir -p "$STANDIN_ROOT"
   tools "$ROOT/bin"
   printf '127.0.0.1 localhost\n127.0.0.1 TFSAPP tfsapp\n127.0.0.1 TFSB tfsb\n' > "$STANDIN_ROOT/hosts"
-  machine TFSAPP 1433 8124 8123
-  machine TFSB 1435 8123 8124
+  machine TFSAPP 1433 8124 8123 8081
+  machine TFSB 1435 8123 8124 8082
   ;;
 run)
   shift; run "$@"

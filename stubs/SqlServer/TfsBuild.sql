@@ -122,7 +122,7 @@ CREATE TABLE [dbo].[tbl_BuildDefinition] (
     [Enabled] bit NOT NULL,
     [Description] nvarchar(max) NOT NULL,
     [LastSystemQueueId] int NOT NULL,
-    [LastSystemBuildStartTime] datetime NOT NULL,
+    [LastSystemBuildStartTime] datetime NULL,
     CONSTRAINT [PK_tbl_BuildDefinition] PRIMARY KEY ([GroupId], [DefinitionName])
 )
 GO
