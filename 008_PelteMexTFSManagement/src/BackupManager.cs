@@ -533,7 +533,7 @@ namespace PelteMex.TFS.Management
 			}
 			
 			// The global list is exported once per project, after all the type definitions.
-			PelteMex.TFS.Management.Utility.GlobalListTemplateExport("glexport", string.Format("/t {0} /f {1}",TfsServer, Utility.GetBackupDirectory(transactionId, BKUP_DIR, PelteMex.TFS.Management.Utility.FolderType.WorkItemTypes) + @"\GlobalList.xml"));
+			PelteMex.TFS.Management.Utility.GlobalListTemplateExport("glexport", string.Format("/t {0} /f \"{1}\"",TfsServer, Utility.GetBackupDirectory(transactionId, BKUP_DIR, PelteMex.TFS.Management.Utility.FolderType.WorkItemTypes) + @"\GlobalList.xml"));
 		}
 
 		/// <summary>

@@ -133,7 +133,8 @@ namespace PelteMex.TFS.Management
                 // so ".BAK" files are skipped.
                 if (file.EndsWith(".bak"))
                 {
-                    temp.Rows.Add(file);
+                    // Kept with Windows separators: the database name below is cut after the last "\".
+                    temp.Rows.Add(file.Replace(Path.DirectorySeparatorChar, '\\'));
                 }
             }
             conn = new SqlConnection(Utility.GetConnectionString(TFS_DATATIER_NAME, "master"));
@@ -690,7 +691,7 @@ namespace PelteMex.TFS.Management
             DataSet dstProjInfo = new DataSet();
             // BackupLocation must end with a path separator, because the subfolder is appended
             // without one.
-            dstProjInfo.ReadXml(BackupLocation + @"Project Info\project_" + ProjectName + ".xml", XmlReadMode.ReadSchema);
+            dstProjInfo.ReadXml(new StringReader(File.ReadAllText(BackupLocation + @"Project Info\project_" + ProjectName + ".xml")), XmlReadMode.ReadSchema);
             DataTable dtProjInfo = dstProjInfo.Tables["tbl_project_properties"];
             SqlConnection conn = new SqlConnection();
             conn.ConnectionString = string.Format(DFLT_CONN_STR, TFSDataTierName, "TfsIntegration");
@@ -714,7 +715,7 @@ namespace PelteMex.TFS.Management
             try
             {
                 DataSet dstStoredQueries = new DataSet();
-                dstStoredQueries.ReadXml(BackupLocation + @"WorkItems\StoredQueries.xml", XmlReadMode.ReadSchema);
+                dstStoredQueries.ReadXml(new StringReader(File.ReadAllText(BackupLocation + @"WorkItems\StoredQueries.xml")), XmlReadMode.ReadSchema);
                 TeamFoundationServer tfs = TeamFoundationServerFactory.GetServer(System.Environment.MachineName);
                 WorkItemStore wiStore = (WorkItemStore)tfs.GetService(typeof(WorkItemStore));
                 Project project = wiStore.Projects[Project];
@@ -953,9 +954,6 @@ namespace PelteMex.TFS.Management
                     DeleteBackupSet(TransactionId);
                     DeleteBackupSetDirectory(TransactionId, TFS_DATATIER_NAME);
                 }
-                // This overwrites the outcome of Migrate_WorkItems, so the method returns true
-                // whenever no exception is thrown.
-                result = true;
             }
             catch (Exception Ex)
             {

@@ -124,7 +124,7 @@ namespace PelteMex.TFS.Management
         /// </summary>
         public bool RestoreProject(string sourceLocation, string ProjectName, string ProjectSite, int TransactionId, bool IsCrossDomain)
         {
-            string location = IsCrossDomain ? _BKUP_DIR + "\\Remote\\" + TransactionId : sourceLocation.TrimEnd('\\');
+            string location = IsCrossDomain ? _BKUP_DIR + "\\Remote\\" + TransactionId : Path.GetFullPath(sourceLocation).TrimEnd('\\');
             return RestoreProjectSet(location, ProjectName, ProjectSite, null);
         }
 
@@ -247,18 +247,19 @@ namespace PelteMex.TFS.Management
                 }
 
                 DataSet backup = new DataSet();
-                backup.ReadXml(folder + "\\" + FileName, XmlReadMode.ReadSchema);
+                backup.ReadXml(new StringReader(File.ReadAllText(folder + "\\" + FileName)), XmlReadMode.ReadSchema);
                 DataTable info = backup.Tables["WIInfo"];
 
                 WorkItemStore store = (WorkItemStore)tfs.GetService(typeof(WorkItemStore));
                 Project project = store.Projects[ProjectName];
                 WorkItem workItem = new WorkItem(project.WorkItemTypes[info.Rows[0]["Work Item Type"].ToString()]);
 
+                // The area and iteration ids are the source server's nodes: the item stays in the project's root.
                 foreach (DataColumn col in info.Columns)
                 {
                     try
                     {
-                        if (col.ColumnName != "ID" && workItem.Fields[col.ColumnName].IsEditable)
+                        if (col.ColumnName != "ID" && col.ColumnName != "Area ID" && col.ColumnName != "Iteration ID" && workItem.Fields[col.ColumnName].IsEditable)
                             workItem.Fields[col.ColumnName].Value = info.Rows[0][col].ToString();
                     }
                     catch (Exception) { }
@@ -332,12 +333,14 @@ namespace PelteMex.TFS.Management
         }
 
         /// <summary>
-        /// Checks the backed-up solutions in to DestProjectName on TargetServer, from working
-        /// folders under this machine's BackupFolder\TransactionId\Workspace.
+        /// Checks the backed-up solutions (BackupLocation is a backup set or its SourceCode folder)
+        /// in to DestProjectName on TargetServer, from working folders under this machine's
+        /// BackupFolder\TransactionId\Workspace.
         /// </summary>
         public bool MigrateSourceCode(string TargetServer, string SrcProjectName, string DestProjectName, string BackupLocation, int TransactionId, string Remark, string SolutionName)
         {
-            return CheckinSolutions(TargetServer, DestProjectName, BackupLocation, SolutionName, _BKUP_DIR + "\\" + TransactionId + "\\Workspace", DestProjectName + "_" + TransactionId);
+            string folder = BackupLocation.TrimEnd('\\');
+            return CheckinSolutions(TargetServer, DestProjectName, folder.EndsWith("SourceCode") ? folder : folder + "\\SourceCode", SolutionName, _BKUP_DIR + "\\" + TransactionId + "\\Workspace", DestProjectName + "_" + TransactionId);
         }
 
         /// <summary>
@@ -352,7 +355,7 @@ namespace PelteMex.TFS.Management
             {
                 BackupLocation = BackupLocation.TrimEnd('\\');
                 XmlDocument sourceInfo = new XmlDocument();
-                sourceInfo.Load(BackupLocation + "\\SourceCodeInfo.xml");
+                sourceInfo.LoadXml(File.ReadAllText(BackupLocation + "\\SourceCodeInfo.xml"));
 
                 foreach (XmlNode solution in sourceInfo.DocumentElement.ChildNodes)
                 {
@@ -424,8 +427,9 @@ namespace PelteMex.TFS.Management
         {
             try
             {
+                BackupDir = BackupDir.TrimEnd('\\').Replace('\\', Path.DirectorySeparatorChar);
                 if (Directory.Exists(BackupDir))
-                    new PelteMex.Application.WorkFlow.Build(TargetServer, ProjectName, ProjectUri, BackupDir.TrimEnd('\\'), false).RemoteRestore(TFSDataTierName);
+                    new PelteMex.Application.WorkFlow.Build(TargetServer, ProjectName, ProjectUri, BackupDir, false).RemoteRestore(TFSDataTierName);
                 return true;
             }
             catch (Exception Ex)

@@ -1625,7 +1625,7 @@ namespace PelteMex.TFS.Management
             
             try
             {
-                backupdirectoryPath = BackupLocation + "WSSSite";
+                backupdirectoryPath = BackupLocation + "WssSite";
                 var wssmgr = new WssSupport(TargetServer);
                 wssmgr.RestoreSite(WSSSiteUri, backupdirectoryPath, true);
 
