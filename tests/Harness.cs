@@ -21,6 +21,12 @@ namespace TFSDataManager.Tests
             get { return Environment.GetEnvironmentVariable("STANDIN_ROOT"); }
         }
 
+        /// <summary>The SQL instance of an emulated machine (its datatier file), e.g. "127.0.0.1,1435".</summary>
+        public static string DataTierOf(string machine)
+        {
+            return File.ReadAllText(Path.Combine(Path.Combine(StandInRoot, machine.ToUpperInvariant()), "datatier")).Trim();
+        }
+
         /// <summary>The SQL stand-in of this machine, as the ServerName setting names it.</summary>
         public static string DataTier
         {
