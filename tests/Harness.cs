@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.IO;
 using System.Reflection;
 
@@ -31,6 +32,20 @@ namespace TFSDataManager.Tests
         public static string DataTier
         {
             get { return Environment.GetEnvironmentVariable("TFS_DATATIER") ?? "localhost"; }
+        }
+
+        /// <summary>Runs SQL on a database of the machine's data tier; values are @p0, @p1...; returns the first value.</summary>
+        public static object Sql(string machine, string database, string sql, params object[] values)
+        {
+            using (SqlConnection connection = new SqlConnection("Server=" + DataTierOf(machine) + ";Database=" + database + ";Integrated Security=SSPI"))
+            using (SqlCommand command = new SqlCommand(sql, connection))
+            {
+                for (int i = 0; i < values.Length; i++)
+                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+                connection.Open();
+                object result = command.ExecuteScalar();
+                return result == DBNull.Value ? null : result is decimal || result is long ? Convert.ToInt32(result) : result;
+            }
         }
     }
 }

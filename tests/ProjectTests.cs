@@ -18,16 +18,6 @@ namespace TFSDataManager.Tests
     /// </summary>
     public class ProjectTests
     {
-        private static object Sql(string machine, string db, string sql, params object[] values)
-        {
-            using (SqlConnection c = new SqlConnection(string.Format("Server={0};Database={1};Integrated Security=SSPI", Harness.DataTierOf(machine), db)))
-            {
-                c.Open();
-                SqlCommand cmd = new SqlCommand(sql, c);
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         /// <summary>The folder of a backup set of this machine.</summary>
         private static string SetFolder(int id)
@@ -98,14 +88,14 @@ namespace TFSDataManager.Tests
             string title = bug.Title;
             bug.Fields["Title"].Value = "Changed after the backup";
             bug.Save();
-            Sql(machine, "TfsIntegration", "UPDATE tbl_project_properties SET value = 'Changed' WHERE project_id = @p0", p.Id);
+            Harness.Sql(machine, "TfsIntegration", "UPDATE tbl_project_properties SET value = 'Changed' WHERE project_id = @p0", p.Id);
 
             Assert.True(restore.RestoreTeamProject(p.Name, details[2], machine, id, "restore " + p.Name));
 
             Assert.Equal(title, Store(p).GetWorkItem(p.WorkItemIds[0]).Title);
             Assert.Equal("MSF for Agile Software Development - v4.2",
-                Sql(machine, "TfsIntegration", "SELECT value FROM tbl_project_properties WHERE project_id = @p0", p.Id));
-            Assert.Equal(TestProjects.BuildDefinition, Sql(machine, "TfsBuild", "SELECT d.DefinitionName FROM tbl_BuildDefinition d, tbl_BuildGroup g " +
+                Harness.Sql(machine, "TfsIntegration", "SELECT value FROM tbl_project_properties WHERE project_id = @p0", p.Id));
+            Assert.Equal(TestProjects.BuildDefinition, Harness.Sql(machine, "TfsBuild", "SELECT d.DefinitionName FROM tbl_BuildDefinition d, tbl_BuildGroup g " +
                 "WHERE d.GroupId = g.GroupId AND g.TeamProject = @p0", p.Uri));
         }
 
@@ -118,7 +108,7 @@ namespace TFSDataManager.Tests
 
             Assert.Null(new BackupProject().GetProjectInfo(p.Name, "TFSAPP"));
             Assert.Throws<ArgumentException>(() => Store(p).GetWorkItem(p.WorkItemIds[0]));
-            Assert.Equal(0L, Convert.ToInt64(Sql("TFSAPP", "TfsVersionControl", "SELECT COUNT(*) FROM tbl_Version WHERE FullPath LIKE @p0", "$\\" + p.Name + "\\%")));
+            Assert.Equal(0L, Convert.ToInt64(Harness.Sql("TFSAPP", "TfsVersionControl", "SELECT COUNT(*) FROM tbl_Version WHERE FullPath LIKE @p0", "$\\" + p.Name + "\\%")));
             Assert.False(Directory.Exists(Path.Combine(Harness.StandInRoot, "TFSAPP", "sharepoint", "Sites", p.Name)));
             Assert.False(Directory.Exists(Path.Combine(Harness.StandInRoot, "TFSAPP", "reports", p.Name)));
         }

@@ -20,23 +20,13 @@ namespace TFSDataManager.Tests
             return Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
-        private static object Sql(string machine, string db, string sql, params object[] values)
-        {
-            using (SqlConnection c = new SqlConnection(string.Format("Server={0};Database={1};Integrated Security=SSPI", Harness.DataTierOf(machine), db)))
-            {
-                c.Open();
-                SqlCommand cmd = new SqlCommand(sql, c);
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         /// <summary>A report server database of the test's own, ReportServer_&lt;u&gt;, holding one report.</summary>
         private static string NewReportServerDatabase(string machine, string u)
         {
             File.WriteAllBytes(Path.Combine(Harness.StandInRoot, machine, "sql", "ReportServer_" + u + ".db"), new byte[0]);
-            Sql(machine, "ReportServer_" + u, "CREATE TABLE Catalog (Path nvarchar(425), Name nvarchar(425))");
-            Sql(machine, "ReportServer_" + u, "INSERT INTO Catalog (Path, Name) VALUES (@p0, @p1)", "/Reports/Report" + u, "Report" + u);
+            Harness.Sql(machine, "ReportServer_" + u, "CREATE TABLE Catalog (Path nvarchar(425), Name nvarchar(425))");
+            Harness.Sql(machine, "ReportServer_" + u, "INSERT INTO Catalog (Path, Name) VALUES (@p0, @p1)", "/Reports/Report" + u, "Report" + u);
             return "ReportServer_" + u;
         }
 
@@ -46,8 +36,8 @@ namespace TFSDataManager.Tests
         /// </summary>
         private static DataTable PickDatabases(string machine, params string[] names)
         {
-            Sql(machine, "ReportServer", "DELETE FROM Keys WHERE MachineName = @p0", machine);
-            Sql(machine, "ReportServer", "INSERT INTO Keys (MachineName, InstallationID, Client, SymmetricKey) VALUES (@p0, @p1, 1, @p2)",
+            Harness.Sql(machine, "ReportServer", "DELETE FROM Keys WHERE MachineName = @p0", machine);
+            Harness.Sql(machine, "ReportServer", "INSERT INTO Keys (MachineName, InstallationID, Client, SymmetricKey) VALUES (@p0, @p1, 1, @p2)",
                 machine, Guid.NewGuid(), Guid.NewGuid().ToByteArray());
 
             DataTable info = new Global().TFSInfo(new Uri("http://" + machine + ":8080"), null);
@@ -96,12 +86,12 @@ namespace TFSDataManager.Tests
             string db = NewReportServerDatabase("TFSAPP", u);
             Assert.True(new BackupServer().BackupTfsServer("TFSAPP", PickDatabases("TFSAPP", db), "remark " + u, "set" + u));
             int id = SetId("TFSAPP", "set" + u);
-            Sql("TFSAPP", db, "UPDATE Catalog SET Name = 'changed'");
+            Harness.Sql("TFSAPP", db, "UPDATE Catalog SET Name = 'changed'");
 
             string set = Path.Combine(Harness.StandInRoot, "TFSAPP", "Backup", id.ToString());
             Assert.True(new RestoreServer().RestoreTFSServer("TFSAPP", set, "restore " + u, id));
 
-            Assert.Equal("Report" + u, Sql("TFSAPP", db, "SELECT Name FROM Catalog"));
+            Assert.Equal("Report" + u, Harness.Sql("TFSAPP", db, "SELECT Name FROM Catalog"));
         }
 
         [Fact]

@@ -102,9 +102,9 @@ namespace TFSDataManager.Tests
                 CreateSite(p);
                 PublishReport(p);
                 // The workspace is the server's own: the tool copies and checks in the solutions on the server machine.
-                Sql(machine, "TfsVersionControl", "UPDATE tbl_Workspace SET Computer = @p0 WHERE WorkspaceName = @p1", machine, name);
+                Harness.Sql(machine, "TfsVersionControl", "UPDATE tbl_Workspace SET Computer = @p0 WHERE WorkspaceName = @p1", machine, name);
                 // The wizard's last step.
-                Sql(machine, "TfsIntegration", "UPDATE tbl_projects SET state = 'WellFormed' WHERE project_id = @p0", p.Id);
+                Harness.Sql(machine, "TfsIntegration", "UPDATE tbl_projects SET state = 'WellFormed' WHERE project_id = @p0", p.Id);
                 _made[machine + "/" + name.ToUpperInvariant()] = p;
                 return p;
             }
@@ -130,8 +130,8 @@ namespace TFSDataManager.Tests
                     { "4", "BaseSiteUnc", @"\\" + machine + @"\Sites" },
                     { "5", "ReportsService", reports } };
                 for (int i = 0; i < services.GetLength(0); i++)
-                    if ((int)Sql(machine, "TfsIntegration", "UPDATE tbl_service_interface SET url = @p1 WHERE name = @p0; SELECT @@ROWCOUNT", services[i, 1], services[i, 2]) == 0)
-                        Sql(machine, "TfsIntegration", "INSERT INTO tbl_service_interface (fk_registry_entry_id, name, url) VALUES (@p0, @p1, @p2)",
+                    if ((int)Harness.Sql(machine, "TfsIntegration", "UPDATE tbl_service_interface SET url = @p1 WHERE name = @p0; SELECT @@ROWCOUNT", services[i, 1], services[i, 2]) == 0)
+                        Harness.Sql(machine, "TfsIntegration", "INSERT INTO tbl_service_interface (fk_registry_entry_id, name, url) VALUES (@p0, @p1, @p2)",
                             int.Parse(services[i, 0]), services[i, 1], services[i, 2]);
 
                 string rsds = Path.Combine(Path.Combine(Path.Combine(Harness.StandInRoot, machine), "reports"), DataSource + ".rsds");
@@ -141,7 +141,7 @@ namespace TFSDataManager.Tests
   <Extension>SQL</Extension><ConnectString>Data Source=" + machine + @";Initial Catalog=TfsWarehouse</ConnectString>
   <CredentialRetrieval>Integrated</CredentialRetrieval><Enabled>true</Enabled>
 </DataSourceDefinition>");
-                if (Sql(machine, "ReportServer", "SELECT ItemID FROM Catalog WHERE Path = @p0", "/" + DataSource) == null)
+                if (Harness.Sql(machine, "ReportServer", "SELECT ItemID FROM Catalog WHERE Path = @p0", "/" + DataSource) == null)
                     AddCatalogItem(machine, "/" + DataSource, 5, null, File.ReadAllBytes(rsds));
                 _registered.Add(machine);
                 return reports;
@@ -156,11 +156,11 @@ namespace TFSDataManager.Tests
             classification.Load(Path.Combine(Harness.BinFolder, "Classification.xml"));
             p.Uri = css.CreateProject(p.Name, classification.DocumentElement).Uri;
             p.Id = new Guid(p.Uri.Substring(p.Uri.LastIndexOf('/') + 1));
-            Sql(p.Machine, "TfsIntegration", "INSERT INTO tbl_project_properties (project_id, name, value) VALUES (@p0, @p1, @p2)",
+            Harness.Sql(p.Machine, "TfsIntegration", "INSERT INTO tbl_project_properties (project_id, name, value) VALUES (@p0, @p1, @p2)",
                 p.Id, "Process Template", "MSF for Agile Software Development - v4.2");
 
             // The project's security scope; its Project Administrators group holds the rights.
-            object pid = Sql(p.Machine, "TfsIntegration", "INSERT INTO tbl_security_projects (uri, uri_hash) VALUES (@p0, @p1); SELECT @@IDENTITY", p.Uri, p.Uri.GetHashCode());
+            object pid = Harness.Sql(p.Machine, "TfsIntegration", "INSERT INTO tbl_security_projects (uri, uri_hash) VALUES (@p0, @p1); SELECT @@IDENTITY", p.Uri, p.Uri.GetHashCode());
             string admins = "S-1-9-1551374245-" + (uint)p.Id.GetHashCode() + "-1";
             Secure(p.Machine, pid, "$PROJECT:" + p.Uri + ":", "PROJECT", admins, "GENERIC_READ", "GENERIC_WRITE", "DELETE");
             foreach (NodeInfo node in css.ListStructures(p.Uri))
@@ -169,10 +169,10 @@ namespace TFSDataManager.Tests
 
         private static void Secure(string machine, object pid, string objectId, string classId, string sid, params string[] actions)
         {
-            object oid = Sql(machine, "TfsIntegration", "INSERT INTO tbl_security_objects (object_id, oid_hash, class_id, pid) VALUES (@p0, @p1, @p2, @p3); SELECT @@IDENTITY",
+            object oid = Harness.Sql(machine, "TfsIntegration", "INSERT INTO tbl_security_objects (object_id, oid_hash, class_id, pid) VALUES (@p0, @p1, @p2, @p3); SELECT @@IDENTITY",
                 objectId, objectId.GetHashCode(), classId, pid);
             for (int i = 0; i < actions.Length; i++)
-                Sql(machine, "TfsIntegration", "INSERT INTO tbl_security_acls (oid, action_id, sid, deny, sequence_id, deleted) VALUES (@p0, @p1, @p2, 0, @p3, 0)",
+                Harness.Sql(machine, "TfsIntegration", "INSERT INTO tbl_security_acls (oid, action_id, sid, deny, sequence_id, deleted) VALUES (@p0, @p1, @p2, 0, @p3, 0)",
                     oid, actions[i], sid, i);
         }
 
@@ -183,10 +183,10 @@ namespace TFSDataManager.Tests
             Project project = store.Projects[p.Name];
             foreach (string type in WorkItemTypes)
             {
-                object name = Sql(p.Machine, "TfsWorkItemTracking", "SELECT ConstID FROM Constants WHERE String = @p0", type)
-                    ?? Sql(p.Machine, "TfsWorkItemTracking", "INSERT INTO Constants (DomainPart, fInTrustedDomain, NamePart, DisplayPart, String, ChangerID, AddedDate, RemovedDate, PhysicalCachestamp) " +
+                object name = Harness.Sql(p.Machine, "TfsWorkItemTracking", "SELECT ConstID FROM Constants WHERE String = @p0", type)
+                    ?? Harness.Sql(p.Machine, "TfsWorkItemTracking", "INSERT INTO Constants (DomainPart, fInTrustedDomain, NamePart, DisplayPart, String, ChangerID, AddedDate, RemovedDate, PhysicalCachestamp) " +
                         "VALUES ('', 0, @p0, @p0, @p0, 0, @p1, @p2, @p3); SELECT @@IDENTITY", type, DateTime.Now, new DateTime(9999, 1, 1), new byte[8]);
-                Sql(p.Machine, "TfsWorkItemTracking", "INSERT INTO WorkItemTypes (NameConstantID, ProjectID, DescriptionID, fDeleted) VALUES (@p0, @p1, 0, 0)", name, project.Id);
+                Harness.Sql(p.Machine, "TfsWorkItemTracking", "INSERT INTO WorkItemTypes (NameConstantID, ProjectID, DescriptionID, fDeleted) VALUES (@p0, @p1, 0, 0)", name, project.Id);
             }
             WorkItem bug = NewWorkItem(project, "Bug", "Division by zero crashes the calculator");
             WorkItem task = NewWorkItem(project, "Task", "Guard the division");
@@ -250,9 +250,9 @@ namespace TFSDataManager.Tests
         /// <summary>The build group and agent of the project, and a definition with its checked-in TFSBuild.proj.</summary>
         private static void CreateBuild(TeamFoundationServer tfs, Workspace ws, TestProject p)
         {
-            object group = Sql(p.Machine, "TfsBuild", "INSERT INTO tbl_BuildGroup (TeamProject, GroupPath, GroupName, Description) VALUES (@p0, @p1, @p2, ''); SELECT @@IDENTITY",
+            object group = Harness.Sql(p.Machine, "TfsBuild", "INSERT INTO tbl_BuildGroup (TeamProject, GroupPath, GroupName, Description) VALUES (@p0, @p1, @p2, ''); SELECT @@IDENTITY",
                 p.Uri, @"\" + p.Name, p.Name);
-            Sql(p.Machine, "TfsBuild", "INSERT INTO tbl_BuildAgent (GroupId, AgentName, MachineName, Port, RequireSecureChannel, MaxProcesses, BuildDirectory, Status, StatusMessage, " +
+            Harness.Sql(p.Machine, "TfsBuild", "INSERT INTO tbl_BuildAgent (GroupId, AgentName, MachineName, Port, RequireSecureChannel, MaxProcesses, BuildDirectory, Status, StatusMessage, " +
                 "Description, QueueCount, InitializingStatus, InitializingStatusMessage) VALUES (@p0, @p1, @p1, 9191, 0, 1, @p2, 0, '', '', 0, 0, '')",
                 group, p.Machine, @"C:\Builds\$(BuildDefinitionPath)");
 
@@ -286,7 +286,7 @@ namespace TFSDataManager.Tests
             foreach (SPList list in web.Lists)
                 if (list.Title == Library)
                     list.RootFolder.Files.Add(Library + "/" + Document, Encoding.UTF8.GetBytes("The calculator divides.\n"), true);
-            Sql(p.Machine, "WSS_Content", "INSERT INTO Webs (Id, SiteId, FullUrl, Title, TimeCreated, LastMetadataChange, WebTemplate, Language) VALUES (@p0, @p0, @p1, @p2, @p3, @p3, 1, 1033)",
+            Harness.Sql(p.Machine, "WSS_Content", "INSERT INTO Webs (Id, SiteId, FullUrl, Title, TimeCreated, LastMetadataChange, WebTemplate, Language) VALUES (@p0, @p0, @p1, @p2, @p3, @p3, 1, 1033)",
                 Guid.NewGuid(), "Sites/" + p.Name, p.Name, DateTime.Now);
         }
 
@@ -307,24 +307,11 @@ namespace TFSDataManager.Tests
         private static Guid AddCatalogItem(string machine, string path, int type, object parent, byte[] content)
         {
             Guid id = Guid.NewGuid();
-            Sql(machine, "ReportServer", "INSERT INTO Catalog (ItemID, Path, Name, ParentID, Type, Content, CreatedByID, CreationDate, ModifiedByID, ModifiedDate, PolicyID, PolicyRoot, ExecutionFlag) " +
+            Harness.Sql(machine, "ReportServer", "INSERT INTO Catalog (ItemID, Path, Name, ParentID, Type, Content, CreatedByID, CreationDate, ModifiedByID, ModifiedDate, PolicyID, PolicyRoot, ExecutionFlag) " +
                 "VALUES (@p0, @p1, @p2, @p3, @p4, @p5, @p6, @p7, @p6, @p7, @p6, 0, 1)",
                 id, path, path.Substring(path.LastIndexOf('/') + 1), parent, type, content, Guid.Empty, DateTime.Now);
             return id;
         }
 
-        /// <summary>Runs SQL on a database of the machine's data tier; values are @p0, @p1...; returns the first value.</summary>
-        private static object Sql(string machine, string database, string sql, params object[] values)
-        {
-            using (SqlConnection connection = new SqlConnection("Server=" + Harness.DataTierOf(machine) + ";Database=" + database + ";Integrated Security=SSPI"))
-            using (SqlCommand command = new SqlCommand(sql, connection))
-            {
-                for (int i = 0; i < values.Length; i++)
-                    command.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-                connection.Open();
-                object result = command.ExecuteScalar();
-                return result == DBNull.Value ? null : result is decimal || result is long ? Convert.ToInt32(result) : result;
-            }
-        }
     }
 }

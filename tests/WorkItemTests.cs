@@ -32,16 +32,6 @@ namespace TFSDataManager.Tests
             return Convert.ToInt32(set["ID"]);
         }
 
-        private static object Sql(string machine, string db, string sql, params object[] values)
-        {
-            using (SqlConnection c = new SqlConnection(string.Format("Server={0};Database={1};Integrated Security=SSPI", Harness.DataTierOf(machine), db)))
-            {
-                c.Open();
-                SqlCommand cmd = new SqlCommand(sql, c);
-                for (int i = 0; i < values.Length; i++) cmd.Parameters.AddWithValue("@p" + i, values[i]);
-                return cmd.ExecuteScalar();
-            }
-        }
 
         private static string WorkItemsFolder(int id)
         {
@@ -145,7 +135,7 @@ namespace TFSDataManager.Tests
 
             Assert.True(new OneClickMigrate().OneClickMigrateWorkItems("TFSAPP", "TFSB", name, name));
             AssertCarriedToB(name);
-            Assert.Equal(0, Convert.ToInt32(Sql("TFSAPP", "TFSManagement", "SELECT COUNT(*) FROM Transactions WHERE ProjectDetails = @p0", name)));
+            Assert.Equal(0, Convert.ToInt32(Harness.Sql("TFSAPP", "TFSManagement", "SELECT COUNT(*) FROM Transactions WHERE ProjectDetails = @p0", name)));
         }
 
         /// <summary>Without the project on B, both migrations answer false and B gets nothing.</summary>

@@ -39,11 +39,7 @@ namespace RSKeyMgmt
 
         private static SqlConnection Open()
         {
-            string machine = Environment.MachineName.ToUpperInvariant();
-            string tier = File.ReadAllText(Path.Combine(Path.Combine(Environment.GetEnvironmentVariable("STANDIN_ROOT"), machine), "datatier")).Trim();
-            SqlConnection con = new SqlConnection(string.Format("Server={0};Database=ReportServer;Integrated Security=SSPI", tier));
-            con.Open();
-            return con;
+            return DataTier.Open(Environment.MachineName, "ReportServer");
         }
 
         private static void Extract(string file, string password)

@@ -43,17 +43,11 @@ namespace glexport
 
         private static byte[] Export(string server)
         {
-            string machine = server.Contains("://") ? new Uri(server).Host : server;
-            machine = machine.Split(':', '/', '\\')[0].ToUpperInvariant();
-            string file = Path.Combine(Path.Combine(Environment.GetEnvironmentVariable("STANDIN_ROOT"), machine), "datatier");
-            if (!File.Exists(file))
-                throw new InvalidOperationException("TF31002: Unable to connect to this Team Foundation Server: " + server + ".");
 
             // list name -> items, in the order of their set rows
             List<KeyValuePair<string, List<string>>> lists = new List<KeyValuePair<string, List<string>>>();
-            using (SqlConnection con = new SqlConnection(string.Format("Server={0};Database=TfsWorkItemTracking;Integrated Security=SSPI", File.ReadAllText(file).Trim())))
+            using (SqlConnection con = DataTier.Open(server, "TfsWorkItemTracking"))
             {
-                con.Open();
                 const string members = "SELECT s.ConstID, c.String FROM Sets s, Constants c WHERE c.ConstID = s.ConstID AND s.ParentID = @p0 " +
                     "AND (s.fDeleted IS NULL OR s.fDeleted = 0) ORDER BY s.RuleSetID";
                 SqlCommand root = new SqlCommand("SELECT ConstID FROM Constants WHERE String = 'GlobalLists'", con);

@@ -67,14 +67,8 @@ namespace glimport
 
         private static void Import(string server, XmlElement lists)
         {
-            string machine = server.Contains("://") ? new Uri(server).Host : server;
-            machine = machine.Split(':', '/', '\\')[0].ToUpperInvariant();
-            string file = Path.Combine(Path.Combine(Environment.GetEnvironmentVariable("STANDIN_ROOT"), machine), "datatier");
-            if (!File.Exists(file))
-                throw new InvalidOperationException("TF31002: Unable to connect to this Team Foundation Server: " + server + ".");
-            using (SqlConnection con = new SqlConnection(string.Format("Server={0};Database=TfsWorkItemTracking;Integrated Security=SSPI", File.ReadAllText(file).Trim())))
+            using (SqlConnection con = DataTier.Open(server, "TfsWorkItemTracking"))
             {
-                con.Open();
                 int root = Constant(con, "GlobalLists");
                 foreach (XmlNode l in lists.ChildNodes)
                 {

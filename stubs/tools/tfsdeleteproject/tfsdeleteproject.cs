@@ -45,11 +45,7 @@ namespace tfsdeleteproject
 
         private static void Delete(string server, string name)
         {
-            string machine = server.Contains("://") ? new Uri(server).Host : server;
-            machine = machine.Split(':', '/', '\\')[0].ToUpperInvariant();
-            string folder = Path.Combine(Environment.GetEnvironmentVariable("STANDIN_ROOT"), machine);
-            if (!File.Exists(Path.Combine(folder, "datatier")))
-                throw new InvalidOperationException("TF31002: Unable to connect to this Team Foundation Server: " + server + ".");
+            string folder = DataTier.Folder(server);
             _tier = File.ReadAllText(Path.Combine(folder, "datatier")).Trim();
 
             object projectId = null;

@@ -51,18 +51,6 @@ namespace witexport
             }
         }
 
-        private static SqlConnection Open(string server)
-        {
-            string machine = server;
-            if (machine.Contains("://")) machine = new Uri(machine).Host;
-            machine = machine.Split(':', '/', '\\')[0].ToUpperInvariant();
-            string file = Path.Combine(Path.Combine(Environment.GetEnvironmentVariable("STANDIN_ROOT"), machine), "datatier");
-            if (!File.Exists(file))
-                throw new InvalidOperationException("TF31002: Unable to connect to this Team Foundation Server: " + server + ".");
-            SqlConnection con = new SqlConnection(string.Format("Server={0};Database=TfsWorkItemTracking;Integrated Security=SSPI", File.ReadAllText(file).Trim()));
-            con.Open();
-            return con;
-        }
 
         private static SqlCommand Command(SqlConnection con, string sql, params object[] values)
         {
@@ -74,7 +62,7 @@ namespace witexport
 
         private static byte[] Export(string server, string project, string typeName)
         {
-            using (SqlConnection con = Open(server))
+            using (SqlConnection con = DataTier.Open(server, "TfsWorkItemTracking"))
             {
                 // the project's nodes (the project node and all below it)
                 Dictionary<int, int> parents = new Dictionary<int, int>();

@@ -46,17 +46,6 @@ namespace witimport
             }
         }
 
-        private static SqlConnection Open(string server)
-        {
-            string machine = server.Contains("://") ? new Uri(server).Host : server;
-            machine = machine.Split(':', '/', '\\')[0].ToUpperInvariant();
-            string file = Path.Combine(Path.Combine(Environment.GetEnvironmentVariable("STANDIN_ROOT"), machine), "datatier");
-            if (!File.Exists(file))
-                throw new InvalidOperationException("TF31002: Unable to connect to this Team Foundation Server: " + server + ".");
-            SqlConnection con = new SqlConnection(string.Format("Server={0};Database=TfsWorkItemTracking;Integrated Security=SSPI", File.ReadAllText(file).Trim()));
-            con.Open();
-            return con;
-        }
 
         private static object Scalar(SqlConnection con, string sql, params object[] values)
         {
@@ -78,7 +67,7 @@ namespace witimport
 
         private static void Import(string server, string project, XmlElement type)
         {
-            using (SqlConnection con = Open(server))
+            using (SqlConnection con = DataTier.Open(server, "TfsWorkItemTracking"))
             {
                 object node = Scalar(con, "SELECT ID FROM TreeNodes WHERE TypeID = -42 AND fDeleted = 0 AND Name = @p0", project);
                 if (node == null)
