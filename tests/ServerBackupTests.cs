@@ -80,18 +80,21 @@ namespace TFSDataManager.Tests
         }
 
         [Fact]
-        public void RestoreTFSServerBringsBackTheDatabasesOfTheSet()
+        public void RestoreTFSServerBringsBackTheDatabasesAndTheReportServerKeyOfTheSet()
         {
             string u = Unique();
             string db = NewReportServerDatabase("TFSAPP", u);
             Assert.True(new BackupServer().BackupTfsServer("TFSAPP", PickDatabases("TFSAPP", db), "remark " + u, "set" + u));
             int id = SetId("TFSAPP", "set" + u);
             Harness.Sql("TFSAPP", db, "UPDATE Catalog SET Name = 'changed'");
+            byte[] key = (byte[])Harness.Sql("TFSAPP", "ReportServer", "SELECT SymmetricKey FROM Keys WHERE MachineName = 'TFSAPP'");
+            Harness.Sql("TFSAPP", "ReportServer", "UPDATE Keys SET SymmetricKey = @p0 WHERE MachineName = 'TFSAPP'", new byte[16]);
 
             string set = Path.Combine(Harness.StandInRoot, "TFSAPP", "Backup", id.ToString());
             Assert.True(new RestoreServer().RestoreTFSServer("TFSAPP", set, "restore " + u, id));
 
             Assert.Equal("Report" + u, Harness.Sql("TFSAPP", db, "SELECT Name FROM Catalog"));
+            Assert.Equal(key, (byte[])Harness.Sql("TFSAPP", "ReportServer", "SELECT SymmetricKey FROM Keys WHERE MachineName = 'TFSAPP'"));
         }
 
         [Fact]

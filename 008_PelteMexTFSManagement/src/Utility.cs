@@ -603,7 +603,7 @@ namespace PelteMex.TFS.Management
         }
         internal static void RestoreRSKey(string filename, string password)
         {
-            LaunchProcess("C:\\Program Files\\Microsoft SQL Server\\90\\Tools\\Binn\\RSKeyMgmt.exe", string.Format("-a -f {0} -p {1}", filename, password),"y");
+            LaunchProcess("C:\\Program Files\\Microsoft SQL Server\\90\\Tools\\Binn\\RSKeyMgmt.exe", string.Format("-a -f \"{0}\" -p {1}", filename, password),"y");
 
         }
         internal static void RemoveKey(string parameter)
