@@ -24,4 +24,29 @@ internal static class DataTier
         con.Open();
         return con;
     }
+
+    /// <summary>A command on the connection; values are @p0, @p1... (null as DBNull).</summary>
+    internal static SqlCommand Command(SqlConnection con, string sql, params object[] values)
+    {
+        SqlCommand cmd = new SqlCommand(sql, con);
+        for (int i = 0; i < values.Length; i++)
+            cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
+        return cmd;
+    }
+
+    /// <summary>The first value of a query, null for none or NULL.</summary>
+    internal static object Scalar(SqlConnection con, string sql, params object[] values)
+    {
+        object o = Command(con, sql, values).ExecuteScalar();
+        return o == DBNull.Value ? null : o;
+    }
+
+    /// <summary>The ConstID of a string in TfsWorkItemTracking's Constants, added when it has none.</summary>
+    internal static int Constant(SqlConnection con, string text)
+    {
+        object id = Scalar(con, "SELECT ConstID FROM Constants WHERE String = @p0", text)
+            ?? Scalar(con, "INSERT INTO Constants (DomainPart, fInTrustedDomain, NamePart, DisplayPart, String, ChangerID, AddedDate, RemovedDate, PhysicalCachestamp) " +
+                "VALUES ('', 0, @p0, @p0, @p0, 0, @p1, @p2, @p3); SELECT @@IDENTITY", text, DateTime.Now, new DateTime(9999, 1, 1), new byte[8]);
+        return Convert.ToInt32(id);
+    }
 }

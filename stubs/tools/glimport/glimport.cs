@@ -39,29 +39,13 @@ namespace glimport
             }
         }
 
-        private static object Scalar(SqlConnection con, string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, con);
-            for (int i = 0; i < values.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            object o = cmd.ExecuteScalar();
-            return o == DBNull.Value ? null : o;
-        }
 
-        /// <summary>The ConstID of a string, added to Constants when it has none.</summary>
-        private static int Constant(SqlConnection con, string text)
-        {
-            object id = Scalar(con, "SELECT ConstID FROM Constants WHERE String = @p0", text)
-                ?? Scalar(con, "INSERT INTO Constants (DomainPart, fInTrustedDomain, NamePart, DisplayPart, String, ChangerID, AddedDate, RemovedDate, PhysicalCachestamp) " +
-                    "VALUES ('', 0, @p0, @p0, @p0, 0, @p1, @p2, @p3); SELECT @@IDENTITY", text, DateTime.Now, new DateTime(9999, 1, 1), new byte[8]);
-            return Convert.ToInt32(id);
-        }
 
         /// <summary>Makes constant member a live member of the set parent.</summary>
         private static void Member(SqlConnection con, int parent, int member)
         {
-            if ((int)Convert.ToInt64(Scalar(con, "UPDATE Sets SET fDeleted = 0, fDeletedHere = 0 WHERE ParentID = @p0 AND ConstID = @p1; SELECT @@ROWCOUNT", parent, member)) == 0)
-                Scalar(con, "INSERT INTO Sets (ParentID, ConstID, fDeletedInAD, fDeletedHere, fDeleted, ChangerID, ChangeDate, PhysicalCachestamp) VALUES (@p0, @p1, 0, 0, 0, 0, @p2, @p3)",
+            if ((int)Convert.ToInt64(DataTier.Scalar(con, "UPDATE Sets SET fDeleted = 0, fDeletedHere = 0 WHERE ParentID = @p0 AND ConstID = @p1; SELECT @@ROWCOUNT", parent, member)) == 0)
+                DataTier.Scalar(con, "INSERT INTO Sets (ParentID, ConstID, fDeletedInAD, fDeletedHere, fDeleted, ChangerID, ChangeDate, PhysicalCachestamp) VALUES (@p0, @p1, 0, 0, 0, 0, @p2, @p3)",
                     parent, member, DateTime.Now, new byte[8]);
         }
 
@@ -69,17 +53,17 @@ namespace glimport
         {
             using (SqlConnection con = DataTier.Open(server, "TfsWorkItemTracking"))
             {
-                int root = Constant(con, "GlobalLists");
+                int root = DataTier.Constant(con, "GlobalLists");
                 foreach (XmlNode l in lists.ChildNodes)
                 {
                     XmlElement list = l as XmlElement;
                     if (list == null || list.LocalName != "GLOBALLIST") continue;
-                    int name = Constant(con, list.GetAttribute("name"));
+                    int name = DataTier.Constant(con, list.GetAttribute("name"));
                     Member(con, root, name);
-                    Scalar(con, "UPDATE Sets SET fDeleted = 1, fDeletedHere = 1 WHERE ParentID = @p0", name);
+                    DataTier.Scalar(con, "UPDATE Sets SET fDeleted = 1, fDeletedHere = 1 WHERE ParentID = @p0", name);
                     foreach (XmlNode i in list.ChildNodes)
                         if (i is XmlElement && i.LocalName == "LISTITEM")
-                            Member(con, name, Constant(con, ((XmlElement)i).GetAttribute("value")));
+                            Member(con, name, DataTier.Constant(con, ((XmlElement)i).GetAttribute("value")));
                 }
             }
         }

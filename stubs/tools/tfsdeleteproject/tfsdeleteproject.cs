@@ -136,13 +136,6 @@ namespace tfsdeleteproject
             if (Directory.Exists(path)) Directory.Delete(path, true);
         }
 
-        private static SqlCommand Command(SqlConnection con, string sql, object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, con);
-            for (int i = 0; i < values.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-            return cmd;
-        }
 
         private static SqlConnection Open(string database)
         {
@@ -154,14 +147,14 @@ namespace tfsdeleteproject
         private static void Exec(string database, string sql, params object[] values)
         {
             using (SqlConnection con = Open(database))
-                Command(con, sql, values).ExecuteNonQuery();
+                DataTier.Command(con, sql, values).ExecuteNonQuery();
         }
 
         private static object Scalar(string database, string sql, params object[] values)
         {
             using (SqlConnection con = Open(database))
             {
-                object result = Command(con, sql, values).ExecuteScalar();
+                object result = DataTier.Command(con, sql, values).ExecuteScalar();
                 return result == DBNull.Value ? null : result;
             }
         }
@@ -169,7 +162,7 @@ namespace tfsdeleteproject
         private static List<object[]> Rows(string database, string sql, params object[] values)
         {
             using (SqlConnection con = Open(database))
-            using (SqlDataReader r = Command(con, sql, values).ExecuteReader())
+            using (SqlDataReader r = DataTier.Command(con, sql, values).ExecuteReader())
             {
                 List<object[]> rows = new List<object[]>();
                 while (r.Read())

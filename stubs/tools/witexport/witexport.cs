@@ -52,13 +52,6 @@ namespace witexport
         }
 
 
-        private static SqlCommand Command(SqlConnection con, string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, con);
-            for (int i = 0; i < values.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, values[i]);
-            return cmd;
-        }
 
         private static byte[] Export(string server, string project, string typeName)
         {
@@ -67,7 +60,7 @@ namespace witexport
                 // the project's nodes (the project node and all below it)
                 Dictionary<int, int> parents = new Dictionary<int, int>();
                 int projectNode = 0;
-                using (SqlDataReader r = Command(con, "SELECT ID, ParentID, Name, TypeID FROM TreeNodes WHERE fDeleted = 0").ExecuteReader())
+                using (SqlDataReader r = DataTier.Command(con, "SELECT ID, ParentID, Name, TypeID FROM TreeNodes WHERE fDeleted = 0").ExecuteReader())
                     while (r.Read())
                     {
                         parents[Convert.ToInt32(r["ID"])] = Convert.ToInt32(r["ParentID"]);
@@ -78,7 +71,7 @@ namespace witexport
                     throw new ArgumentException("TF26015: Project " + project + " does not exist.");
 
                 int typeId = 0, descriptionId = 0;
-                using (SqlDataReader r = Command(con, "SELECT t.WorkItemTypeID, t.DescriptionID, c.String FROM WorkItemTypes t, Constants c " +
+                using (SqlDataReader r = DataTier.Command(con, "SELECT t.WorkItemTypeID, t.DescriptionID, c.String FROM WorkItemTypes t, Constants c " +
                     "WHERE c.ConstID = t.NameConstantID AND t.ProjectID = @p0 AND t.fDeleted = 0", projectNode).ExecuteReader())
                     while (r.Read())
                         if (string.Equals(r["String"].ToString(), typeName, StringComparison.OrdinalIgnoreCase))
@@ -89,18 +82,18 @@ namespace witexport
                         }
                 if (typeId == 0)
                     throw new ArgumentException("TF26028: Work item type " + typeName + " does not exist in project " + project + ".");
-                object description = Command(con, "SELECT String FROM Constants WHERE ConstID = @p0", descriptionId).ExecuteScalar();
+                object description = DataTier.Command(con, "SELECT String FROM Constants WHERE ConstID = @p0", descriptionId).ExecuteScalar();
 
                 // the columns of a work item and their types
                 Dictionary<string, Type> columns = new Dictionary<string, Type>(StringComparer.OrdinalIgnoreCase);
-                using (SqlDataReader r = Command(con, "SELECT * FROM WorkItemsAre WHERE ID = -1").ExecuteReader())
+                using (SqlDataReader r = DataTier.Command(con, "SELECT * FROM WorkItemsAre WHERE ID = -1").ExecuteReader())
                     for (int i = 0; i < r.FieldCount; i++)
                         columns[r.GetName(i)] = r.GetFieldType(i);
                 List<string[]> fields = new List<string[]>();
                 for (int i = 0; i < SystemFields.GetLength(0); i++)
                     if (columns.ContainsKey(SystemFields[i, 0]))
                         fields.Add(new string[] { SystemFields[i, 1], SystemFields[i, 2], FieldType(columns[SystemFields[i, 0]]) });
-                using (SqlDataReader r = Command(con, "SELECT f.Name, f.ReferenceName, f.ColName FROM WorkItemTypeUsages u, Fields f " +
+                using (SqlDataReader r = DataTier.Command(con, "SELECT f.Name, f.ReferenceName, f.ColName FROM WorkItemTypeUsages u, Fields f " +
                     "WHERE f.FldID = u.FieldID AND u.WorkItemTypeID = @p0 AND u.fDeleted = 0 AND f.fDeleted = 0 ORDER BY f.FldID", typeId).ExecuteReader())
                     while (r.Read())
                     {
@@ -114,7 +107,7 @@ namespace witexport
                 List<string[]> transitions = new List<string[]>();
                 SortedDictionary<long, string[]> revisions = new SortedDictionary<long, string[]>();
                 foreach (string table in new string[] { "WorkItemsWere", "WorkItemsAre" })
-                    using (SqlDataReader r = Command(con, "SELECT ID, Rev, AreaID, State, Reason FROM " + table + " WHERE [Work Item Type] = @p0", typeName).ExecuteReader())
+                    using (SqlDataReader r = DataTier.Command(con, "SELECT ID, Rev, AreaID, State, Reason FROM " + table + " WHERE [Work Item Type] = @p0", typeName).ExecuteReader())
                         while (r.Read())
                             if (Below(parents, Convert.ToInt32(r["AreaID"]), projectNode))
                                 revisions[Convert.ToInt64(r["ID"]) * 100000 + Convert.ToInt64(r["Rev"])] =

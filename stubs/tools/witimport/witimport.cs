@@ -47,38 +47,22 @@ namespace witimport
         }
 
 
-        private static object Scalar(SqlConnection con, string sql, params object[] values)
-        {
-            SqlCommand cmd = new SqlCommand(sql, con);
-            for (int i = 0; i < values.Length; i++)
-                cmd.Parameters.AddWithValue("@p" + i, values[i] ?? DBNull.Value);
-            object o = cmd.ExecuteScalar();
-            return o == DBNull.Value ? null : o;
-        }
 
-        /// <summary>The ConstID of a string, added to Constants when it has none.</summary>
-        private static int Constant(SqlConnection con, string text)
-        {
-            object id = Scalar(con, "SELECT ConstID FROM Constants WHERE String = @p0", text)
-                ?? Scalar(con, "INSERT INTO Constants (DomainPart, fInTrustedDomain, NamePart, DisplayPart, String, ChangerID, AddedDate, RemovedDate, PhysicalCachestamp) " +
-                    "VALUES ('', 0, @p0, @p0, @p0, 0, @p1, @p2, @p3); SELECT @@IDENTITY", text, DateTime.Now, new DateTime(9999, 1, 1), new byte[8]);
-            return Convert.ToInt32(id);
-        }
 
         private static void Import(string server, string project, XmlElement type)
         {
             using (SqlConnection con = DataTier.Open(server, "TfsWorkItemTracking"))
             {
-                object node = Scalar(con, "SELECT ID FROM TreeNodes WHERE TypeID = -42 AND fDeleted = 0 AND Name = @p0", project);
+                object node = DataTier.Scalar(con, "SELECT ID FROM TreeNodes WHERE TypeID = -42 AND fDeleted = 0 AND Name = @p0", project);
                 if (node == null)
                     throw new ArgumentException("TF26015: Project " + project + " does not exist.");
-                int name = Constant(con, type.GetAttribute("name"));
-                int description = type["DESCRIPTION"] != null ? Constant(con, type["DESCRIPTION"].InnerText) : 0;
-                object typeId = Scalar(con, "SELECT WorkItemTypeID FROM WorkItemTypes WHERE NameConstantID = @p0 AND ProjectID = @p1 AND fDeleted = 0", name, node);
+                int name = DataTier.Constant(con, type.GetAttribute("name"));
+                int description = type["DESCRIPTION"] != null ? DataTier.Constant(con, type["DESCRIPTION"].InnerText) : 0;
+                object typeId = DataTier.Scalar(con, "SELECT WorkItemTypeID FROM WorkItemTypes WHERE NameConstantID = @p0 AND ProjectID = @p1 AND fDeleted = 0", name, node);
                 if (typeId == null)
-                    typeId = Scalar(con, "INSERT INTO WorkItemTypes (NameConstantID, ProjectID, DescriptionID, fDeleted) VALUES (@p0, @p1, @p2, 0); SELECT @@IDENTITY", name, node, description);
+                    typeId = DataTier.Scalar(con, "INSERT INTO WorkItemTypes (NameConstantID, ProjectID, DescriptionID, fDeleted) VALUES (@p0, @p1, @p2, 0); SELECT @@IDENTITY", name, node, description);
                 else
-                    Scalar(con, "UPDATE WorkItemTypes SET DescriptionID = @p0 WHERE WorkItemTypeID = @p1", description, typeId);
+                    DataTier.Scalar(con, "UPDATE WorkItemTypes SET DescriptionID = @p0 WHERE WorkItemTypeID = @p1", description, typeId);
 
                 XmlElement fields = type["FIELDS"];
                 if (fields == null) return;
@@ -87,13 +71,13 @@ namespace witimport
                     XmlElement field = f as XmlElement;
                     if (field == null || field.LocalName != "FIELD" || Array.IndexOf(SystemFields, field.GetAttribute("refname")) >= 0)
                         continue;
-                    object fieldId = Scalar(con, "SELECT FldID FROM Fields WHERE ReferenceName = @p0 AND fDeleted = 0", field.GetAttribute("refname"))
-                        ?? Scalar(con, "INSERT INTO Fields (ParentFldID, NewParentFldID, Name, NewName, fDeleted, ReferenceName, IntheboxName, fEditable, fSemiEditable, " +
+                    object fieldId = DataTier.Scalar(con, "SELECT FldID FROM Fields WHERE ReferenceName = @p0 AND fDeleted = 0", field.GetAttribute("refname"))
+                        ?? DataTier.Scalar(con, "INSERT INTO Fields (ParentFldID, NewParentFldID, Name, NewName, fDeleted, ReferenceName, IntheboxName, fEditable, fSemiEditable, " +
                             "Type, NewType, DataType, DataSubType, ChangerID, ChangeDate, fUsedInPast, ReportingType, ReportingFormula, fReportingEnabled, " +
                             "LastWarehouseName, WarehouseDimensionName, PhysicalCachestamp) VALUES (0, 0, @p0, @p0, 0, @p1, @p0, 1, 0, 0, 0, 0, 0, 0, @p2, 0, 0, 0, 0, '', '', @p3); SELECT @@IDENTITY",
                             field.GetAttribute("name"), field.GetAttribute("refname"), DateTime.Now, new byte[8]);
-                    if (Scalar(con, "SELECT WorkItemTypeUsageID FROM WorkItemTypeUsages WHERE FieldID = @p0 AND WorkItemTypeID = @p1 AND fDeleted = 0", fieldId, typeId) == null)
-                        Scalar(con, "INSERT INTO WorkItemTypeUsages (FieldID, WorkItemTypeID, fGreyOut, fDeleted, PhysicalCachestamp, ChangerID, ChangeDate) VALUES (@p0, @p1, 0, 0, @p2, 0, @p3)",
+                    if (DataTier.Scalar(con, "SELECT WorkItemTypeUsageID FROM WorkItemTypeUsages WHERE FieldID = @p0 AND WorkItemTypeID = @p1 AND fDeleted = 0", fieldId, typeId) == null)
+                        DataTier.Scalar(con, "INSERT INTO WorkItemTypeUsages (FieldID, WorkItemTypeID, fGreyOut, fDeleted, PhysicalCachestamp, ChangerID, ChangeDate) VALUES (@p0, @p1, 0, 0, @p2, 0, @p3)",
                             fieldId, typeId, new byte[8], DateTime.Now);
                 }
             }
