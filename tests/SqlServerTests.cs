@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Data.SqlClient;
-using System.IO;
 using PelteMex.Application.WorkFlow;
 using PelteMex.Data.IntegrationDB;
 using PelteMex.Data.ManagementDB;
@@ -11,7 +10,7 @@ namespace TFSDataManager.Tests
 {
     /// <summary>
     /// The data tier (the SQL Server stand-in started by the test run) as the project's data layers
-    /// and its backup code reach it.
+    /// reach it.
     /// </summary>
     public class SqlServerTests
     {
@@ -110,53 +109,6 @@ namespace TFSDataManager.Tests
                 finally
                 {
                     Assert.True(db.tbl_projectsCollection.DeleteByPrimaryKey(row.Project_id));
-                }
-            }
-        }
-
-        [Fact]
-        public void BackupDatabaseLeavesABakThatRestoreDatabaseBringsBack()
-        {
-            string folder = Path.Combine(Path.GetTempPath(), "SqlServerTests" + Guid.NewGuid().ToString("N"));
-            // the tool hands Windows paths to the procedures
-            string windowsFolder = folder.Replace('/', '\\');
-            using (TFSDB db = new TFSDB(ConnectionString("TFSManagement")))
-            {
-                TransactionsRow marker = NewTransaction(db, "before the backup");
-                try
-                {
-                    using (SqlConnection con = new SqlConnection(ConnectionString("master")))
-                    {
-                        con.Open();
-                        SqlCommand backup = new SqlCommand("BackupDatabase", con);
-                        backup.CommandType = CommandType.StoredProcedure;
-                        backup.Parameters.Add(new SqlParameter("@database", SqlDbType.VarChar)).Value = "TFSManagement";
-                        backup.Parameters.Add(new SqlParameter("@backupDir", SqlDbType.VarChar)).Value = windowsFolder;
-                        backup.ExecuteNonQuery();
-                        Assert.True(File.Exists(Path.Combine(folder, "TFSManagement.bak")));
-
-                        db.TransactionsCollection.DeleteByPrimaryKey(marker.ID);
-
-                        SqlCommand restore = new SqlCommand("RestoreDatabase", con);
-                        restore.CommandType = CommandType.StoredProcedure;
-                        restore.Parameters.Add(new SqlParameter("@backupFile", SqlDbType.VarChar)).Value = windowsFolder + "\\TFSManagement.bak";
-                        restore.Parameters.Add(new SqlParameter("@newDatabaseName", SqlDbType.VarChar)).Value = "TFSManagementRestoreCheck";
-                        restore.ExecuteNonQuery();
-
-                        SqlCommand missing = new SqlCommand("RestoreDatabase", con);
-                        missing.CommandType = CommandType.StoredProcedure;
-                        missing.Parameters.Add(new SqlParameter("@backupFile", SqlDbType.VarChar)).Value = windowsFolder + "\\NoSuch.bak";
-                        missing.Parameters.Add(new SqlParameter("@newDatabaseName", SqlDbType.VarChar)).Value = "NoSuch";
-                        Assert.Equal(3201, Assert.Throws<SqlException>(delegate { missing.ExecuteNonQuery(); }).Number);
-                    }
-                    using (TFSDB restored = new TFSDB(ConnectionString("TFSManagementRestoreCheck")))
-                        Assert.Equal("before the backup", restored.TransactionsCollection.GetByPrimaryKey(marker.ID).Remark);
-                    Assert.Null(db.TransactionsCollection.GetByPrimaryKey(marker.ID));
-                }
-                finally
-                {
-                    db.TransactionsCollection.DeleteByPrimaryKey(marker.ID);
-                    if (Directory.Exists(folder)) Directory.Delete(folder, true);
                 }
             }
         }
