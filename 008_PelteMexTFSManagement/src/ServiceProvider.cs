@@ -194,6 +194,7 @@ namespace PelteMex.TFS.Management
                     }
 
                     backedupserver = otherprovider.BackupServer(server, TFS_DATATIER_NAME, Environment.MachineName, databaseInfo, Remark, BackupsetName, transactionId, CROSS_DOMAIN, true);
+                    (otherprovider as IContextChannel).Close();
 
                     if (backedupserver && CROSS_DOMAIN)
                     {
@@ -288,6 +289,7 @@ namespace PelteMex.TFS.Management
                     (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 20, 0);
 
                     otherprovider.RestoreServer(null, _RMT_BKUP_DIR_LOCATION, remark);
+                    (otherprovider as IContextChannel).Close();
                 }
 
                 Utility.DeleteDirectory(_RMT_BKUP_DIR_LOCATION);
@@ -454,6 +456,7 @@ namespace PelteMex.TFS.Management
                 }
                 
                 DataSet backupresult =  otherprovider.RemoteProjectBackup(backupdirectoryPath, ProjectName, server, TFS_DATATIER_NAME, Remark, BackupsetName, transactionId, CROSS_DOMAIN);
+                (otherprovider as IContextChannel).Close();
 
                 otherprovider = null;
 
@@ -593,6 +596,7 @@ namespace PelteMex.TFS.Management
                     (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 20, 0);
 
                     restoredproject = otherprovider.RestoreProject(backupdirectoryPath, ProjectName, ProjectWSSSite, server, TransactionId, CROSS_DOMAIN);
+                    (otherprovider as IContextChannel).Close();
                 }
 
 
@@ -978,6 +982,7 @@ namespace PelteMex.TFS.Management
                 if (restoreddoc)
                 {
                     restoreddoc = otherprovider.RestoreDocuments(ServerName, TarProjectName, Remark, SiteUri, SourceDocLib, TargetDocLib, FileName, TransactionID, CROSS_DOMAIN);
+                    (otherprovider as IContextChannel).Close();
                 }
             }
             catch (System.ServiceProcess.TimeoutException e)
@@ -1014,6 +1019,7 @@ namespace PelteMex.TFS.Management
             (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 5, 0);
 
             var result = otherprovider.GetDocumentsRemote(TargetServer, ProjectName);            
+            (otherprovider as IContextChannel).Close();
 
 
             return result;
@@ -1034,6 +1040,7 @@ namespace PelteMex.TFS.Management
             (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 5, 0);
 
             var result = otherprovider.GetDocumentsRemote(TargetServer, ProjectName);
+            (otherprovider as IContextChannel).Close();
 
             return result;
         }
@@ -1276,6 +1283,7 @@ namespace PelteMex.TFS.Management
             (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 5, 0);
 
             var result = otherprovider.GetSourceCodeRemote(Server, PhysicalPath);
+            (otherprovider as IContextChannel).Close();
 
             return result;
         }
@@ -1534,6 +1542,7 @@ namespace PelteMex.TFS.Management
                 }
 
                 restoredreport = otherprovider.Restore_Reports(SrcServer, DestServer, ProjectName, TransactionId, Remark, ReportName, BackupLocation, CROSS_DOMAIN);
+                (otherprovider as IContextChannel).Close();
 
             }
             catch (System.ServiceProcess.TimeoutException e)
@@ -1791,6 +1800,7 @@ namespace PelteMex.TFS.Management
                     (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 20, 0);
 
                     restoredproject = otherprovider.MigrateProject(SourceServer, TargetServer, ProjectName, ProjectWSSSite, TransactionId, BackupLocation, Remark, CROSS_DOMAIN);
+                    (otherprovider as IContextChannel).Close();
 
                     if (restoredproject)
                     {
@@ -2649,6 +2659,7 @@ namespace PelteMex.TFS.Management
 
             (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 10, 0);
             string DataTierName = otherprovider.GetTFSDataTierInstanceName(ServerName);
+            (otherprovider as IContextChannel).Close();
 
             return DataTierName;
         }
@@ -2752,7 +2763,9 @@ namespace PelteMex.TFS.Management
 
             (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 5, 0);
 
-            return otherprovider.GetSharePointDBNames();
+            string[] DBList = otherprovider.GetSharePointDBNames();
+            (otherprovider as IContextChannel).Close();
+            return DBList;
         }
 
         #endregion
