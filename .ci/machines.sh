@@ -19,6 +19,7 @@ machine() {
   mkdir -p "$M/sql" "$M/Backup" "$M/tfs" "$M/sharepoint" "$M/reports"
   echo "127.0.0.1,$2" > "$M/datatier"
   ln -sfn "$M" "/$1"
+  setup "$1" "127.0.0.1,$2" "http://127.0.0.1:$5/ReportServer/"
   mono "$ROOT/bin/SqlServer.exe" 127.0.0.1 "$2" "$M/sql" > "$STANDIN_ROOT/sql-$1.log" 2>&1 &
   echo $! > "$STANDIN_ROOT/sql-$1.pid"
   mono "$ROOT/bin/ReportServer.exe" "http://127.0.0.1:$5/ReportServer/" "$M/reports" > "$STANDIN_ROOT/reports-$1.log" 2>&1 &
@@ -33,6 +34,33 @@ machine() {
   rm -f "$STANDIN_ROOT/agent-$1.lock"
   run "$1" mono-service -l:"$STANDIN_ROOT/agent-$1.lock" -d:"$M/deploy" PelteMex.Agent.exe
   for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$3) 2>/dev/null && break; sleep 0.2; done
+}
+
+# setup NAME DATATIER REPORTSERVER: what TFS 2008 setup leaves on the machine, which its data tier applies
+# when it creates each database: the TFS databases and the services registered in TfsIntegration (the
+# WSS entry's four interfaces, read by position, and the report server), the report server's key, and
+# the report server's shared data source.
+setup() {
+  M=$STANDIN_ROOT/$1
+  for db in TfsIntegration TfsVersionControl TfsWorkItemTracking TfsWorkItemTrackingAttachments TfsBuild TfsWarehouse TfsActivityLogging; do
+    echo "INSERT INTO tbl_database (dbname, servername) VALUES ('$db', '$2');"
+  done > "$M/sql/TfsIntegration.setup.sql"
+  cat >> "$M/sql/TfsIntegration.setup.sql" <<END
+INSERT INTO tbl_service_interface (fk_registry_entry_id, name, url) VALUES (4, 'WssAdminService', 'http://$1:17012/_vti_adm/admin.asmx');
+INSERT INTO tbl_service_interface (fk_registry_entry_id, name, url) VALUES (4, 'BaseServerUrl', 'http://$1');
+INSERT INTO tbl_service_interface (fk_registry_entry_id, name, url) VALUES (4, 'BaseSiteUrl', 'http://$1/Sites');
+INSERT INTO tbl_service_interface (fk_registry_entry_id, name, url) VALUES (4, 'BaseSiteUnc', '\\\\$1\\Sites');
+INSERT INTO tbl_service_interface (fk_registry_entry_id, name, url) VALUES (5, 'ReportsService', '${3}ReportService.asmx');
+END
+  echo "INSERT INTO Keys (MachineName, InstallationID, Client, SymmetricKey) VALUES ('$1', NEWID(), 1, 0x$(od -An -tx1 -N32 /dev/urandom | tr -d ' \n'));" \
+    > "$M/sql/ReportServer.setup.sql"
+  cat > "$M/reports/TfsReportDS.rsds" <<END
+<?xml version="1.0" encoding="utf-8"?>
+<DataSourceDefinition xmlns="http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingservices">
+  <Extension>SQL</Extension><ConnectString>Data Source=$1;Initial Catalog=TfsWarehouse</ConnectString>
+  <CredentialRetrieval>Integrated</CredentialRetrieval><Enabled>true</Enabled>
+</DataSourceDefinition>
+END
 }
 
 # tools DIR: installs the tool stand-ins of stubs/tools/tools.list into DIR under the names the code launches

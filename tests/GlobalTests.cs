@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
-using System.Data.SqlClient;
 using System.IO;
 using PelteMex.Data.ManagementDB;
 using TFSDataManager.Business;
@@ -84,41 +83,16 @@ namespace TFSDataManager.Tests
         [InlineData("TFSB")]
         public void TFSInfoListsTheRegisteredReportServerAndWssDatabasesOfAServer(string machine)
         {
-            string u = Unique();
-            string dbName = "TfsTest_" + u;
-            string reportDbFile = Path.Combine(Path.Combine(Path.Combine(Harness.StandInRoot, machine), "sql"), "ReportServer_" + u + ".db");
-            string conn = string.Format("Server={0};Database=TfsIntegration;Integrated Security=SSPI", DataTierOf(machine));
-            Execute(conn, "INSERT INTO tbl_database (dbname, servername) VALUES (@d, @s)", dbName, DataTierOf(machine));
-            File.WriteAllBytes(reportDbFile, new byte[0]);
-            try
-            {
-                DataTable info = new Global().TFSInfo(new Uri("http://" + machine + ":8080"), null);
+            DataTable info = new Global().TFSInfo(new Uri("http://" + machine + ":8080"), null);
 
-                List<string> names = new List<string>();
-                foreach (DataRow row in info.Rows) names.Add(row["dbname"].ToString());
-                Assert.Contains(dbName, names);
-                Assert.Contains("ReportServer_" + u, names);
-                Assert.Contains("WSS_Config", names);
-                Assert.Contains("WSS_Content", names);
-                Assert.Equal(machine, info.TableName, StringComparer.OrdinalIgnoreCase);
-            }
-            finally
-            {
-                Execute(conn, "DELETE FROM tbl_database WHERE dbname = @d", dbName, null);
-                File.Delete(reportDbFile);
-            }
-        }
-
-        private static void Execute(string conn, string sql, string d, string s)
-        {
-            using (SqlConnection c = new SqlConnection(conn))
-            {
-                c.Open();
-                SqlCommand cmd = new SqlCommand(sql, c);
-                cmd.Parameters.AddWithValue("@d", d);
-                if (s != null) cmd.Parameters.AddWithValue("@s", s);
-                cmd.ExecuteNonQuery();
-            }
+            List<string> names = new List<string>();
+            foreach (DataRow row in info.Rows) names.Add(row["dbname"].ToString());
+            // registered by TFS setup in TfsIntegration, found on the data tier, and read from the agent's settings
+            Assert.Contains("TfsWorkItemTracking", names);
+            Assert.Contains("ReportServer", names);
+            Assert.Contains("WSS_Config", names);
+            Assert.Contains("WSS_Content", names);
+            Assert.Equal(machine, info.TableName, StringComparer.OrdinalIgnoreCase);
         }
 
         [Fact]

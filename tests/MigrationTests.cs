@@ -16,12 +16,6 @@ namespace TFSDataManager.Tests
     /// </summary>
     public class MigrationTests
     {
-        /// <summary>B's registered services (its report server among them), whichever test runs first.</summary>
-        public MigrationTests()
-        {
-            TestProjects.RegisterServices("TFSB");
-        }
-
         /// <summary>The project, its work item types and work items, solution, site document, report and build definition are on B.</summary>
         private static void AssertMigratedToB(TestProject p)
         {

@@ -108,7 +108,6 @@ namespace TFSDataManager.Tests
         public void MigrateReportsCarriesTheProjectsReportsToMachineB()
         {
             TestProject p = TestProjects.Create("TFSAPP", TestProjects.NewName("RptMg"));
-            TestProjects.RegisterServices("TFSB");
             string target = TestProjects.NewName("RptMgB");
 
             Assert.True(new OneClickMigrate().MigrateReports("TFSAPP", "TFSB", p.Name, target, null));
@@ -138,7 +137,6 @@ namespace TFSDataManager.Tests
         [Fact]
         public void ReportJobsAnswerFalseWhenTheReportsAreNotThere()
         {
-            TestProjects.RegisterServices("TFSAPP");
             string set = TestProjects.NewName("set");
 
             // A project with no report folder on the report server (its set stays, empty).

@@ -8,12 +8,12 @@ namespace TFSDataManager.Tests
     /// <summary>
     /// This machine's report server for the report tests: the Reporting Services stand-in that
     /// .ci/machines.sh runs over $STANDIN_ROOT/TFSAPP/reports, registered on the data tier as TFS
-    /// does it, as the "ReportsService" service interface (TestProjects.RegisterServices).
+    /// setup does it, as the "ReportsService" service interface.
     /// </summary>
     public class ReportServerFixture
     {
         public readonly string CatalogFolder = Path.Combine(Path.Combine(Harness.StandInRoot, "TFSAPP"), "reports");
-        public readonly string ServiceUrl = TestProjects.RegisterServices("TFSAPP");
+        public readonly string ServiceUrl = TestProjects.ReportServerUrl("TFSAPP") + "ReportService.asmx";
     }
 
     /// <summary>

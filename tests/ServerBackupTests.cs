@@ -3,6 +3,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Xml;
+using Microsoft.TeamFoundation.Client;
+using Microsoft.TeamFoundation.WorkItemTracking.Client;
+using TfsWorkItem = Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem;
 using TFSDataManager.Business;
 using Xunit;
 
@@ -10,11 +13,16 @@ namespace TFSDataManager.Tests
 {
     /// <summary>
     /// Server backup (on this machine and on machine B through its agent), the backup history and
-    /// server restore, of databases picked from those Global.TFSInfo lists, as the backup screen lets
-    /// the user pick: the report server's, or one of the test's own that it may restore.
+    /// server restore, of the TFS and report server databases that Global.TFSInfo lists, as the
+    /// backup screen lets the user pick them.
     /// </summary>
     public class ServerBackupTests
     {
+        private static WorkItemStore Store()
+        {
+            return (WorkItemStore)new TeamFoundationServer("http://TFSAPP:8080").GetService(typeof(WorkItemStore));
+        }
+
         private static string Unique()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -30,22 +38,18 @@ namespace TFSDataManager.Tests
             return "ReportServer_" + u;
         }
 
-        /// <summary>
-        /// Gives the machine's report server its symmetric key, and returns the rows of
-        /// Global.TFSInfo for the databases named (a name it does not list is added as typed).
-        /// </summary>
+        /// <summary>The databases of a TFS 2008 data tier and its report server's.</summary>
+        private static readonly string[] TfsDatabases = { "TfsIntegration", "TfsVersionControl", "TfsWorkItemTracking",
+            "TfsWorkItemTrackingAttachments", "TfsBuild", "TfsWarehouse", "TfsActivityLogging", "ReportServer" };
+
+        /// <summary>The rows of Global.TFSInfo for the databases named, each of which it must list.</summary>
         private static DataTable PickDatabases(string machine, params string[] names)
         {
-            Harness.Sql(machine, "ReportServer", "DELETE FROM Keys WHERE MachineName = @p0", machine);
-            Harness.Sql(machine, "ReportServer", "INSERT INTO Keys (MachineName, InstallationID, Client, SymmetricKey) VALUES (@p0, @p1, 1, @p2)",
-                machine, Guid.NewGuid(), Guid.NewGuid().ToByteArray());
-
             DataTable info = new Global().TFSInfo(new Uri("http://" + machine + ":8080"), null);
             foreach (DataRow row in info.Select())
                 if (Array.IndexOf(names, row["dbname"].ToString()) < 0) row.Delete();
-            foreach (string name in names)
-                if (info.Select("dbname = '" + name + "'").Length == 0) info.Rows.Add(name, Harness.DataTierOf(machine));
             info.AcceptChanges();
+            Assert.Equal(names.Length, info.Rows.Count);
             return info;
         }
 
@@ -66,10 +70,11 @@ namespace TFSDataManager.Tests
             TestProject p = TestProjects.Create(machine, TestProjects.NewName("Srv"));
             string u = Unique();
 
-            Assert.True(new BackupServer().BackupTfsServer(machine, PickDatabases(machine, "ReportServer"), "remark " + u, "set" + u));
+            Assert.True(new BackupServer().BackupTfsServer(machine, PickDatabases(machine, TfsDatabases), "remark " + u, "set" + u));
 
             string set = Path.Combine(Harness.StandInRoot, "TFSAPP", "Backup", SetId(machine, "set" + u).ToString());
-            Assert.True(File.Exists(Path.Combine(set, "ReportServer.bak")));
+            foreach (string db in TfsDatabases)
+                Assert.True(File.Exists(Path.Combine(set, db + ".bak")));
             Assert.True(File.Exists(Path.Combine(set, "rskey.snk")));
             XmlDocument index = new XmlDocument();
             index.Load(Path.Combine(set, "ServerBackupInfo.xml"));
@@ -80,20 +85,22 @@ namespace TFSDataManager.Tests
         }
 
         [Fact]
-        public void RestoreTFSServerBringsBackTheDatabasesAndTheReportServerKeyOfTheSet()
+        public void RestoreTFSServerBringsBackAWorkItemAndTheReportServerKeyOfTheSet()
         {
+            TestProject p = TestProjects.Create("TFSAPP", TestProjects.NewName("SrvRst"));
             string u = Unique();
-            string db = NewReportServerDatabase("TFSAPP", u);
-            Assert.True(new BackupServer().BackupTfsServer("TFSAPP", PickDatabases("TFSAPP", db), "remark " + u, "set" + u));
+            Assert.True(new BackupServer().BackupTfsServer("TFSAPP", PickDatabases("TFSAPP", TfsDatabases), "remark " + u, "set" + u));
             int id = SetId("TFSAPP", "set" + u);
-            Harness.Sql("TFSAPP", db, "UPDATE Catalog SET Name = 'changed'");
+            TfsWorkItem item = Store().GetWorkItem(p.WorkItemIds[0]);
+            item.Fields["Title"].Value = "changed";
+            item.Save();
             byte[] key = (byte[])Harness.Sql("TFSAPP", "ReportServer", "SELECT SymmetricKey FROM Keys WHERE MachineName = 'TFSAPP'");
             Harness.Sql("TFSAPP", "ReportServer", "UPDATE Keys SET SymmetricKey = @p0 WHERE MachineName = 'TFSAPP'", new byte[16]);
 
             string set = Path.Combine(Harness.StandInRoot, "TFSAPP", "Backup", id.ToString());
             Assert.True(new RestoreServer().RestoreTFSServer("TFSAPP", set, "restore " + u, id));
 
-            Assert.Equal("Report" + u, Harness.Sql("TFSAPP", db, "SELECT Name FROM Catalog"));
+            Assert.Equal("Division by zero crashes the calculator", Store().GetWorkItem(p.WorkItemIds[0]).Title);
             Assert.Equal(key, (byte[])Harness.Sql("TFSAPP", "ReportServer", "SELECT SymmetricKey FROM Keys WHERE MachineName = 'TFSAPP'"));
         }
 
@@ -101,7 +108,9 @@ namespace TFSDataManager.Tests
         public void ABackupThatFailsOnADatabaseLeavesNoHistoryRowAndNoSet()
         {
             string u = Unique();
-            DataTable info = PickDatabases("TFSAPP", NewReportServerDatabase("TFSAPP", u), "TfsMissing" + u);
+            DataTable info = PickDatabases("TFSAPP", NewReportServerDatabase("TFSAPP", u));
+            // a database gone from the data tier since the screen listed it
+            info.Rows.Add("TfsMissing" + u, Harness.DataTierOf("TFSAPP"));
 
             Assert.ThrowsAny<Exception>(delegate { new BackupServer().BackupTfsServer("TFSAPP", info, "remark " + u, "set" + u); });
 

@@ -37,8 +37,8 @@ namespace TFSDataManager.Tests
     /// creation wizard: through the stand-ins' own APIs (common structure, work item tracking, version
     /// control, build, SharePoint object model) and, where a host writes its own databases or files
     /// with no API the tool calls, their rows (project properties and security, work item types, build
-    /// agent, WSS webs, report catalog, the machine's service registrations) or files (a site's folder,
-    /// the report server's catalog).
+    /// agent, WSS webs, report catalog) or files (a site's folder, the report server's catalog). What TFS
+    /// setup leaves on a machine (its registered databases and services) is made by .ci/machines.sh.
     /// Names must be new on the machine (use NewName); Create is idempotent per machine and name within a run.
     /// </summary>
     public static class TestProjects
@@ -61,7 +61,6 @@ namespace TFSDataManager.Tests
 </Report>";
 
         private static readonly Dictionary<string, TestProject> _made = new Dictionary<string, TestProject>();
-        private static readonly List<string> _registered = new List<string>();
         private static readonly object _lock = new object();
 
         /// <summary>A project name no other test uses: prefix and 8 hex digits.</summary>
@@ -85,7 +84,6 @@ namespace TFSDataManager.Tests
                 TestProject p;
                 if (_made.TryGetValue(machine + "/" + name.ToUpperInvariant(), out p))
                     return p;
-                RegisterServices(machine);
                 p = new TestProject();
                 p.Machine = machine;
                 p.Name = name;
@@ -107,44 +105,6 @@ namespace TFSDataManager.Tests
                 Harness.Sql(machine, "TfsIntegration", "UPDATE tbl_projects SET state = 'WellFormed' WHERE project_id = @p0", p.Id);
                 _made[machine + "/" + name.ToUpperInvariant()] = p;
                 return p;
-            }
-        }
-
-        /// <summary>
-        /// The machine's registered services as TFS setup leaves them: the WSS entry's four interfaces
-        /// (read by position by TFSProjectInfo) and the report server; and the report server's shared
-        /// data source. Returns the ReportsService URL.
-        /// </summary>
-        public static string RegisterServices(string machine)
-        {
-            machine = machine.ToUpperInvariant();
-            string reports = ReportServerUrl(machine) + "ReportService.asmx";
-            lock (_lock)
-            {
-                if (_registered.Contains(machine))
-                    return reports;
-                string[,] services = {
-                    { "4", "WssAdminService", "http://" + machine + ":17012/_vti_adm/admin.asmx" },
-                    { "4", "BaseServerUrl", "http://" + machine },
-                    { "4", "BaseSiteUrl", "http://" + machine + "/Sites" },
-                    { "4", "BaseSiteUnc", @"\\" + machine + @"\Sites" },
-                    { "5", "ReportsService", reports } };
-                for (int i = 0; i < services.GetLength(0); i++)
-                    if ((int)Harness.Sql(machine, "TfsIntegration", "UPDATE tbl_service_interface SET url = @p1 WHERE name = @p0; SELECT @@ROWCOUNT", services[i, 1], services[i, 2]) == 0)
-                        Harness.Sql(machine, "TfsIntegration", "INSERT INTO tbl_service_interface (fk_registry_entry_id, name, url) VALUES (@p0, @p1, @p2)",
-                            int.Parse(services[i, 0]), services[i, 1], services[i, 2]);
-
-                string rsds = Path.Combine(Path.Combine(Path.Combine(Harness.StandInRoot, machine), "reports"), DataSource + ".rsds");
-                if (!File.Exists(rsds))
-                    File.WriteAllText(rsds, @"<?xml version=""1.0"" encoding=""utf-8""?>
-<DataSourceDefinition xmlns=""http://schemas.microsoft.com/sqlserver/2005/06/30/reporting/reportingservices"">
-  <Extension>SQL</Extension><ConnectString>Data Source=" + machine + @";Initial Catalog=TfsWarehouse</ConnectString>
-  <CredentialRetrieval>Integrated</CredentialRetrieval><Enabled>true</Enabled>
-</DataSourceDefinition>");
-                if (Harness.Sql(machine, "ReportServer", "SELECT ItemID FROM Catalog WHERE Path = @p0", "/" + DataSource) == null)
-                    AddCatalogItem(machine, "/" + DataSource, 5, null, File.ReadAllBytes(rsds));
-                _registered.Add(machine);
-                return reports;
             }
         }
 

@@ -1,7 +1,7 @@
 // Stand-in for SQL Server (TFS data tier): runs the statements on SQLite (Mono.Data.Sqlite),
-// one file per database (<data-folder>/<Database>.db, created from <Database>.sql in the program's
-// folder on first use; master is virtual). Also the procedures the tool calls: sp_executesql,
-// master's BackupDatabase/RestoreDatabase, and TFSManagement's dbo._<Table>_<Op>.
+// one file per database (<data-folder>/<Database>.db, created on first use from <Database>.sql in the
+// program's folder and <data-folder>/<Database>.setup.sql; master is virtual). Also the procedures the
+// tool calls: sp_executesql, master's BackupDatabase/RestoreDatabase, and TFSManagement's dbo._<Table>_<Op>.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -264,6 +264,8 @@ namespace SqlServerStandIn
             {
                 if (File.Exists(path)) return;
                 string schema = Path.Combine(SchemaFolder, db + ".sql");
+                // What the host's setup left on this machine, written where the machine is made.
+                string setup = Path.Combine(DataFolder, db + ".setup.sql");
                 string tmp = path + ".creating";
                 File.Delete(tmp);
                 using (SqliteConnection c = new SqliteConnection("Data Source=" + tmp))
@@ -271,9 +273,10 @@ namespace SqlServerStandIn
                     c.Open();
                     using (SqliteTransaction tx = c.BeginTransaction())
                     {
-                        if (File.Exists(schema))
-                            foreach (string sql in SchemaStatements(File.ReadAllText(schema)))
-                                using (SqliteCommand cmd = c.CreateCommand()) { cmd.CommandText = sql; cmd.ExecuteNonQuery(); }
+                        foreach (string file in new string[] { schema, setup })
+                            if (File.Exists(file))
+                                foreach (string sql in SchemaStatements(File.ReadAllText(file)))
+                                    using (SqliteCommand cmd = c.CreateCommand()) { cmd.CommandText = sql; cmd.ExecuteNonQuery(); }
                         tx.Commit();
                     }
                 }

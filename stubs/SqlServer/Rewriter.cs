@@ -98,7 +98,8 @@ namespace SqlServerStandIn
                 {
                     i += 2;
                     while (i < n && Uri.IsHexDigit(sql[i])) i++;
-                    list.Add(new Token(TokenKind.Num, sql.Substring(start, i - start)));
+                    // a binary constant: SQLite's blob literal
+                    list.Add(new Token(TokenKind.Num, "X'" + sql.Substring(start + 2, i - start - 2) + "'"));
                 }
                 else if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(sql[i + 1])))
                 {
