@@ -34,7 +34,7 @@ namespace TFSDataManager.Tests
         public void ACallOnANewChannelIsAnsweredWhileAnotherChannelToTheAgentIsOpenAndBusy()
         {
             ServiceProvider sp = new ServiceProvider();
-            string dataTierOfB = File.ReadAllText(Path.Combine(Harness.StandInRoot, "TFSB", "datatier")).Trim();
+            string dataTierOfB = Harness.DataTierOf("TFSB");
             PelteMex.TFS.Management.IServiceProvider busy = sp.CreateRemoteChannel("TFSB", null);
             Assert.Equal(new[] { "WSS_Config", "WSS_Content" }, busy.GetSharePointDBNames());
             bool stop = false;

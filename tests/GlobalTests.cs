@@ -20,11 +20,6 @@ namespace TFSDataManager.Tests
             get { return Path.Combine(Harness.BinFolder, "ServerList.xml"); }
         }
 
-        private static string DataTierOf(string machine)
-        {
-            return File.ReadAllText(Path.Combine(Path.Combine(Harness.StandInRoot, machine), "datatier")).Trim();
-        }
-
         private static string Unique()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -100,7 +95,7 @@ namespace TFSDataManager.Tests
         {
             Global global = new Global();
             Assert.Equal(Harness.DataTier, global.GetDataTierName("TFSAPP"));
-            Assert.Equal(DataTierOf("TFSB"), global.GetDataTierName("TFSB"));
+            Assert.Equal(Harness.DataTierOf("TFSB"), global.GetDataTierName("TFSB"));
             Assert.ThrowsAny<Exception>(delegate { global.GetDataTierName("NOSRV" + Unique()); });
         }
 

@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using Microsoft.TeamFoundation.Client;
-using Microsoft.TeamFoundation.WorkItemTracking.Client;
 using PelteMex.TFS.Management;
 using TFSDataManager.Business;
 using WorkItem = Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem;
@@ -84,7 +82,7 @@ namespace TFSDataManager.Tests
             RestoreProject restore = new RestoreProject();
             string[] details = restore.GetProjectDetails(id).Split(new[] { "::" }, StringSplitOptions.None);
             Assert.Equal(new[] { p.Name, p.Uri, new Uri(p.SiteUrl).ToString() }, details);
-            WorkItem bug = Store(p).GetWorkItem(p.WorkItemIds[0]);
+            WorkItem bug = TestProjects.Store(p.Machine).GetWorkItem(p.WorkItemIds[0]);
             string title = bug.Title;
             bug.Fields["Title"].Value = "Changed after the backup";
             bug.Save();
@@ -92,7 +90,7 @@ namespace TFSDataManager.Tests
 
             Assert.True(restore.RestoreTeamProject(p.Name, details[2], machine, id, "restore " + p.Name));
 
-            Assert.Equal(title, Store(p).GetWorkItem(p.WorkItemIds[0]).Title);
+            Assert.Equal(title, TestProjects.Store(p.Machine).GetWorkItem(p.WorkItemIds[0]).Title);
             Assert.Equal("MSF for Agile Software Development - v4.2",
                 Harness.Sql(machine, "TfsIntegration", "SELECT value FROM tbl_project_properties WHERE project_id = @p0", p.Id));
             Assert.Equal(TestProjects.BuildDefinition, Harness.Sql(machine, "TfsBuild", "SELECT d.DefinitionName FROM tbl_BuildDefinition d, tbl_BuildGroup g " +
@@ -107,15 +105,10 @@ namespace TFSDataManager.Tests
             new RestoreProject().DeleteProject(p.Name, "TFSAPP");
 
             Assert.Null(new BackupProject().GetProjectInfo(p.Name, "TFSAPP"));
-            Assert.Throws<ArgumentException>(() => Store(p).GetWorkItem(p.WorkItemIds[0]));
+            Assert.Throws<ArgumentException>(() => TestProjects.Store(p.Machine).GetWorkItem(p.WorkItemIds[0]));
             Assert.Equal(0L, Convert.ToInt64(Harness.Sql("TFSAPP", "TfsVersionControl", "SELECT COUNT(*) FROM tbl_Version WHERE FullPath LIKE @p0", "$\\" + p.Name + "\\%")));
             Assert.False(Directory.Exists(Path.Combine(Harness.StandInRoot, "TFSAPP", "sharepoint", "Sites", p.Name)));
             Assert.False(Directory.Exists(Path.Combine(Harness.StandInRoot, "TFSAPP", "reports", p.Name)));
-        }
-
-        private static WorkItemStore Store(TestProject p)
-        {
-            return (WorkItemStore)new TeamFoundationServer("http://" + p.Machine + ":8080").GetService(typeof(WorkItemStore));
         }
     }
 }

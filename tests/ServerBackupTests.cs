@@ -3,8 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Xml;
-using Microsoft.TeamFoundation.Client;
-using Microsoft.TeamFoundation.WorkItemTracking.Client;
 using TfsWorkItem = Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem;
 using TFSDataManager.Business;
 using Xunit;
@@ -18,11 +16,6 @@ namespace TFSDataManager.Tests
     /// </summary>
     public class ServerBackupTests
     {
-        private static WorkItemStore Store()
-        {
-            return (WorkItemStore)new TeamFoundationServer("http://TFSAPP:8080").GetService(typeof(WorkItemStore));
-        }
-
         private static string Unique()
         {
             return Guid.NewGuid().ToString("N").Substring(0, 8);
@@ -91,7 +84,7 @@ namespace TFSDataManager.Tests
             string u = Unique();
             Assert.True(new BackupServer().BackupTfsServer("TFSAPP", PickDatabases("TFSAPP", TfsDatabases), "remark " + u, "set" + u));
             int id = SetId("TFSAPP", "set" + u);
-            TfsWorkItem item = Store().GetWorkItem(p.WorkItemIds[0]);
+            TfsWorkItem item = TestProjects.Store("TFSAPP").GetWorkItem(p.WorkItemIds[0]);
             item.Fields["Title"].Value = "changed";
             item.Save();
             byte[] key = (byte[])Harness.Sql("TFSAPP", "ReportServer", "SELECT SymmetricKey FROM Keys WHERE MachineName = 'TFSAPP'");
@@ -100,7 +93,7 @@ namespace TFSDataManager.Tests
             string set = Path.Combine(Harness.StandInRoot, "TFSAPP", "Backup", id.ToString());
             Assert.True(new RestoreServer().RestoreTFSServer("TFSAPP", set, "restore " + u, id));
 
-            Assert.Equal("Division by zero crashes the calculator", Store().GetWorkItem(p.WorkItemIds[0]).Title);
+            Assert.Equal("Division by zero crashes the calculator", TestProjects.Store("TFSAPP").GetWorkItem(p.WorkItemIds[0]).Title);
             Assert.Equal(key, (byte[])Harness.Sql("TFSAPP", "ReportServer", "SELECT SymmetricKey FROM Keys WHERE MachineName = 'TFSAPP'"));
         }
 

@@ -69,6 +69,12 @@ namespace TFSDataManager.Tests
             return prefix + Guid.NewGuid().ToString("N").Substring(0, 8);
         }
 
+        /// <summary>The work item store of machine "TFSAPP" or "TFSB".</summary>
+        public static WorkItemStore Store(string machine)
+        {
+            return (WorkItemStore)new TeamFoundationServer("http://" + machine + ":8080").GetService(typeof(WorkItemStore));
+        }
+
         /// <summary>The machine's report server (started by .ci/machines.sh), ending in "/ReportServer/".</summary>
         public static string ReportServerUrl(string machine)
         {

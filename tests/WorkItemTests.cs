@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using Microsoft.TeamFoundation.Client;
 using Microsoft.TeamFoundation.WorkItemTracking.Client;
 using TfsWorkItem = Microsoft.TeamFoundation.WorkItemTracking.Client.WorkItem;
 using WorkItem = TFSDataManager.Business.WorkItem;
@@ -18,11 +17,6 @@ namespace TFSDataManager.Tests
     /// </summary>
     public class WorkItemTests
     {
-        private static WorkItemStore Store(string machine)
-        {
-            return (WorkItemStore)new TeamFoundationServer("http://" + machine + ":8080").GetService(typeof(WorkItemStore));
-        }
-
         /// <summary>Backs up the project's work items as the screen does; returns the id of the set in the history.</summary>
         private static int Backup(TestProject p)
         {
@@ -41,7 +35,7 @@ namespace TFSDataManager.Tests
         /// <summary>The titles of the project's work items on the machine, by ID.</summary>
         private static string[] Titles(string machine, string project)
         {
-            return Store(machine).Query("SELECT [System.Id] FROM WorkItems WHERE [System.TeamProject] = '" + project + "' ORDER BY [System.Id]")
+            return TestProjects.Store(machine).Query("SELECT [System.Id] FROM WorkItems WHERE [System.TeamProject] = '" + project + "' ORDER BY [System.Id]")
                 .Select(w => w.Title).ToArray();
         }
 
@@ -89,7 +83,7 @@ namespace TFSDataManager.Tests
             int id = Backup(p);
             foreach (int wi in p.WorkItemIds)
             {
-                TfsWorkItem item = Store("TFSAPP").GetWorkItem(wi);
+                TfsWorkItem item = TestProjects.Store("TFSAPP").GetWorkItem(wi);
                 item.Fields["Title"].Value = "changed";
                 item.Save();
             }
@@ -105,7 +99,7 @@ namespace TFSDataManager.Tests
         /// <summary>B's project holds its own two items, then copies of A's: title, type, the hyperlink and the attachment.</summary>
         private static void AssertCarriedToB(string name)
         {
-            TfsWorkItem[] items = Store("TFSB").Query("SELECT [System.Id] FROM WorkItems WHERE [System.TeamProject] = '" + name + "' ORDER BY [System.Id]").ToArray();
+            TfsWorkItem[] items = TestProjects.Store("TFSB").Query("SELECT [System.Id] FROM WorkItems WHERE [System.TeamProject] = '" + name + "' ORDER BY [System.Id]").ToArray();
             Assert.Equal(4, items.Length);
             Assert.Equal(new[] { "Bug|Division by zero crashes the calculator", "Task|Guard the division" }, items.Skip(2).Select(w => w.Type.Name + "|" + w.Title).OrderBy(t => t));
             TfsWorkItem bug = items.Skip(2).Single(w => w.Type.Name == "Bug");
