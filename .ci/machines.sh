@@ -33,7 +33,9 @@ machine() {
   for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$2) 2>/dev/null && break; sleep 0.2; done
   rm -f "$STANDIN_ROOT/agent-$1.lock"
   run "$1" mono-service -l:"$STANDIN_ROOT/agent-$1.lock" -d:"$M/deploy" PelteMex.Agent.exe
-  for i in $(seq 1 100); do (echo > /dev/tcp/127.0.0.1/$3) 2>/dev/null && break; sleep 0.2; done
+  # ready when the agent listens, seen in /proc/net/tcp: a probe that connects and sends no preamble stays
+  # in Mono's listener as a channel that never opened, which drops the later caller that reuses its port
+  for i in $(seq 1 100); do grep -q ":$(printf %04X "$3") 00000000:0000 0A" /proc/net/tcp && break; sleep 0.2; done
 }
 
 # setup NAME DATATIER REPORTSERVER: what TFS 2008 setup leaves on the machine, which its data tier applies
