@@ -182,9 +182,13 @@ namespace PelteMex.Application.WorkFlow
                     xmlWriter.Close();
                 } 
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                fs.Close();
+                if (fs != null)
+                {
+                    fs.Close();
+                }
+                throw;
             }
         }
 
@@ -236,10 +240,12 @@ namespace PelteMex.Application.WorkFlow
                    
                     try
                     {
+                        if (_buildInfoField != null)
                         tfsBuild.BuildInformationFieldCollection.Delete("nodeId in ("
                                                                         + "Select NodeId from tbl_buildInformation where BuildId in "
                                                                         + "(Select BuildId from tbl_build where DefinitionId in "
                                                                         + "(Select DefinitionId from tbl_buildDefinition where GroupId = " + _buildGroup.GroupId + ")))");
+                        if (_buildInfoField != null)
                         foreach (tbl_BuildInformationFieldRow row in _buildInfoField)
                         {
                             tfsBuild.BuildInformationFieldCollection.Insert(row);
@@ -253,10 +259,12 @@ namespace PelteMex.Application.WorkFlow
                     
                     try
                     {
+                        if (_buildInfo != null)
                         tfsBuild.BuildInformationCollection.Delete("BuildId in ("
                                                                    + "Select BuildId from tbl_build where DefinitionId in "
                                                                    + "(Select DefinitionId from tbl_buildDefinition where GroupId = " + _buildGroup.GroupId + "))");
 
+                        if (_buildInfo != null)
                         foreach (tbl_BuildInformationRow row in _buildInfo)
                         {
                             tfsBuild.BuildInformationCollection.Insert(row);
@@ -269,11 +277,13 @@ namespace PelteMex.Application.WorkFlow
                    
                     try
                     {
+                        if (_buildQueue != null)
                         tfsBuild.tbl_BuildQueueCollection.Delete("BuildId in "
                                                                  + "(Select BuildId from tbl_build where DefinitionId in "
                                                                  + "(Select DefinitionId from tbl_buildDefinition where GroupId = " + _buildGroup.GroupId + "))");
 
 
+                        if (_buildQueue != null)
                         foreach (tbl_BuildQueueRow row in _buildQueue)
                         {
                             tfsBuild.tbl_BuildQueueCollection.Insert(row);
@@ -287,9 +297,11 @@ namespace PelteMex.Application.WorkFlow
                     
                     try
                     {
+                        if (_retentionPolicy != null)
                         tfsBuild.tbl_RetentionPolicyCollection.Delete("DefinitionId in "
                                                                       + "(Select DefinitionId from tbl_buildDefinition where GroupId = " + _buildGroup.GroupId + ")");
 
+                        if (_retentionPolicy != null)
                         foreach (tbl_RetentionPolicyRow row in _retentionPolicy)
                         {
                             tfsBuild.tbl_RetentionPolicyCollection.Insert(row);
@@ -303,8 +315,10 @@ namespace PelteMex.Application.WorkFlow
                     
                     try
                     {
+                        if (_schedule != null)
                         tfsBuild.tbl_ScheduleCollection.Delete("DefinitionId in "
                                                                + "(Select DefinitionId from tbl_buildDefinition where GroupId = " + _buildGroup.GroupId + ")");
+                        if (_schedule != null)
                         foreach (tbl_ScheduleRow row in _schedule)
                         {
                             tfsBuild.tbl_ScheduleCollection.Insert(row);
@@ -318,9 +332,11 @@ namespace PelteMex.Application.WorkFlow
                     
                     try
                     {
+                        if (_workspaceMapping != null)
                         tfsBuild.tbl_WorkspaceMappingCollection.Delete("workspaceid in "
                                                                        + "(Select workspaceid from tbl_workspacetemplate where DefinitionId in "
                                                                        + "(Select DefinitionId from tbl_buildDefinition where GroupId = " + _buildGroup.GroupId + "))");
+                        if (_workspaceMapping != null)
                         foreach (tbl_WorkspaceMappingRow row in _workspaceMapping)
                         {
                             tfsBuild.tbl_WorkspaceMappingCollection.Insert(row);
@@ -334,8 +350,10 @@ namespace PelteMex.Application.WorkFlow
                     
                     try
                     {
+                        if (_workspaceTemplate != null)
                         tfsBuild.tbl_WorkspaceTemplateCollection.Delete("DefinitionId in "
                                                                         + "(Select DefinitionId from tbl_buildDefinition where GroupId = " + _buildGroup.GroupId + ")");
+                        if (_workspaceTemplate != null)
                         foreach (tbl_WorkspaceTemplateRow row in _workspaceTemplate)
                         {
                             tfsBuild.tbl_WorkspaceTemplateCollection.Insert(row);
@@ -349,8 +367,10 @@ namespace PelteMex.Application.WorkFlow
                     
                     try
                     {
+                        if (_build != null)
                         tfsBuild.BuildCollection.Delete("DefinitionId in "
                                                         + "(Select DefinitionId from tbl_buildDefinition where GroupId = " + _buildGroup.GroupId + ")");
+                        if (_build != null)
                         foreach (tbl_BuildRow row in _build)
                         {
                             tfsBuild.BuildCollection.Insert(row);
@@ -431,6 +451,7 @@ namespace PelteMex.Application.WorkFlow
                         CreateBuildDefinition(nodesDefs.Item(i).Attributes["Name"].Value, nodesDefs.Item(i).Attributes["Description"].Value,
                    nodesDefs.Item(i).Attributes["DefaultDropLocation"].Value, nodesDefs.Item(i).Attributes["ConfogurationFolderPath"].Value,
                    GetSingleBuildAgent(_server, _projectName, nodesDefs.Item(i).Attributes["Agent"].Value), nodesDefs.Item(i).ChildNodes[n].InnerText);
+                        break;
                     }                
                 }
             }
@@ -488,7 +509,7 @@ namespace PelteMex.Application.WorkFlow
             
             //Load project file
             XmlDocument projectFile = new XmlDocument();
-            projectFile.Load(filePath);
+            projectFile.LoadXml(System.IO.File.ReadAllText(filePath));
 
             XmlNodeList nodes = projectFile.GetElementsByTagName("SolutionToBuild");
             if (nodes.Count > 0)
@@ -537,7 +558,7 @@ namespace PelteMex.Application.WorkFlow
             }
             else
             {
-                fs = new System.IO.FileStream(_location, System.IO.FileMode.Open);
+                fs = new System.IO.FileStream(_location, System.IO.FileMode.OpenOrCreate);
             }
             bf.Serialize(fs, ItemToSave);
             fs.Close();

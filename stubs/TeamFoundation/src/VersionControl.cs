@@ -100,8 +100,9 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
         {
             if (ItemType != ItemType.File)
                 throw new InvalidOperationException("TF10169: " + ServerItem + " is a folder, not a file.");
-            string dir = Path.GetDirectoryName(localFileName);
-            if (!string.IsNullOrEmpty(dir)) Directory.CreateDirectory(dir);
+            // the folder part as written: Mono's Path.GetDirectoryName turns \\server\share\dir into an invalid UNC path
+            int cut = localFileName.LastIndexOfAny(new char[] { '\\', '/' });
+            if (cut > 0) Directory.CreateDirectory(localFileName.Substring(0, cut));
             File.WriteAllBytes(localFileName, Server.ReadContent(FileId));
         }
     }
