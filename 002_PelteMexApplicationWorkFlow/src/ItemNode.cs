@@ -131,6 +131,7 @@ namespace PelteMex.Application.WorkFlow
                 }
                 catch (Exception)
                 {
+                    throw;
                     
                 }
             }
@@ -145,6 +146,7 @@ namespace PelteMex.Application.WorkFlow
                 }
                 catch (Exception)
                 {
+                    throw;
                     
                 }
                
@@ -166,6 +168,7 @@ namespace PelteMex.Application.WorkFlow
                     }
                     catch (Exception)
                     {
+                        throw;
                         
                     }  
                 }             
