@@ -111,8 +111,7 @@ namespace PelteMex.Application.WorkFlow
                 {
                     if (innerPermissionColl.Rows.Count > 0)
                     {
-                        permissionPerProject = new DataTable();
-                        permissionPerProject = innerPermissionColl;
+                        permissionPerProject.Merge(innerPermissionColl);
                     }
                 }
                 else
@@ -134,8 +133,7 @@ namespace PelteMex.Application.WorkFlow
                 {
                     if (innerNodeSecurityColl.Rows.Count > 0)
                     {
-                        securityObjectsForNode = new DataTable();
-                        securityObjectsForNode = innerNodeSecurityColl;
+                        securityObjectsForNode.Merge(innerNodeSecurityColl);
                     }
                 }
                 else
@@ -158,6 +156,8 @@ namespace PelteMex.Application.WorkFlow
             backup.Tables.Add(projectInfo);
             backup.Tables.Add(projectProp);
             backup.Tables.Add(projectSecurityInfo);
+            if (permissionPerProject == null)
+                permissionPerProject = new DataTable("tbl_security_acls");
             backup.Tables.Add(permissionPerProject);
             backup.Tables.Add(projectAllNodeObjects);
             backup.Tables.Add(securityObjectsPerProject);
@@ -225,7 +225,7 @@ namespace PelteMex.Application.WorkFlow
                 }
                 catch (Exception) {
                     try {
-                        projectSecurity.Update(_server, _location, restore.Tables["tbl_security_projects"], string.Format("uri Like '%{0}%'", EscapeLiteral(this._url)), null);
+                        projectSecurity.Insert(_server, _location, restore.Tables["tbl_security_projects"]);
                     }
                     catch (Exception exUpdateTbl) {
                         Utility.LogToApplication(null, exUpdateTbl);
@@ -240,7 +240,7 @@ namespace PelteMex.Application.WorkFlow
                 }
                 catch (Exception) {
                     try {
-                        projectSecurityObjects.Update(_server, _location, restore.Tables["tbl_security_objects"]);
+                        projectSecurityObjects.Insert(_server, _location, restore.Tables["tbl_security_objects"]);
                     }
                     catch (Exception exUpdateTbl) {
                         Utility.LogToApplication(null, exUpdateTbl);
@@ -256,7 +256,7 @@ namespace PelteMex.Application.WorkFlow
                 }
                 catch (Exception) {
                     try {
-                        securityAcls.Update(_server, _location, restore.Tables["tbl_security_acls"]);
+                        securityAcls.Insert(_server, _location, restore.Tables["tbl_security_acls"]);
                     }
                     catch (Exception exUpdateTbl) {
                         Utility.LogToApplication(null, exUpdateTbl);
@@ -268,7 +268,7 @@ namespace PelteMex.Application.WorkFlow
             if (restore.Tables["tbl_nodes"].Rows.Count > 0)
             {
                 try {
-                    projectNodes.Update(_server, _location, restore.Tables["tbl_nodes"], string.Format("project_id = '{0}'", project_id), null);
+                    projectNodes.Insert(_server, _location, restore.Tables["tbl_nodes"]);
                 }
                 catch (Exception) {
                     try {
