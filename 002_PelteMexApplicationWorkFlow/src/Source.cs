@@ -174,7 +174,7 @@ namespace PelteMex.Application.WorkFlow
                     /*Inserting the Workspace Mapping*/
                     try
                     {
-                        TFSvc.tbl_WorkspaceMappingCollection.Delete(string.Format("SourceServerItem Like '%{0}%'", checkinFilter));
+                        TFSvc.tbl_WorkspaceMappingCollection.Delete(string.Format("SourceServerItem Like '{0}%'", EscapeLikePattern(checkinFilter)));
                         for (int wm = 0; wm < _wrkSpaceMap.Length; wm++)
                         {
                             TFSvc.tbl_WorkspaceMappingCollection.Insert(_wrkSpaceMap[wm], _srcProjectName, _projectName);
@@ -222,6 +222,7 @@ namespace PelteMex.Application.WorkFlow
                     catch (Exception srcex)
                     {
                         Utility.LogToApplication(null, srcex);
+                        throw;
                     }
 
                     /*Inserting the Release Note details*/
@@ -304,7 +305,12 @@ namespace PelteMex.Application.WorkFlow
                     /*Inserting the version*/
                     try
                     {
-                        TFSvc.tbl_VersionCollection.Delete(string.Format("fullpath like '%{0}%'", checkinFilter));
+                        int lastVersion = 0;
+                        for (int ver = 0; ver < _verDef.Length; ver++)
+                        {
+                            lastVersion = Math.Max(lastVersion, _verDef[ver].VersionFrom);
+                        }
+                        TFSvc.tbl_VersionCollection.Delete(string.Format("fullpath like '%{0}%' and Versionto > {1}", checkinFilter, lastVersion));
                         for (int ver = 0; ver < _verDef.Length; ver++)
                         {
                             TFSvc.tbl_VersionCollection.Insert(_verDef[ver], _srcProjectName, _projectName);
@@ -318,6 +324,7 @@ namespace PelteMex.Application.WorkFlow
                 catch (Exception srcex)
                 {
                     Utility.LogToApplication(null, srcex);
+                    throw;
                 }
             }
         }
@@ -327,6 +334,7 @@ namespace PelteMex.Application.WorkFlow
         public void RemoteRestore()
         {
             int WrkSpaceId = 0;
+            Dictionary<int, int> wrkSpaceIds = new Dictionary<int, int>();
             using (PelteMex.Data.CodeDB.TfsVersionControl TFSvc = new PelteMex.Data.CodeDB.TfsVersionControl(Utility.GetConnectionString(_server, "TfsVersionControl")))
             {
                 try
@@ -353,7 +361,9 @@ namespace PelteMex.Application.WorkFlow
                         {
                             for (int i = 0; i < _wrkSpace.Length; i++)
                             {
+                                int srcWrkSpaceId = _wrkSpace[i].WorkspaceId;
                                 WrkSpaceId = TFSvc.tbl_WorkspaceCollection.Insert(_wrkSpace[i]);
+                                wrkSpaceIds[srcWrkSpaceId] = WrkSpaceId;
                             }
                         }
                     }
@@ -373,7 +383,8 @@ namespace PelteMex.Application.WorkFlow
                             }
                             else
                             {
-                                _wrkSpaceMap[i].WorkspaceId = WrkSpaceId;
+                                int mappedId;
+                                _wrkSpaceMap[i].WorkspaceId = wrkSpaceIds.TryGetValue(_wrkSpaceMap[i].WorkspaceId, out mappedId) ? mappedId : WrkSpaceId;
                                 TFSvc.tbl_WorkspaceMappingCollection.Insert(_wrkSpaceMap[i], _srcProjectName, _projectName);
                             }
                         }
@@ -394,7 +405,8 @@ namespace PelteMex.Application.WorkFlow
                             }
                             else
                             {
-                                _wrkfolder[i].WorkspaceId = WrkSpaceId;
+                                int mappedId;
+                                _wrkfolder[i].WorkspaceId = wrkSpaceIds.TryGetValue(_wrkfolder[i].WorkspaceId, out mappedId) ? mappedId : WrkSpaceId;
                                 TFSvc.tbl_WorkingFolderCollection.Insert(_wrkfolder[i], _srcProjectName, _projectName);
                             }
                         }
@@ -521,7 +533,8 @@ namespace PelteMex.Application.WorkFlow
                             _localversion[lv].VersionFrom = TargetVersionFrom;
                             if (_server != System.Environment.MachineName)
                             {
-                                _localversion[lv].WorkspaceId = WrkSpaceId;
+                                int mappedId;
+                                _localversion[lv].WorkspaceId = wrkSpaceIds.TryGetValue(_localversion[lv].WorkspaceId, out mappedId) ? mappedId : WrkSpaceId;
                             }
 
                             TFSvc.tbl_LocalVersionCollection.Insert(_localversion[lv], srcSolurionPath, _restorePath);
@@ -660,6 +673,11 @@ namespace PelteMex.Application.WorkFlow
         private static string EscapeSqlLiteral(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static string EscapeLikePattern(string value)
+        {
+            return value == null ? null : value.Replace("[", "[[]").Replace("%", "[%]").Replace("_", "[_]");
         }
 
         void IStateManagement.SaveObject(object ItemToSave)
