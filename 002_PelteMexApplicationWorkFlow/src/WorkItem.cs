@@ -324,9 +324,9 @@ namespace PelteMex.Application.WorkFlow
             BinaryFormatter binFormatter = new BinaryFormatter();
 
             if (_overwrite)
-            { fStream = new FileStream(_location, FileMode.Create); }
+            { fStream = new FileStream(Path.ChangeExtension(_location, ".bin"), FileMode.Create); }
             else
-            { fStream = new FileStream(_location, FileMode.Open); }
+            { fStream = new FileStream(Path.ChangeExtension(_location, ".bin"), FileMode.OpenOrCreate); }
 
             binFormatter.Serialize(fStream, ItemToSave);
             fStream.Close();
@@ -335,7 +335,7 @@ namespace PelteMex.Application.WorkFlow
 
         void IStateManagement.GetObject()
         {
-            using (FileStream fStream = new FileStream(_location, FileMode.Open))
+            using (FileStream fStream = new FileStream(Path.ChangeExtension(_location, ".bin"), FileMode.Open))
             {
                 BinaryFormatter binFormatter = new BinaryFormatter();
 
