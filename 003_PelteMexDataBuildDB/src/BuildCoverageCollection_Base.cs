@@ -340,8 +340,8 @@ namespace PelteMex.Data.BuildDB
 			// come from the column-name constants, and AddParameter picks the DbType by that same
 			// name.
 			string whereSql = "[BuildId]=" + _db.CreateSqlParameterName(BuildIdColumnName) 
-				+ "AND[AssemblySignature]=" + _db.CreateSqlParameterName(AssemblySignatureColumnName) 
-				+ "AND[PlatformFlavorId]=" + _db.CreateSqlParameterName(PlatformFlavorIdColumnName);
+				+ " AND [AssemblySignature]=" + _db.CreateSqlParameterName(AssemblySignatureColumnName) 
+				+ " AND [PlatformFlavorId]=" + _db.CreateSqlParameterName(PlatformFlavorIdColumnName);
 			
 			// Parameters are added after the command is built because the where text only carries
 			// placeholder names; each placeholder must have a matching parameter or the query
@@ -387,8 +387,9 @@ namespace PelteMex.Data.BuildDB
 		{
 			// The column list and the parameter list must stay in the same order, because values
 			// are matched to columns by position in the VALUES clause.
-			string sqlCmd = @"INSERT INTO [dbo].[BuildCoverage] ([BuildId], [BuildUri], [AssemblyName], [Created], [LinesCovered], [LinesPartiallyCovered], [LinesNotCovered], [BlocksCovered], [BlocksNotCovered], [PlatformFlavorId], [WhUploadComplete] ) VALUES (" 
-				+ _db.CreateSqlParameterName(BuildIdColumnName)
+			string sqlCmd = @"INSERT INTO [dbo].[BuildCoverage] ([AssemblySignature], [BuildId], [BuildUri], [AssemblyName], [Created], [LinesCovered], [LinesPartiallyCovered], [LinesNotCovered], [BlocksCovered], [BlocksNotCovered], [PlatformFlavorId], [WhUploadComplete] ) VALUES (" 
+				+ _db.CreateSqlParameterName(AssemblySignatureColumnName)
+				 + ", " + _db.CreateSqlParameterName(BuildIdColumnName)
 				 + ", " + _db.CreateSqlParameterName(BuildUriColumnName)
 				 + ", " + _db.CreateSqlParameterName(AssemblyNameColumnName)
 				 + ", " + _db.CreateSqlParameterName(CreatedColumnName)
@@ -399,10 +400,11 @@ namespace PelteMex.Data.BuildDB
 				 + ", " + _db.CreateSqlParameterName(BlocksNotCoveredColumnName)
 				 + ", " + _db.CreateSqlParameterName(PlatformFlavorIdColumnName)
 				 + ", " + _db.CreateSqlParameterName(WhUploadCompleteColumnName)
-				 + ");SELECT @@IDENTITY";
+				 + ");SELECT " + _db.CreateSqlParameterName(AssemblySignatureColumnName);
 
 			IDbCommand command = _db.CreateCommand(sqlCmd);
 
+			AddParameter(command,AssemblySignatureColumnName,value.AssemblySignature);
 			AddParameter(command,BuildIdColumnName,value.BuildId);
 			AddParameter(command,BuildUriColumnName,value.BuildUri);
 			AddParameter(command,AssemblyNameColumnName,value.AssemblyName);
@@ -415,9 +417,8 @@ namespace PelteMex.Data.BuildDB
 			AddParameter(command,PlatformFlavorIdColumnName,value.PlatformFlavorId);
 			AddParameter(command,WhUploadCompleteColumnName,value.WhUploadComplete);
 
-			// The scalar returned by the trailing SELECT is converted to text and parsed as a Guid
-			// to set the row's AssemblySignature; a result that does not parse as a Guid makes
-			// this throw after the insert has already run.
+			// The trailing SELECT returns the AssemblySignature that was inserted, so the row keeps
+			// the key it was written with.
 			value.AssemblySignature = new Guid(Convert.ToString(command.ExecuteScalar()));
 		}
 
@@ -436,8 +437,8 @@ namespace PelteMex.Data.BuildDB
 				 + ", [BlocksNotCovered]=" + _db.CreateSqlParameterName(BlocksNotCoveredColumnName)
 				 + ", [WhUploadComplete]=" + _db.CreateSqlParameterName(WhUploadCompleteColumnName)
 				 + " WHERE [AssemblySignature]=" + _db.CreateSqlParameterName(AssemblySignatureColumnName)
-				 + "AND[BuildId]=" + _db.CreateSqlParameterName(BuildIdColumnName)
-				 + "AND[PlatformFlavorId]=" + _db.CreateSqlParameterName(PlatformFlavorIdColumnName);
+				 + " AND [BuildId]=" + _db.CreateSqlParameterName(BuildIdColumnName)
+				 + " AND [PlatformFlavorId]=" + _db.CreateSqlParameterName(PlatformFlavorIdColumnName);
 
 			IDbCommand command = _db.CreateCommand(sqlCmd);
 
@@ -539,8 +540,8 @@ namespace PelteMex.Data.BuildDB
 		public virtual bool DeleteByPrimaryKey(System.Guid AssemblySignature, int buildId, int PlatformFlavorId)
 		{
 			string whereSql = "[AssemblySignature]=" + _db.CreateSqlParameterName(AssemblySignatureColumnName)
-				+ "AND[BuildId]=" + _db.CreateSqlParameterName(BuildIdColumnName)
-				+ "AND[PlatformFlavorId]=" + _db.CreateSqlParameterName(PlatformFlavorIdColumnName);
+				+ " AND [BuildId]=" + _db.CreateSqlParameterName(BuildIdColumnName)
+				+ " AND [PlatformFlavorId]=" + _db.CreateSqlParameterName(PlatformFlavorIdColumnName);
 
 			IDbCommand command = CreateDeleteCommand(whereSql);
 			AddParameter(command,AssemblySignatureColumnName,AssemblySignature);
@@ -821,7 +822,7 @@ namespace PelteMex.Data.BuildDB
 			dataColumn = resultTable.Columns.Add(BuildIdColumnName, typeof(System.Int32));
 			dataColumn.AllowDBNull = false;
 			dataColumn.ReadOnly = true;
-			dataColumn.Unique = true;
+			dataColumn.Unique = false;
 			dataColumn.AutoIncrement = true;
 			dataColumn = resultTable.Columns.Add(BuildUriColumnName, typeof(System.String));
 			dataColumn.AllowDBNull = false;
