@@ -723,8 +723,8 @@ namespace PelteMex.Data.BuildDB
 
 			DataTable table = CreateDataTable();
 			// Constraint checks and index upkeep are held off while loading and resume at
-			// EndLoadData. Any constraint a loaded row breaks, such as the Unique flag on
-			// AssemblySignature, shows up there and not at LoadDataRow.
+			// EndLoadData. Any constraint a loaded row breaks shows up there and not at
+			// LoadDataRow.
 			table.BeginLoadData();
 
 			object[] values = new object[fieldCount];
@@ -833,8 +833,8 @@ namespace PelteMex.Data.BuildDB
 			column = table.Columns.Add( AssemblySignatureColumnName, typeof(System.Guid));
 			column.AllowDBNull = false;
 			column.ReadOnly = true;
-			column.Unique = true;
-			column.AutoIncrement = true;
+			column.Unique = false;
+			column.AutoIncrement = false;
 			// RunId
 			column = table.Columns.Add( RunIdColumnName, typeof(System.Guid));
 			column.AllowDBNull = false;
@@ -853,12 +853,12 @@ namespace PelteMex.Data.BuildDB
 			// BlocksCovered
 			column = table.Columns.Add( BlocksCoveredColumnName, typeof(int));
 			column.AllowDBNull = false;
-            column.ReadOnly = true;
+            column.ReadOnly = false;
 			// BlocksNotCovered
 			column = table.Columns.Add( BlocksNotCoveredColumnName, typeof(int));
 			// WhUploadComplete
 			column = table.Columns.Add( WhUploadCompleteColumnName, typeof(bool));
-			column.MaxLength = 255;
+			column.MaxLength = -1;
 			column.AllowDBNull = false;
 
 			return table;
