@@ -696,13 +696,13 @@ namespace PelteMex.Data.BuildDB {
             column = table.Columns.Add(RunIdColumnName, typeof(Guid));
             column.AllowDBNull = false;
 
-            // These flags make the column generate values for added rows, block edits, and reject
-            // duplicate values once loading ends.
+            // These flags keep the column editable, allow duplicate values, and take values from
+            // the data rather than generating them.
             column = table.Columns.Add(CurrentStateColumnName, typeof(int));
             column.AllowDBNull = false;
-            column.ReadOnly = true;
-            column.Unique = true;
-            column.AutoIncrement = true;
+            column.ReadOnly = false;
+            column.Unique = false;
+            column.AutoIncrement = false;
 
             column = table.Columns.Add(PreviousStateColumnName, typeof(int));
             column.AllowDBNull = false;
