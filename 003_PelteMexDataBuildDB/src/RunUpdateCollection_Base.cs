@@ -238,7 +238,7 @@ namespace PelteMex.Data.BuildDB
 		/// <param name="value">The <see cref="RunUpdateRow" /> object to insert.</param>
 		public virtual void Insert(RunUpdateRow value)
 		{			
-			string query = "INSERT INTO [dbo].[RunState] ("
+			string query = "INSERT INTO [dbo].[RunUpdate] ("
 			    + "[Sequence], "
 			    + "[BuildUri], "
 			    + "[RunId], "
@@ -273,7 +273,7 @@ namespace PelteMex.Data.BuildDB
 		/// <param name="value">The <see cref="RunUpdateRow" /> object to update.</param>
 		public virtual bool Update(RunUpdateRow value)
 		{			
-			string query = "UPDATE [dbo].[RunState] SET "
+			string query = "UPDATE [dbo].[RunUpdate] SET "
 				+ "[BuildUri]=" + _db.CreateSqlParameterName(BuildUriColumnName) + ", "
 				+ "[RunId]=" + _db.CreateSqlParameterName(RunIdColumnName) + ", "
 				+ "[State]=" + _db.CreateSqlParameterName(StateColumnName) + ", "
