@@ -128,11 +128,11 @@ namespace PelteMex.Data.BuildDB
 		/// </summary>
 		public virtual tbl_BuildAgentRow GetByPrimaryKey(int GroupId, string MachineName, int Port)
 		{
-			// The "AND[" pieces need no spaces because the square brackets separate the tokens for
-			// the SQL parser.
+			// The " AND[" pieces need a leading space to end the parameter name; the square
+			// brackets separate the tokens after AND for the SQL parser.
 			string sql = "[GroupId]=" + _db.CreateSqlParameterName(GroupIdColumnName) + 
-				"AND[MachineName]=" + _db.CreateSqlParameterName(MachineNameColumnName) + 
-				"AND[Port]=" + _db.CreateSqlParameterName(PortColumnName);
+				" AND[MachineName]=" + _db.CreateSqlParameterName(MachineNameColumnName) + 
+				" AND[Port]=" + _db.CreateSqlParameterName(PortColumnName);
 			IDbCommand cmd = CreateGetCommand(sql, null);
 			AddParameter(cmd, GroupIdColumnName, GroupId);
 			AddParameter(cmd, MachineNameColumnName, MachineName);
@@ -332,8 +332,8 @@ namespace PelteMex.Data.BuildDB
 		virtual public bool DeleteByPrimaryKey(int GroupId, string MachineName, int Port)
 		{                     
 			string sql = "[GroupId]=" + _db.CreateSqlParameterName(GroupIdColumnName) + 
-				"AND[MachineName]=" + _db.CreateSqlParameterName(MachineNameColumnName) + 
-				"AND[Port]=" + _db.CreateSqlParameterName(PortColumnName);
+				" AND[MachineName]=" + _db.CreateSqlParameterName(MachineNameColumnName) + 
+				" AND[Port]=" + _db.CreateSqlParameterName(PortColumnName);
 			IDbCommand cmd = CreateDeleteCommand(sql);
 			AddParameter(cmd, GroupIdColumnName, GroupId);
 			AddParameter(cmd, MachineNameColumnName, MachineName);
