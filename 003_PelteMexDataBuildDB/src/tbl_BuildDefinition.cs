@@ -30,7 +30,8 @@ namespace PelteMex.Data.BuildDB
 		public virtual DataTable GetAsDataTable( string whereSql, string orderBySql, string Server)
 		{
 			DataTable dt = new DataTable("tbl_BuildDefinition");
-			SqlConnection con = new SqlConnection();
+			using( SqlConnection con = new SqlConnection() )
+			{
 			// Server fills {0} and the fixed database name fills {1}. SSPI signs in as the current
 			// Windows identity.
 			con.ConnectionString = string.Format(DFLT_CONN_STR, Server, "TfsBuild");
@@ -42,6 +43,7 @@ namespace PelteMex.Data.BuildDB
 			da.FillSchema(dt,SchemaType.Source);
 			da.Fill(dt);
 			return dt;
+			}
 		}
 		private string DFLT_CONN_STR = "Server={0};Database={1};Integrated Security = SSPI";
 	}
