@@ -164,9 +164,9 @@ namespace PelteMex.Data.BuildDB
 		/// </summary>
 		public virtual tbl_BuildDefinitionRow GetByPrimaryKey(int GroupId, string DefinitionName)
 		{
-			// GroupId and DefinitionName together form the key; the closing brackets separate the
-			// words, so no spaces are needed around AND.
-			String whereSql = "[GroupId]=" + _db.CreateSqlParameterName(GroupIdColumnName) + "AND[DefinitionName]=" + _db.CreateSqlParameterName(DefinitionNameColumnName);
+			// GroupId and DefinitionName together form the key; spaces around AND keep it apart
+			// from the parameter name.
+			String whereSql = "[GroupId]=" + _db.CreateSqlParameterName(GroupIdColumnName) + " AND [DefinitionName]=" + _db.CreateSqlParameterName(DefinitionNameColumnName);
 			IDbCommand cmd = CreateGetCommand(whereSql, null);
 			AddParameter(cmd, GroupIdColumnName, GroupId);
 			AddParameter(cmd, DefinitionNameColumnName, DefinitionName);
@@ -297,19 +297,18 @@ namespace PelteMex.Data.BuildDB
 
 		/// <summary>
 		/// GroupId and DefinitionName appear only in the WHERE clause, so they select the row and
-		/// are never changed; every other column, DefinitionId included, is overwritten. Returns
+		/// are never changed; every other column except the DefinitionId identity is overwritten. Returns
 		/// false when no row has that key.
 		/// </summary>
 		public virtual bool Update(tbl_BuildDefinitionRow value)
 		{
 
 			string sqlUpdate =
-			"UPDATE [dbo].[tbl_BuildDefinition] SET [DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) 
-			+ ", [DefaultBuildAgent]=" + _db.CreateSqlParameterName(DefaultBuildAgentColumnName) + ", [DropLocation]=" + _db.CreateSqlParameterName(DropLocationColumnName) + ", [ConfigurationFolderUri]=" + _db.CreateSqlParameterName(ConfigurationFolderUriColumnName) 
+			"UPDATE [dbo].[tbl_BuildDefinition] SET [DefaultBuildAgent]=" + _db.CreateSqlParameterName(DefaultBuildAgentColumnName) + ", [DropLocation]=" + _db.CreateSqlParameterName(DropLocationColumnName) + ", [ConfigurationFolderUri]=" + _db.CreateSqlParameterName(ConfigurationFolderUriColumnName) 
 			+ ", [MaxTimeout]=" + _db.CreateSqlParameterName(MaxTimeoutColumnName) + ", [ContinuousIntegrationType]=" + _db.CreateSqlParameterName(ContinuousIntegrationTypeColumnName) + ", [ContinuousIntegrationQuietPeriod]=" + _db.CreateSqlParameterName(ContinuousIntegrationQuietPeriodColumnName) 
 			+ ", [LastBuildUri]=" + _db.CreateSqlParameterName(LastBuildUriColumnName) + ", [LastGoodBuildUri]=" + _db.CreateSqlParameterName(LastGoodBuildUriColumnName) 
 			+ ", [LastGoodBuildLabel]=" + _db.CreateSqlParameterName(LastGoodBuildLabelColumnName) + ", [Enabled]=" + _db.CreateSqlParameterName(EnabledColumnName) + ", [Description]=" + _db.CreateSqlParameterName(DescriptionColumnName) + ", [LastSystemQueueId]=" 
-			+ _db.CreateSqlParameterName(LastSystemQueueIdColumnName) + ", [LastSystemBuildStartTime]=" + _db.CreateSqlParameterName(LastSystemBuildStartTimeColumnName) + " WHERE [GroupId]=" + _db.CreateSqlParameterName(GroupIdColumnName) + "AND[DefinitionName]=" + _db.CreateSqlParameterName(DefinitionNameColumnName);
+			+ _db.CreateSqlParameterName(LastSystemQueueIdColumnName) + ", [LastSystemBuildStartTime]=" + _db.CreateSqlParameterName(LastSystemBuildStartTimeColumnName) + " WHERE [GroupId]=" + _db.CreateSqlParameterName(GroupIdColumnName) + " AND [DefinitionName]=" + _db.CreateSqlParameterName(DefinitionNameColumnName);
 
 			IDbCommand cmd = _db.CreateCommand(sqlUpdate);
 
@@ -403,7 +402,7 @@ namespace PelteMex.Data.BuildDB
 		
 		public virtual bool DeleteByPrimaryKey(int GroupId, string DefinitionName)
 		{
-			String whereSql = "[GroupId]=" + _db.CreateSqlParameterName(GroupIdColumnName) + "AND[DefinitionName]=" + _db.CreateSqlParameterName(DefinitionNameColumnName);
+			String whereSql = "[GroupId]=" + _db.CreateSqlParameterName(GroupIdColumnName) + " AND [DefinitionName]=" + _db.CreateSqlParameterName(DefinitionNameColumnName);
 			IDbCommand cmd = CreateDeleteCommand(whereSql);
 			AddParameter(cmd, GroupIdColumnName, GroupId);
 			AddParameter(cmd, DefinitionNameColumnName, DefinitionName);
@@ -754,7 +753,7 @@ namespace PelteMex.Data.BuildDB
 
 		/// <summary>
 		/// Column names, types and order must match the database table, because loading is
-		/// positional. Every column is marked as not allowing nulls, so DBNull in any column fails
+		/// positional. Every column except LastSystemBuildStartTime is marked as not allowing nulls, so DBNull in any of those fails
 		/// when the row is added outside BeginLoadData.
 		/// </summary>
 		protected virtual DataTable CreateDataTable()
@@ -822,7 +821,7 @@ namespace PelteMex.Data.BuildDB
 			
 			
 			column = table.Columns.Add(LastSystemBuildStartTimeColumnName, typeof(DateTime)); 
-			column.AllowDBNull = false;
+			column.AllowDBNull = true;
 			
 			
 			return table;
