@@ -36,7 +36,8 @@ namespace PelteMex.Data.BuildDB
 			DataTable dtb_BuildGroup = new DataTable("tbl_BuildGroup");
 			
 			// Create the connection
-			SqlConnection conntbl_BuildGroup = new SqlConnection();
+			using (SqlConnection conntbl_BuildGroup = new SqlConnection())
+			{
 			conntbl_BuildGroup.ConnectionString = String.Format(DFLT_CONN_STR, Server, "TfsBuild");
 			conntbl_BuildGroup.Open();
 		
@@ -50,6 +51,7 @@ namespace PelteMex.Data.BuildDB
 			datatbl_BuildGroup.FillSchema(dtb_BuildGroup, SchemaType.Source); 
 			// Load the data
 			datatbl_BuildGroup.Fill(dtb_BuildGroup);		
+			}
 				
 			return dtb_BuildGroup;
 		}
