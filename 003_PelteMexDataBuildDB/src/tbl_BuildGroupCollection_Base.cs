@@ -143,9 +143,9 @@ namespace PelteMex.Data.BuildDB
 		/// </summary>
 		public virtual tbl_BuildGroupRow GetByPrimaryKey(string TeamProject, string GroupPath, string GroupName)
         {
-			// The parameter names are concatenated without spaces around AND. This relies on the
-			// parameter prefix from CreateSqlParameterName separating the tokens.
-			string filterExpression = "[TeamProject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + "AND[GroupPath]=" + _db.CreateSqlParameterName(GroupPathColumnName) + "AND[GroupName]=" + _db.CreateSqlParameterName(GroupNameColumnName);
+			// The parameter names are concatenated with spaces around AND so that each parameter
+			// name stays a separate token.
+			string filterExpression = "[TeamProject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + " AND [GroupPath]=" + _db.CreateSqlParameterName(GroupPathColumnName) + " AND [GroupName]=" + _db.CreateSqlParameterName(GroupNameColumnName);
 			IDbCommand command = CreateGetCommand(filterExpression, null);
 			AddParameter(command, TeamProjectColumnName, TeamProject);
 			AddParameter(command, GroupPathColumnName, GroupPath);
@@ -280,7 +280,7 @@ namespace PelteMex.Data.BuildDB
 		public virtual bool DeleteByPrimaryKey(string Teamproject, string GroupPath, string GroupName)
 		{
 			// The row is matched on the three key columns, not on GroupId.
-			string whereSql = "[Teamproject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + "AND[GroupPath]=" + _db.CreateSqlParameterName(GroupPathColumnName) + "AND[GroupName]=" + _db.CreateSqlParameterName(GroupNameColumnName);
+			string whereSql = "[Teamproject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + " AND [GroupPath]=" + _db.CreateSqlParameterName(GroupPathColumnName) + " AND [GroupName]=" + _db.CreateSqlParameterName(GroupNameColumnName);
 			IDbCommand command = CreateDeleteCommand(whereSql);
 			AddParameter(command, TeamProjectColumnName, Teamproject);
 			AddParameter(command, GroupPathColumnName, GroupPath);
