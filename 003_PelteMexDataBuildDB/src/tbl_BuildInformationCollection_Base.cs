@@ -178,7 +178,7 @@ namespace PelteMex.Data.BuildDB {
 			{
 				reader.Read();
 				// The value is converted through its string form before it is parsed as an int.
-				return Convert.ToInt32(reader[NodeIdColumnName].ToString());
+				return reader.IsDBNull(reader.GetOrdinal(NodeIdColumnName)) ? 0 : Convert.ToInt32(reader[NodeIdColumnName].ToString());
 			}
 
 		}
