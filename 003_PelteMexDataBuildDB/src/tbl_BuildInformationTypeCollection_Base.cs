@@ -108,12 +108,12 @@ namespace PelteMex.Data.BuildDB {
          return cmd;
       }
       public virtual void Insert(tbl_BuildInformationTypeRow value) {
-         // Only NodeType is sent; the value returned by SELECT @@IDENTITY is written into TypeName
-         // as a string.
-         string commandText = "INSERT INTO [dbo].[tbl_BuildInformationType] ([NodeType]) VALUES (" + _db.CreateSqlParameterName(NodeTypeColumnName) + ");SELECT @@IDENTITY";
+         // Only TypeName is sent; the value returned by SELECT @@IDENTITY is written into NodeType
+         // as an int.
+         string commandText = "INSERT INTO [dbo].[tbl_BuildInformationType] ([TypeName]) VALUES (" + _db.CreateSqlParameterName(TypeNameColumnName) + ");SELECT @@IDENTITY";
          IDbCommand cmd = _db.CreateCommand(commandText);
-         AddParameter(cmd, NodeTypeColumnName, value.NodeType);
-         value.TypeName = System.Convert.ToString(cmd.ExecuteScalar());
+         AddParameter(cmd, TypeNameColumnName, value.TypeName);
+         value.NodeType = System.Convert.ToInt32(cmd.ExecuteScalar());
       }
       public virtual bool Update(tbl_BuildInformationTypeRow value) {
          // Matches the row by NodeType and overwrites TypeName; returns false when no row has that
