@@ -272,7 +272,7 @@ namespace PelteMex.Data.BuildDB {
         public virtual tbl_BuildQualityRow GetByPrimaryKey(string TeamProject, string Quality) {
             // Key values go in as parameters, not as text, so quotes in a team project or quality
             // name cannot change the query.
-            string sql = "[TeamProject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + "AND[Quality]=" + _db.CreateSqlParameterName(QualityColumnName);
+            string sql = "[TeamProject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + " AND [Quality]=" + _db.CreateSqlParameterName(QualityColumnName);
             
             IDbCommand cmd = CreateGetCommand(sql, null);
             AddParameter(cmd, TeamProjectColumnName, TeamProject);
@@ -351,7 +351,7 @@ namespace PelteMex.Data.BuildDB {
                         + " [QualityId]=" + _db.CreateSqlParameterName(QualityIdColumnName)
                         + ", [Deleted]=" + _db.CreateSqlParameterName(DeletedColumnName)
                         + ", [Verified]=" + _db.CreateSqlParameterName(VerifiedColumnName)
-                        + " WHERE [TeamProject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + "AND[Quality]=" + _db.CreateSqlParameterName(QualityColumnName);
+                        + " WHERE [TeamProject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + " AND [Quality]=" + _db.CreateSqlParameterName(QualityColumnName);
             IDbCommand cmd = _db.CreateCommand(sql);
             AddParameter(cmd, QualityIdColumnName, value.QualityId);
             AddParameter(cmd, DeletedColumnName, value.Deleted);
@@ -427,7 +427,7 @@ namespace PelteMex.Data.BuildDB {
 
         #region DeleteByPrimaryKey        
         public virtual bool DeleteByPrimaryKey(string Teamproject,  string Quality) {
-            string sql = "[Teamproject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + "AND[Quality]=" + _db.CreateSqlParameterName(QualityColumnName);
+            string sql = "[Teamproject]=" + _db.CreateSqlParameterName(TeamProjectColumnName) + " AND [Quality]=" + _db.CreateSqlParameterName(QualityColumnName);
             
             IDbCommand cmd = CreateDeleteCommand(sql);
             AddParameter(cmd, TeamProjectColumnName, Teamproject);
