@@ -557,13 +557,13 @@ namespace PelteMex.Data.BuildDB
 			
 			DataColumn dataColumn;
 
-			// DefinitionId is marked unique, read-only and auto-increment here, so a table holding
-			// several changesets for one definition breaks the Unique rule.
+			// DefinitionId is read-only here but neither unique nor auto-increment, so a table can
+			// hold several changesets for one definition.
 			dataColumn = results.Columns.Add(DefinitionIdColumnName, typeof(int));
 			dataColumn.AllowDBNull = false;
 			dataColumn.ReadOnly = true;
-			dataColumn.Unique = true;
-			dataColumn.AutoIncrement = true;
+			dataColumn.Unique = false;
+			dataColumn.AutoIncrement = false;
 
 			dataColumn = results.Columns.Add(ChangesetIdColumnName, typeof(int));
 			dataColumn.AllowDBNull = false;
