@@ -578,13 +578,13 @@ namespace PelteMex.Data.BuildDB
 		{
 			DataTable table = new DataTable();
 			table.TableName = "tbl_RetentionPolicy";
-			// DefinitionId alone is marked Unique here even though the key is two columns. Rows
-			// that share a DefinitionId with another BuildStatus fail the constraint check at
-			// EndLoadData.
+			// DefinitionId alone is not marked Unique because the key is two columns. Rows
+			// that share a DefinitionId with another BuildStatus load without a constraint
+			// failure at EndLoadData.
 			DataColumn DefinitionIdColumn = table.Columns.Add(DefinitionIdColumnName, typeof(int));
 			DefinitionIdColumn.AllowDBNull = false;
 			DefinitionIdColumn.ReadOnly = true;
-			DefinitionIdColumn.Unique = true;
+			DefinitionIdColumn.Unique = false;
 			DefinitionIdColumn.AutoIncrement = true;
 			DataColumn BuildStatusColumn = table.Columns.Add(BuildStatusColumnName, typeof(int));
 			BuildStatusColumn.AllowDBNull = false;
