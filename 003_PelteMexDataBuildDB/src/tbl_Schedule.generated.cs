@@ -487,13 +487,13 @@ namespace PelteMex.Data.BuildDB
 			// Weekday5
 			dataColumn = table.Columns.Add(Weekday5ColumnName, typeof(Boolean));
 			dataColumn.AllowDBNull = false;
-			dataColumn.ReadOnly = true;
+			dataColumn.ReadOnly = false;
 			// Weekday6
 			dataColumn = table.Columns.Add(Weekday6ColumnName, typeof(Boolean));
-			dataColumn.ReadOnly = true;
+			dataColumn.ReadOnly = false;
 			// Weekday7
 			dataColumn = table.Columns.Add(Weekday7ColumnName, typeof(Boolean));
-			dataColumn.ReadOnly = true;
+			dataColumn.ReadOnly = false;
 			return table;
 		}
 
