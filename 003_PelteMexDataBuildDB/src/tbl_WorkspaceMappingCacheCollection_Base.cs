@@ -226,17 +226,16 @@ public abstract class tbl_WorkspaceMappingCacheCollection_Base
 	/// </summary>
 	public virtual bool Update(tbl_WorkspaceMappingCacheRow value)
 	{
-		// ParentEnd and ChildEnd appear in both SET and WHERE under the same parameter name. They
-		// are added twice below, and which value binds depends on how the provider treats
-		// duplicate names.
-		string SQL = "UPDATE [dbo].[tbl_WorkspaceMappingCache] SET " + "[ParentStart]=" + _db.CreateSqlParameterName(ParentStartColumnName) + ", [ChildStart]=" + _db.CreateSqlParameterName(ChildStartColumnName) + ", [ParentEnd]=" + _db.CreateSqlParameterName(ParentEndColumnName) + ", [ChildEnd]=" + _db.CreateSqlParameterName(ChildEndColumnName) + " WHERE " + "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) + "AND[ParentEnd]=" + _db.CreateSqlParameterName(ParentEndColumnName) + "AND[ChildEnd]=" + _db.CreateSqlParameterName(ChildEndColumnName) + "AND[Type]=" + _db.CreateSqlParameterName(TypeColumnName);
+		// SET writes the non-key columns, and the key columns appear only in WHERE, so each
+		// parameter name is added once.
+		string SQL = "UPDATE [dbo].[tbl_WorkspaceMappingCache] SET " + "[ParentStart]=" + _db.CreateSqlParameterName(ParentStartColumnName) + ", [ChildStart]=" + _db.CreateSqlParameterName(ChildStartColumnName) + ", [ServerItem]=" + _db.CreateSqlParameterName(ServerItemColumnName) + ", [LocalItem]=" + _db.CreateSqlParameterName(LocalItemColumnName) + " WHERE " + "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) + " AND [ParentEnd]=" + _db.CreateSqlParameterName(ParentEndColumnName) + " AND [ChildEnd]=" + _db.CreateSqlParameterName(ChildEndColumnName) + " AND [Type]=" + _db.CreateSqlParameterName(TypeColumnName);
 
 		IDbCommand cmd = _db.CreateCommand(SQL);
 
 		AddParameter(cmd, ParentStartColumnName, value.ParentStart);
 		AddParameter(cmd, ChildStartColumnName, value.ChildStart);
-		AddParameter(cmd, ParentEndColumnName, value.ParentEnd);
-		AddParameter(cmd, ChildEndColumnName, value.ChildEnd);
+		AddParameter(cmd, ServerItemColumnName, value.ServerItem);
+		AddParameter(cmd, LocalItemColumnName, value.LocalItem);
 		AddParameter(cmd, WorkspaceIdColumnName, value.WorkspaceId);
 		AddParameter(cmd, ParentEndColumnName, value.ParentEnd);
 		AddParameter(cmd, ChildEndColumnName, value.ChildEnd);
@@ -569,13 +568,12 @@ public abstract class tbl_WorkspaceMappingCacheCollection_Base
 		DataColumn dataColumn;
 		dataTable.TableName = "tbl_WorkspaceMappingCache";
 
-		// Unique is set on WorkspaceId alone, so loading two mappings of the same workspace breaks
-		// the constraint when EndLoadData runs. AutoIncrement also gives added rows a local
-		// WorkspaceId.
+		// WorkspaceId is not unique on its own, since a workspace can have several mappings.
+		// AutoIncrement gives added rows a local WorkspaceId.
 		dataColumn = dataTable.Columns.Add(WorkspaceIdColumnName, typeof(Int32));
 		dataColumn.AllowDBNull = false;
 		dataColumn.ReadOnly = true;
-		dataColumn.Unique = true;
+		dataColumn.Unique = false;
 		dataColumn.AutoIncrement = true;
 
 		dataColumn = dataTable.Columns.Add(ParentStartColumnName, typeof(String));
