@@ -146,7 +146,7 @@ namespace PelteMex.Data.BuildDB
 		{
 			// Both key parts are matched by named parameters whose names come from the column-name
 			// constants, so AddParameter below can map each one to its DbType.
-			string sql = "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) +"AND[ServerItem]=" + _db.CreateSqlParameterName(ServerItemColumnName);
+			string sql = "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) +" AND [ServerItem]=" + _db.CreateSqlParameterName(ServerItemColumnName);
 
 			IDbCommand cmd = CreateGetCommand(sql, null);
 
@@ -215,7 +215,7 @@ namespace PelteMex.Data.BuildDB
 		/// </summary>
 		public virtual bool Update(tbl_WorkspaceMappingRow value)
 		{
-			string sql = "UPDATE [dbo].[tbl_WorkspaceMapping] SET [LocalItem]=" + _db.CreateSqlParameterName(LocalItemColumnName) + ", [MappingType]=" + _db.CreateSqlParameterName(MappingTypeColumnName) + ", [Depth]=" + _db.CreateSqlParameterName(DepthColumnName) + " WHERE [WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) +"AND[ServerItem]=" + _db.CreateSqlParameterName(ServerItemColumnName);
+			string sql = "UPDATE [dbo].[tbl_WorkspaceMapping] SET [LocalItem]=" + _db.CreateSqlParameterName(LocalItemColumnName) + ", [MappingType]=" + _db.CreateSqlParameterName(MappingTypeColumnName) + ", [Depth]=" + _db.CreateSqlParameterName(DepthColumnName) + " WHERE [WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) +" AND [ServerItem]=" + _db.CreateSqlParameterName(ServerItemColumnName);
 			IDbCommand cmd = _db.CreateCommand(sql);
 
 			AddParameter(cmd, LocalItemColumnName, value.LocalItem);
@@ -304,7 +304,7 @@ namespace PelteMex.Data.BuildDB
 		/// </summary>
 		public virtual bool DeleteByPrimaryKey(int WorkspaceId, string ServerItem)
 		{
-			string sql = "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) +"AND[ServerItem]=" + _db.CreateSqlParameterName(ServerItemColumnName);
+			string sql = "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) +" AND [ServerItem]=" + _db.CreateSqlParameterName(ServerItemColumnName);
 			IDbCommand cmd = CreateDeleteCommand(sql);
 			AddParameter(cmd, WorkspaceIdColumnName, WorkspaceId);
 			AddParameter(cmd, ServerItemColumnName, ServerItem);
@@ -547,8 +547,8 @@ namespace PelteMex.Data.BuildDB
 			dataColumn = resultTable.Columns.Add(WorkspaceIdColumnName, typeof(int));
 			dataColumn.AllowDBNull = false;
 			dataColumn.ReadOnly = true;
-			dataColumn.Unique = true;
-			dataColumn.AutoIncrement = true;
+			dataColumn.Unique = false;
+			dataColumn.AutoIncrement = false;
 
 			// ServerItem
 			dataColumn = resultTable.Columns.Add(ServerItemColumnName, typeof(string));
