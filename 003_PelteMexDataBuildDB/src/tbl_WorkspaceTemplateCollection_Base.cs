@@ -238,12 +238,18 @@ TfsBuild _db;
 			AddParameter(command, DirtyColumnName, value.Dirty);
 			
 			// The ON, the insert and the OFF run as three separate commands, so they must share
-			// one session for the setting to apply; if the insert throws, the OFF is never sent.
+			// one session for the setting to apply; the OFF is sent even if the insert throws.
 			IDbCommand cmd1 = _db.CreateCommand("SET IDENTITY_INSERT [tbl_WorkspaceTemplate] ON");
             cmd1.ExecuteNonQuery();
-			command.ExecuteNonQuery();
-			cmd1 = _db.CreateCommand("SET IDENTITY_INSERT [tbl_WorkspaceTemplate] OFF");
-            cmd1.ExecuteNonQuery();
+			try
+			{
+				command.ExecuteNonQuery();
+			}
+			finally
+			{
+				cmd1 = _db.CreateCommand("SET IDENTITY_INSERT [tbl_WorkspaceTemplate] OFF");
+				cmd1.ExecuteNonQuery();
+			}
 		}
 		
 		/// <summary>
@@ -341,10 +347,21 @@ TfsBuild _db;
 				switch(row.RowState)
 				{
 				case DataRowState.Added:
-					// Added rows go through the Insert overload that sends the WorkspaceId from
-					// the row, so the table's own value, including any AutoIncrement one, becomes
-					// the key in the database.
-					Insert(MapRow(row));
+					// Added rows go through the Insert overload that lets the database assign the
+					// WorkspaceId, and the generated key is written back into the row.
+					tbl_WorkspaceTemplateRow addedRow = MapRow(row);
+					Insert(addedRow, true);
+					DataColumn keyColumn = table.Columns[WorkspaceIdColumnName];
+					bool keyReadOnly = keyColumn.ReadOnly;
+					keyColumn.ReadOnly = false;
+					try
+					{
+						row[keyColumn] = addedRow.WorkspaceId;
+					}
+					finally
+					{
+						keyColumn.ReadOnly = keyReadOnly;
+					}
 					if (acceptChanges)
 						row.AcceptChanges();
 					break;
