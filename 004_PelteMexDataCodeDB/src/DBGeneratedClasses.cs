@@ -7,6 +7,7 @@ namespace PelteMex.Data.CodeDB {
     using System.Collections;
     
     
+    [Serializable()]
     public abstract class tbl_IdentityRow_Base {
         private int _identityId;
         
