@@ -4,6 +4,7 @@ namespace PelteMex.Data.CodeDB {
 	/// <summary>
 	/// Represents a record of the 'tbl_Annotation' table.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_AnnotationRow_Base {
 
 		/// <summary>
