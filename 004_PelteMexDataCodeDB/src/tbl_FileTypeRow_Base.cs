@@ -7,6 +7,7 @@ namespace PelteMex.Data.CodeDB
 	/// A plain holder for one file type row, with no null tracking; unset fields keep their
 	/// defaults, null, false and 0.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_FileTypeRow_Base
 	{
 		private string _fileType;
