@@ -147,22 +147,22 @@ namespace PelteMex.Data.CodeDB
 
 		public virtual void Insert(tbl_LocalVersionRow value)
 		{
-			// Any existing row with the same ItemId is removed first, whatever its WorkspaceId, so
-			// a second insert replaces the first. ItemId is an int, so the concatenated text is
-			// only digits.
-			string sqlIfDuplicate = "IF Exists(select * from [dbo].[tbl_LocalVersion] where ItemId =" + value.ItemId + ")" +
-				"Delete from [dbo].[tbl_LocalVersion] where ItemId =" + value.ItemId;
+			// Any existing row with the same WorkspaceId and ItemId is removed first, so a second
+			// insert replaces the first. Both ids are ints, so the concatenated text is only digits.
+			string sqlIfDuplicate = "IF Exists(select * from [dbo].[tbl_LocalVersion] where WorkspaceId =" + value.WorkspaceId + " AND ItemId =" + value.ItemId + ")" +
+				"Delete from [dbo].[tbl_LocalVersion] where WorkspaceId =" + value.WorkspaceId + " AND ItemId =" + value.ItemId;
 			IDbCommand cmdIfDuplicate = _db.CreateCommand(sqlIfDuplicate);
 			// The delete and the insert are two separate commands; if the insert fails, the old
 			// row is already gone.
 			cmdIfDuplicate.ExecuteNonQuery();
-			// LocalItem is not written here, though Update and the mappers use it.
-			string sql = "INSERT INTO [dbo].[tbl_LocalVersion] ([WorkspaceId], [ItemId], [VersionFrom], [LocalParentPath], [LocalChildItem]) VALUES (" +
+			// LocalItem is written along with the other columns, as Update and the mappers use it.
+			string sql = "INSERT INTO [dbo].[tbl_LocalVersion] ([WorkspaceId], [ItemId], [VersionFrom], [LocalParentPath], [LocalChildItem], [LocalItem]) VALUES (" +
 				_db.CreateSqlParameterName(WorkspaceIdColumnName) + ", " +
 				_db.CreateSqlParameterName(ItemIdColumnName) + ", " +
 				_db.CreateSqlParameterName(VersionFromColumnName) + ", " +
 				_db.CreateSqlParameterName("LocalParentPath") + ", " +
-				_db.CreateSqlParameterName("LocalChildItem") + ")";
+				_db.CreateSqlParameterName("LocalChildItem") + ", " +
+				_db.CreateSqlParameterName(LocalItemColumnName) + ")";
 
 			IDbCommand cmd = _db.CreateCommand(sql);
 
@@ -171,25 +171,27 @@ namespace PelteMex.Data.CodeDB
 			AddParameter(cmd, VersionFromColumnName, value.VersionFrom);
 			AddParameter(cmd, "LocalParentPath", value.LocalParentPath);
 			AddParameter(cmd, "LocalChildItem", value.LocalChildItem);
+			AddParameter(cmd, LocalItemColumnName, value.LocalItem);
 
 			cmd.ExecuteNonQuery();
 		}
 		/// <summary>
-		/// Same replace-by-ItemId insert as above, but with the solution path rewritten in
+		/// Same replace-by-key insert as above, but with the solution path rewritten in
 		/// LocalParentPath.
 		/// </summary>
 		public virtual void Insert(tbl_LocalVersionRow value, string SrcSolutionPath, string DestSolutionPath)
 		{
-			string sqlIfDuplicate = "IF Exists(select * from [dbo].[tbl_LocalVersion] where ItemId =" + value.ItemId + ")" +
-				"Delete from [dbo].[tbl_LocalVersion] where ItemId =" + value.ItemId;
+			string sqlIfDuplicate = "IF Exists(select * from [dbo].[tbl_LocalVersion] where WorkspaceId =" + value.WorkspaceId + " AND ItemId =" + value.ItemId + ")" +
+				"Delete from [dbo].[tbl_LocalVersion] where WorkspaceId =" + value.WorkspaceId + " AND ItemId =" + value.ItemId;
 			IDbCommand cmdIfDuplicate = _db.CreateCommand(sqlIfDuplicate);
 			cmdIfDuplicate.ExecuteNonQuery();
-			string sql = "INSERT INTO [dbo].[tbl_LocalVersion] ([WorkspaceId], [ItemId], [VersionFrom], [LocalParentPath], [LocalChildItem]) VALUES (" +
+			string sql = "INSERT INTO [dbo].[tbl_LocalVersion] ([WorkspaceId], [ItemId], [VersionFrom], [LocalParentPath], [LocalChildItem], [LocalItem]) VALUES (" +
 				_db.CreateSqlParameterName(WorkspaceIdColumnName) + ", " +
 				_db.CreateSqlParameterName(ItemIdColumnName) + ", " +
 				_db.CreateSqlParameterName(VersionFromColumnName) + ", " +
 				_db.CreateSqlParameterName("LocalParentPath") + ", " +
-				_db.CreateSqlParameterName("LocalChildItem") + ")";
+				_db.CreateSqlParameterName("LocalChildItem") + ", " +
+				_db.CreateSqlParameterName(LocalItemColumnName) + ")";
 
 			IDbCommand cmd = _db.CreateCommand(sql);
 
@@ -201,6 +203,7 @@ namespace PelteMex.Data.CodeDB
 			// to "D:\\B" gives "D:\\B\\x".
 			AddParameter(cmd, "LocalParentPath", value.LocalParentPath.Replace(SrcSolutionPath, DestSolutionPath));
 			AddParameter(cmd, "LocalChildItem", value.LocalChildItem);
+			AddParameter(cmd, LocalItemColumnName, value.LocalItem);
 			cmd.ExecuteNonQuery();
 		}
 
