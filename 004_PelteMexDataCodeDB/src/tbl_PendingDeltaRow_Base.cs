@@ -7,6 +7,7 @@ namespace PelteMex.Data.CodeDB
 	/// Row for tbl_PendingDelta. TempFileId and Retries are nullable and use separate flags to
 	/// record that.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_PendingDeltaRow_Base
 	{
 		private int _itemId;
