@@ -7,6 +7,7 @@ namespace PelteMex.Data.CodeDB
     /// <summary>
     /// This is the abstract base class for all Data Transport tbl_PendingMergeRow classes.
     /// </summary>
+    [Serializable()]
     public abstract class
         tbl_PendingMergeRow_Base
     {
