@@ -6,6 +6,7 @@ namespace PelteMex.Data.CodeDB
 	/// Row for tbl_PolicyFailure. Its fields have no null flags, so a string left unset is simply
 	/// null and prints as empty.
 	/// </summary>
+	[System.Serializable]
 	public abstract class tbl_PolicyFailureRow_Base
 	{
 		private int _changeSetId;
