@@ -1,11 +1,13 @@
+using System;
 using System.Text;
 
 namespace PelteMex.Data.CodeDB
 {
 	/// <summary>
-	/// Plain holder for a policy override linked to a change set. Unlike the other row bases, it is
-	/// not marked Serializable.
+	/// Plain holder for a policy override linked to a change set. Like the other row bases, it is
+	/// marked Serializable.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_PolicyOverrideRow_Base
 	{
 		private int _changeSetId;
