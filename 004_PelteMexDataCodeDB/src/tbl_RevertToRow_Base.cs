@@ -10,6 +10,7 @@ namespace PelteMex.Data.CodeDB
 	/// Plain holder for one revert record. All four fields are ints with no null flag, so an unset
 	/// value reads as 0.
 	/// </summary>
+	[System.Serializable]
 	public abstract class tbl_RevertToRow_Base 
 	{
 		#region Member Variables
