@@ -186,7 +186,7 @@ namespace PelteMex.Data.CodeDB
                     + _db.CreateSqlParameterName(LastAccessDateColumnName) + ", "
                     + _db.CreateSqlParameterName(CheckInNoteIdColumnName) + ", "
                     + _db.CreateSqlParameterName(HasRenamesColumnName) +
-                    ");";
+                    "); SELECT SCOPE_IDENTITY();";
 
                 IDbCommand cmd = _db.CreateCommand( sql );
                 AddParameter( cmd , OwnerIdColumnName , value.OwnerId );
@@ -273,7 +273,18 @@ namespace PelteMex.Data.CodeDB
 				switch ( row.RowState )
 				{
 					case DataRowState.Added:
-						Insert( MapRow( row ) );
+						int newWorkspaceId = Insert( MapRow( row ) );
+						DataColumn idColumn = table.Columns[WorkspaceIdColumnName];
+						bool idWasReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try
+						{
+							row[idColumn] = newWorkspaceId;
+						}
+						finally
+						{
+							idColumn.ReadOnly = idWasReadOnly;
+						}
 						if ( acceptChanges )
 						{
 							row.AcceptChanges();
@@ -590,6 +601,8 @@ namespace PelteMex.Data.CodeDB
 			dc.ReadOnly = true;
 			dc.Unique = true;
 			dc.AutoIncrement = true;
+			dc.AutoIncrementSeed = -1;
+			dc.AutoIncrementStep = -1;
 
 			dc = recordsTable.Columns.Add(OwnerIdColumnName, typeof(int) );
 			dc.AllowDBNull = false;
