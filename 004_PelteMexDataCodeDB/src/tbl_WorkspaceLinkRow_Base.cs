@@ -5,6 +5,7 @@ namespace PelteMex.Data.CodeDB
 	/// <summary>
 	/// Row for tbl_WorkspaceLink. Url is null until it is set, and LinkType defaults to 0.
 	/// </summary>
+	[System.Serializable]
 	public abstract class tbl_WorkspaceLinkRow_Base
 	{
 		private int _workspaceId;
