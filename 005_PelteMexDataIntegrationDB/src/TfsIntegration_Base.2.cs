@@ -136,10 +136,10 @@ namespace PelteMex.Data.IntegrationDB
 
 			// CREATE PROCEDURE has to be the first statement in its batch, so this runs as a
 			// separate command.
-			query = "SET XACT_ABORT ON;CREATE PROCEDURE pr_migrate_permissions("
+			query = "CREATE PROCEDURE pr_migrate_permissions("
 				+ "@stag datetime,"
 				+ "@etag datetime)"
-				+ "AS"
+				+ "AS\nSET XACT_ABORT ON;\n"
 				+ "DECLARE @inbound TABLE ("
 				+ "Object_Id varchar(64) NULL,"
 				+ "Authorization_Id varchar(256) NULL,"
@@ -159,23 +159,23 @@ namespace PelteMex.Data.IntegrationDB
 				+ "	WHERE tbl_security_acls.Last_update >= @stag"
 				+ "	AND tbl_security_acls.Last_update < @etag"
 				+ "	AND tbl_security_acls.Deleted = 0"
-				+ "	AND tbl_security_aces.Deleted = 0"
+				+ "	AND tbl_security_aces.Deleted = 0\n"
 			
 				// This stored procedure merges the source table @inbound with the
 				// target table tbl_security_permission_cache.
 	
-				+ "MERGE INTO"
-				+ "tfsintegration..tbl_security_permission_cache As Target"
-				+ "USING @inbound AS Source"
-				+ "ON Target.Object_id = Source.Object_id AND Target.Sid = Source.Authorization_id AND Target.Action_id = Source.Action"
-				+ "-- For Inserts"
-				+ "WHEN NOT MATCHED BY TARGET THEN"
-				+ "INSERT VALUES(Source.Object_id, CHECKSUM(Source.Object_id), Source.Action, Source.Authorization_id, Source.Allow)"
-				+ "-- For Deletes"
-				+ "WHEN NOT MATCHED BY SOURCE THEN"
-				+ "DELETE"
-				+ "-- For Updates --"
-				+ "WHEN MATCHED THEN UPDATE SET"
+				+ "MERGE INTO\n"
+				+ "tfsintegration..tbl_security_permission_cache As Target\n"
+				+ "USING @inbound AS Source\n"
+				+ "ON Target.Object_id = Source.Object_id AND Target.Sid = Source.Authorization_id AND Target.Action_id = Source.Action\n"
+				+ "-- For Inserts\n"
+				+ "WHEN NOT MATCHED BY TARGET THEN\n"
+				+ "INSERT VALUES(Source.Object_id, CHECKSUM(Source.Object_id), Source.Action, Source.Authorization_id, Source.Allow)\n"
+				+ "-- For Deletes\n"
+				+ "WHEN NOT MATCHED BY SOURCE THEN\n"
+				+ "DELETE\n"
+				+ "-- For Updates --\n"
+				+ "WHEN MATCHED THEN UPDATE SET\n"
 				+ "Target.Granted = Source.Allow;";
 
 			// Each command is disposed after use; the connection itself comes from GetConnection
