@@ -183,7 +183,19 @@ namespace PelteMex.Data.IntegrationDB {
 				switch(row.RowState) 
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						tbl_registry_entryRow addedRow = MapRow(row);
+						Insert(addedRow);
+						DataColumn idColumn = row.Table.Columns["Id"];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try 
+						{
+							row[idColumn] = addedRow.Id;
+						}
+						finally 
+						{
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if (acceptChanges) 
 						{
 							row.AcceptChanges();
@@ -407,6 +419,8 @@ namespace PelteMex.Data.IntegrationDB {
 			dataColumn.ReadOnly = true;
 			dataColumn.Unique = true;
 			dataColumn.AutoIncrement = true;
+			dataColumn.AutoIncrementSeed = -1;
+			dataColumn.AutoIncrementStep = -1;
 			dataColumn = outTable.Columns.Add("Type", typeof(string));
 			dataColumn.Caption = TypeColumnName;
 			dataColumn.MaxLength = 20;
