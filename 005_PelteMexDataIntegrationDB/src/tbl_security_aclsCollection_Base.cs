@@ -309,7 +309,19 @@ namespace PelteMex.Data.IntegrationDB
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						tbl_security_aclsRow added = MapRow(row);
+						Insert(added);
+						DataColumn aceidColumn = table.Columns["Aceid"];
+						bool aceidReadOnly = aceidColumn.ReadOnly;
+						aceidColumn.ReadOnly = false;
+						try
+						{
+							row[aceidColumn] = added.Aceid;
+						}
+						finally
+						{
+							aceidColumn.ReadOnly = aceidReadOnly;
+						}
 						if (acceptChanges)
 						{
 							row.AcceptChanges();
@@ -700,6 +712,8 @@ namespace PelteMex.Data.IntegrationDB
 			column.ReadOnly = true;
 			column.Unique = true;
 			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
 			
 			column = table.Columns.Add("Oid", typeof(int));
 			column.Caption = "oid";
