@@ -31,9 +31,13 @@ namespace PelteMex.Data.IntegrationDB
 			// This stored procedure merges the source table @inbound with the
 			// target table tbl_projects.
 			// 
+			using (SqlCommand dropCommand = new SqlCommand(
+				"SET XACT_ABORT ON;IF OBJECT_ID('pr_migrate_projects') IS NOT NULL DROP PROCEDURE pr_migrate_projects;", (SqlConnection)GetConnection()))
+			{
+				dropCommand.ExecuteNonQuery();
+			}
 			string query = string.Concat(
-				"SET XACT_ABORT ON;IF OBJECT_ID('pr_migrate_projects') IS NOT NULL DROP PROCEDURE pr_migrate_projects;")
-				+ "CREATE PROCEDURE pr_migrate_projects("
+				"CREATE PROCEDURE pr_migrate_projects(")
 					+ "@limit INT,"
 					+ "@tag DATETIME) "
 				+ "AS "
@@ -48,29 +52,29 @@ namespace PelteMex.Data.IntegrationDB
 				+ "Project_name,"
 				+ "State,"
 				+ "Last_update)"
-				+ "SELECT"
+				+ "SELECT "
 				+ "Project_id,"
 				+ "Project_name,"
 				+ "State,"
 				+ "Last_update "
-				+ "FROM"
+				+ "FROM "
 				+ "tfsintegration..tbl_projects "
-				+ "WHERE"
-				+ "Last_update >= @tag AND"
+				+ "WHERE "
+				+ "Last_update >= @tag AND "
 				+ "Last_update < GETDATE() AND "
 				+ "Deleted = 0;"
 				+ "SET XACT_ABORT ON;"
-				+ "MERGE INTO"
+				+ "MERGE INTO "
 				+ "tfsintegration..tbl_projects As Target "
 				+ "USING @inbound AS Source "
 				+ "ON Target.Project_id = Source.Project_id "
-				+ "-- For Inserts "
+				+ "-- For Inserts \n"
 				+ "WHEN NOT MATCHED BY TARGET THEN "
 				+ "INSERT VALUES(Source.Project_id, Source.Project_name, Source.State, Source.Last_update)"
-				+ "-- For Deletes "
-				+ "--WHEN NOT MATCHED BY SOURCE THEN "
-				+ "--DELETE "
-				+ "-- For Updates "
+				+ "-- For Deletes \n"
+				+ "--WHEN NOT MATCHED BY SOURCE THEN \n"
+				+ "--DELETE \n"
+				+ "-- For Updates \n"
 				+ "WHEN MATCHED THEN UPDATE SET "
 				+ "Target.State = Source.State;";
 
@@ -103,7 +107,7 @@ namespace PelteMex.Data.IntegrationDB
 			+ "Fk_registry_entry_id,"
 			+ "[Name],"
 			+ "[Url]) "
-			+ "SELECT"
+			+ "SELECT "
 			+ "Fk_registry_entry_id,"
 			+ "[Name],"
 			+ "[Url] "
@@ -113,7 +117,7 @@ namespace PelteMex.Data.IntegrationDB
 			+ "Fk_registry_entry_id,"
 			+ "[Context1],"
 			+ "[Context2]) "
-			+ "SELECT"
+			+ "SELECT "
 			+ "Fk_registry_entry_id,"
 			+ "[Context1],"
 			+ "[Context2] "
