@@ -5,6 +5,7 @@ namespace PelteMex.Data.ManagementDB
   /// <summary>
   /// Record for one extended attribute: a name and value tied to a registration entry.
   /// </summary>
+  [System.Serializable]
   public abstract class Extended_AttributesRow_Base
   {
     public Extended_AttributesRow_Base()
