@@ -9,6 +9,7 @@ namespace PelteMex.Data.ManagementDB
 	/// This class is responsible for representing one row of data in the database.  This class
 	/// cannot be instantiated; therefore, it is marked as abstract.
 	/// </summary>
+	[Serializable]
 	public abstract class Node_RelationshipRow_Base
 	{
 		#region Private Members
