@@ -6,6 +6,7 @@ namespace PelteMex.Data.ManagementDB
   /// <summary>
   /// Record for one project row; Template_id is nullable and tracked by a separate flag.
   /// </summary>
+  [Serializable]
   public abstract class ProjectsRow_Base
   {
     public ProjectsRow_Base()
