@@ -389,9 +389,23 @@ namespace PelteMex.Data.ManagementDB
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+					{
+						Projects_SecurityRow addedValue = MapRow(row);
+						Insert(addedValue);
+						DataColumn pidColumn = table.Columns["Pid"];
+						bool pidReadOnly = pidColumn.ReadOnly;
+						pidColumn.ReadOnly = false;
+						try
+						{
+							row[pidColumn] = addedValue.Pid;
+						}
+						finally
+						{
+							pidColumn.ReadOnly = pidReadOnly;
+						}
 						if (acceptChanges) row.AcceptChanges();
 						break;
+					}
 					case DataRowState.Deleted:
 						// A deleted row cannot be read, so it is restored first to get its key
 						// values, then deleted again in finally.
@@ -677,6 +691,8 @@ namespace PelteMex.Data.ManagementDB
 			pidColumn.ReadOnly = true;
 			pidColumn.Unique = true;
 			pidColumn.AutoIncrement = true;
+			pidColumn.AutoIncrementSeed = -1;
+			pidColumn.AutoIncrementStep = -1;
 
 			DataColumn uriColumn;
 			uriColumn = table.Columns.Add("Uri", typeof(string));
