@@ -415,7 +415,13 @@ namespace PelteMex.Data.ManagementDB
 					case DataRowState.Added:
 						// note: we call MapRow for the non-inserts instead of using 
 						// LoadDataRow() to get db-provided values back into the table.
-						Insert(MapRow(row));
+						SubscriptionRow added = MapRow(row);
+						Insert(added);
+						DataColumn idColumn = table.Columns["Id"];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						row[idColumn] = added.Id;
+						idColumn.ReadOnly = idReadOnly;
 						if(acceptChanges)
 							row.AcceptChanges();
 						break;
@@ -760,6 +766,8 @@ namespace PelteMex.Data.ManagementDB
 			dc.ReadOnly     = true;
 			dc.Unique = true;
 			dc.AutoIncrement = true;
+			dc.AutoIncrementSeed = -1;
+			dc.AutoIncrementStep = -1;
 			// MaxLength and AllowDBNull here are checked only by the DataTable, as values are set
 			// or when EndLoadData runs.
 			dc = dt.Columns.Add("Event_type", typeof(string));
