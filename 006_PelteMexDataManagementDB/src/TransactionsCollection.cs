@@ -21,8 +21,8 @@ namespace PelteMex.Data.ManagementDB
             // This is plain SQL text, and the last record means the row with the highest ID.
             IDbCommand cmd = Database.CreateCommand("SELECT * FROM [Transactions] Where ID = (Select MAX(ID) from [Transactions])");
             TransactionsRow[] recordset = MapRecords(cmd);
-            // This expects at least one row; on an empty table the index access throws.
-            return recordset[0];
+            // An empty table yields no rows, and null is returned then.
+            return recordset.Length == 0 ? null : recordset[0];
         }
 	}
 }
