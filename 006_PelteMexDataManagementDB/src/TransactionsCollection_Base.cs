@@ -351,8 +351,20 @@ namespace PelteMex.Data.ManagementDB
 			for (int i = rows.Count - 1; i >= 0; i--) {
 				DataRow row = rows[i];
 				switch (row.RowState) {
-					case DataRowState.Added:
-						Insert(MapRow(row));
+					case DataRowState.Added: {
+						TransactionsRow inserted = MapRow(row);
+						Insert(inserted);
+						// The generated ID replaces the temporary local one.
+						DataColumn idColumn = table.Columns[IDColumnName];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try {
+							row[idColumn] = inserted.ID;
+						}
+						finally {
+							idColumn.ReadOnly = idReadOnly;
+						}
+					}
 						if (acceptChanges)
 							row.AcceptChanges();
 						break;
@@ -680,6 +692,8 @@ namespace PelteMex.Data.ManagementDB
 			dc.ReadOnly = true;
 			dc.Unique = true;
 			dc.AutoIncrement = true;
+			dc.AutoIncrementSeed = -1;
+			dc.AutoIncrementStep = -1;
 			
 			dc = dt.Columns.Add(NameColumnName, typeof(string));
 			// The MaxLength values are enforced by the DataTable when a value is set, so a longer
