@@ -6,6 +6,7 @@ namespace PelteMex.Data.ManagementDB {
 	/// because int, double and DateTime cannot hold null. Strings and the byte array use a plain
 	/// null instead.
 	/// </summary>
+	[Serializable]
 	public abstract class WorkItemRow_Base {
 		/// <summary>
 		/// Columns without a null flag always read as a value. Until set, that value is the type
