@@ -370,8 +370,21 @@ namespace PelteMex.Data.ManagementDB
 				switch ( row.RowState )
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
-						// The id produced by the insert is written to the mapped WorkItemRow.
+						WorkItemRow inserted = MapRow(row);
+						Insert(inserted);
+						// The id produced by the insert is written to the mapped WorkItemRow and
+						// copied back into the table row.
+						DataColumn idColumn = table.Columns[IDColumnName];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try
+						{
+							row[idColumn] = inserted.ID;
+						}
+						finally
+						{
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if ( acceptChanges ) row.AcceptChanges();
 						break;
 					case DataRowState.Deleted:
@@ -928,6 +941,8 @@ namespace PelteMex.Data.ManagementDB
 			dataColumn.ReadOnly = true;
 			dataColumn.Unique = true;
 			dataColumn.AutoIncrement = true;
+			dataColumn.AutoIncrementSeed = -1;
+			dataColumn.AutoIncrementStep = -1;
 			// ChangedOrder is read-only and non-null, and it is only ever read back from the
 			// database.
 			dataColumn = dataTable.Columns.Add("ChangedOrder", typeof(byte[]));
