@@ -6,6 +6,7 @@ namespace PelteMex.Data.ManagementDB
 	/// This class holds one record of a file attached to a work item. It is a plain value holder
 	/// with no validation, so unset dates are DateTime.MinValue and unset strings are null.
 	/// </summary>
+	[System.Serializable]
 	public abstract class WorkItemFilesUsedRow_Base
 	{
 		#region Private Members
