@@ -422,7 +422,19 @@ namespace PelteMex.Data.ManagementDB
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						Insert( MapRow(row) );
+						WorkItemLayoutPropertiesRow addedValue = MapRow(row);
+						Insert( addedValue );
+						DataColumn addedKeyColumn = table.Columns[PropIDColumnName];
+						bool keyWasReadOnly = addedKeyColumn.ReadOnly;
+						addedKeyColumn.ReadOnly = false;
+						try
+						{
+							row[addedKeyColumn] = addedValue.PropID;
+						}
+						finally
+						{
+							addedKeyColumn.ReadOnly = keyWasReadOnly;
+						}
 						if (acceptChanges)
 							row.AcceptChanges();
 						break;
@@ -733,6 +745,8 @@ namespace PelteMex.Data.ManagementDB
 			PropIDColumn.ReadOnly = true;
 			PropIDColumn.Unique = true;
 			PropIDColumn.AutoIncrement = true;
+			PropIDColumn.AutoIncrementSeed = -1;
+			PropIDColumn.AutoIncrementStep = -1;
 
 			DataColumn AreaIDColumn = dataTable.Columns.Add(AreaIDColumnName, typeof(int));
 			AreaIDColumn.AllowDBNull = false;
