@@ -5,6 +5,7 @@ namespace PelteMex.Data.ManagementDB
   /// <summary>
   /// Record for one work item layout property; PhysicalCachestamp is kept as raw bytes.
   /// </summary>
+  [System.Serializable]
   public abstract class WorkItemLayoutPropertiesRow_Base
   {
     public WorkItemLayoutPropertiesRow_Base()
