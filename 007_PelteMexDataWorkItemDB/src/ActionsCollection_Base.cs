@@ -191,7 +191,16 @@ namespace PelteMex.Data.WorkItemDB {
 				DataRow row = rows[i];
 				switch (row.RowState) {
 				case DataRowState.Added:
-					this.Insert(MapRow(row));
+					ActionsRow addedRow = MapRow(row);
+					this.Insert(addedRow);
+					DataColumn idColumn = table.Columns[ActionIDColumnName];
+					bool idReadOnly = idColumn.ReadOnly;
+					idColumn.ReadOnly = false;
+					try {
+						row[idColumn] = addedRow.ActionID;
+					} finally {
+						idColumn.ReadOnly = idReadOnly;
+					}
 					if (acceptChanges) row.AcceptChanges();
 					break;
 				case DataRowState.Deleted:
@@ -417,6 +426,8 @@ namespace PelteMex.Data.WorkItemDB {
 			// The key column is read-only and auto-incrementing, so rows added by binding get
 			// local values. Insert replaces that value with the database identity.
 			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
 			column = dataTable.Columns.Add(NameColumnName, typeof(string));
 			column.MaxLength = 255;
 			column.AllowDBNull = false;
