@@ -143,14 +143,14 @@ namespace PelteMex.Data.WorkItemDB {
 
 		/// <include file='doc/PrimaryKeyCollection_Base.doc' path='PrimaryKeyCollection_Base/Members/Method[@name="Attachments:Update_CS"]/*' />
 		public virtual bool Update(AttachmentRow value) {
-			string sqlCmd = @"UPDATE [dbo].[Attachments] SET [FileId]=" + _db.CreateSqlParameterName("FileId") + ", [FileContent]=" + _db.CreateSqlParameterName(FileContentColumnName) + ", [IdentityName]=" + _db.CreateSqlParameterName(IdentityNameColumnName) + ", [CreationDate]=" + _db.CreateSqlParameterName(CreationDateColumnName) + ", [ProjectUri]=" + _db.CreateSqlParameterName(ProjectUriColumnName) + " WHERE [FileGuid]=" + _db.CreateSqlParameterName(FileGuidColumnName) + "";
+			string sqlCmd = @"UPDATE [dbo].[Attachments] SET [FileGuid]=" + _db.CreateSqlParameterName(FileGuidColumnName) + ", [FileContent]=" + _db.CreateSqlParameterName(FileContentColumnName) + ", [IdentityName]=" + _db.CreateSqlParameterName(IdentityNameColumnName) + ", [CreationDate]=" + _db.CreateSqlParameterName(CreationDateColumnName) + ", [ProjectUri]=" + _db.CreateSqlParameterName(ProjectUriColumnName) + " WHERE [FileId]=" + _db.CreateSqlParameterName("FileId") + "";
 			IDbCommand cmd = _db.CreateCommand(sqlCmd);
-			AddParameter(cmd, "FileId", value.FileID);
+			AddParameter(cmd, FileGuidColumnName, value.FileGuid);
 			AddParameter(cmd, FileContentColumnName, value.FileContent);
 			AddParameter(cmd, IdentityNameColumnName, value.IdentityName);
 			AddParameter(cmd, CreationDateColumnName, value.CreationDate);
 			AddParameter(cmd, ProjectUriColumnName, value.ProjectUri);
-			AddParameter(cmd, FileGuidColumnName, value.FileGuid);
+			AddParameter(cmd, "FileId", value.FileID);
 
 			return (0 != cmd.ExecuteNonQuery());
 		}
