@@ -235,8 +235,17 @@ namespace PelteMex.Data.WorkItemDB {
         // Should this row be Added, Deleted or Updated in the database?
         switch (row.RowState) {
           case DataRowState.Added: {
-              // Insert writes the new identity into the mapped object, not back into this DataRow.
-              Insert(MapRow(row));
+              // Insert writes the new identity into the mapped object, which is then copied back into this DataRow.
+              BuildUriRow inserted = MapRow(row);
+              Insert(inserted);
+              DataColumn idColumn = table.Columns[BuildUriIDColumnName];
+              bool idReadOnly = idColumn.ReadOnly;
+              idColumn.ReadOnly = false;
+              try {
+                row[idColumn] = inserted.BuildUriID;
+              } finally {
+                idColumn.ReadOnly = idReadOnly;
+              }
               if (acceptChanges) {
                 row.AcceptChanges();
               }
@@ -516,6 +525,8 @@ namespace PelteMex.Data.WorkItemDB {
       column.ReadOnly = true;
       column.Unique = true;
       column.AutoIncrement = true;
+      column.AutoIncrementSeed = -1;
+      column.AutoIncrementStep = -1;
     
       column = dataTable.Columns.Add(ProjectColumnName, typeof(string));
       column.MaxLength = 255;
