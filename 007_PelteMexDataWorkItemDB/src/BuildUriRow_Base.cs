@@ -4,6 +4,7 @@ namespace PelteMex.Data.WorkItemDB
 	/// The base class for <see cref="BuildUriRow"/> that
 	/// holds the values of a row.
 	/// </summary>
+	[System.Serializable]
 	public abstract class BuildUriRow_Base
 	{
 		/// <summary>
