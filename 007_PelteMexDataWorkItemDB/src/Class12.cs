@@ -635,7 +635,7 @@ namespace PelteMex.Data.WorkItemDB
             // the database spelling.
             fDeletedColumn.Caption = FDeletedColumnName;
             fDeletedColumn.AllowDBNull = false;
-            fDeletedColumn.ReadOnly = true;
+            fDeletedColumn.ReadOnly = false;
 
             // Cachestamp is the only column that allows nulls.
             DataColumn cachestampColumn = table.Columns.Add(CachestampColumnName, typeof(byte[]));
@@ -686,15 +686,25 @@ namespace PelteMex.Data.WorkItemDB
         {
             DataTable table = new DataTable("WorkItemTypes");
 
-            System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection();
-            // Server goes into {0} and the database name into {1} of DFLT_CONN_STR.
-            cn.ConnectionString = String.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
-            cn.Open();
-            string sql;
-            sql = "SELECT id FROM [dbo].[WorkItemTypes]";
-            System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter(sql,cn);            
-            // Fill adds columns to the empty table from the result set.
-            adapter.Fill(table);
+            using (System.Data.SqlClient.SqlConnection cn = new System.Data.SqlClient.SqlConnection())
+            {
+                // Server goes into {0} and the database name into {1} of DFLT_CONN_STR.
+                cn.ConnectionString = String.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
+                cn.Open();
+                string sql;
+                sql = "SELECT * FROM [dbo].[WorkItemTypes]";
+                if (!String.IsNullOrEmpty(whereSql))
+                {
+                    sql += " WHERE " + whereSql;
+                }
+                if (!String.IsNullOrEmpty(orderBySql))
+                {
+                    sql += " ORDER BY " + orderBySql;
+                }
+                System.Data.SqlClient.SqlDataAdapter adapter = new System.Data.SqlClient.SqlDataAdapter(sql,cn);            
+                // Fill adds columns to the empty table from the result set.
+                adapter.Fill(table);
+            }
             return table;
         }
     }
