@@ -6,6 +6,7 @@ namespace PelteMex.Data.WorkItemDB
 	/// <summary>
 	/// Base implementation of a Row class for the ConfigurationSettings table. Modify the Row class instead.
 	/// </summary>
+	[Serializable()]
 	public abstract class ConfigurationSettingsRow_Base
 	{
 		/// <summary>
