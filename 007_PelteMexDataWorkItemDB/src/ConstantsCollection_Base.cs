@@ -336,9 +336,21 @@ namespace PelteMex.Data.WorkItemDB
                 break;
 
               case DataRowState.Added:
-                // Insert writes the new key into the mapped object, not into the DataRow. The
-                // table row keeps the auto-increment value it was given locally.
-                Insert(MapRow(row));
+                // Insert writes the new key into the mapped object, and that key is then copied
+                // into the table row in place of the auto-increment value it was given locally.
+                ConstantsRow addedRow = MapRow(row);
+                Insert(addedRow);
+                DataColumn keyColumn = table.Columns[ConstIDColumnName];
+                bool keyWasReadOnly = keyColumn.ReadOnly;
+                keyColumn.ReadOnly = false;
+                try
+                {
+                  row[keyColumn] = addedRow.ConstID;
+                }
+                finally
+                {
+                  keyColumn.ReadOnly = keyWasReadOnly;
+                }
                 if (acceptChanges) row.AcceptChanges();
                 break;
 
@@ -690,11 +702,13 @@ namespace PelteMex.Data.WorkItemDB
           DataColumn constIDColumn = dataTable.Columns.Add(ConstIDColumnName, typeof(int));
           constIDColumn.AllowDBNull = false;
           // ConstID is read-only and auto-increment in the table because its value comes from the
-          // database identity. Rows added locally get a provisional key that Insert does not copy
-          // back.
+          // database identity. Rows added locally get a provisional key that Update replaces with
+          // the database key after the insert.
           constIDColumn.ReadOnly = true;
           constIDColumn.Unique = true;
           constIDColumn.AutoIncrement = true;
+          constIDColumn.AutoIncrementSeed = -1;
+          constIDColumn.AutoIncrementStep = -1;
 
           DataColumn domainPartColumn = dataTable.Columns.Add(DomainPartColumnName, typeof(string));
           domainPartColumn.MaxLength = 256;
