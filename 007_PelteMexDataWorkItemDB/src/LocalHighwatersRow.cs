@@ -6,6 +6,7 @@ namespace PelteMex.Data.WorkItemDB
 	/// <summary>
 	/// Base implementation of a Row class for the LocalHighwaters table.  Modify the Row class instead.
 	/// </summary>
+	[Serializable()]
 	public abstract class LocalHighwatersRow_Base
 	{
 		/// <summary>
@@ -74,9 +75,8 @@ namespace PelteMex.Data.WorkItemDB
 	}
 
 	/// <summary>
-	/// Only this derived class is marked serializable; the attribute is not inherited, so the
-	/// fields of the base class are serialized only because they belong to this instance's type
-	/// chain.
+	/// This derived class and its base are both marked serializable; the attribute is not
+	/// inherited, so each class in the type chain carries its own mark.
 	/// </summary>
 	[Serializable()]
 	public class LocalHighwatersRow : LocalHighwatersRow_Base
