@@ -1069,6 +1069,7 @@ namespace PelteMex.Data.WorkItemDB
 	/// Base row for the Fields table. Only IsIgnored and IsReadOnly are nullable here; every other
 	/// column holds its type default until assigned.
 	/// </summary>
+	[Serializable()]
 	public abstract class FieldsRow_Base
 	{
 
