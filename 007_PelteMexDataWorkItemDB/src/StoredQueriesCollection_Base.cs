@@ -522,12 +522,20 @@ namespace PelteMex.Data.WorkItemDB {
 		public virtual DataTable GetAsDataTable(string whereSql, string orderBySql, string Server)
 		{
 			DataTable results = new DataTable("StoredQueries");
-			System.Data.SqlClient.SqlConnection MyCon = new System.Data.SqlClient.SqlConnection();
+			using (System.Data.SqlClient.SqlConnection MyCon = new System.Data.SqlClient.SqlConnection())
+			{
 			MyCon.ConnectionString = string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
 			MyCon.Open();
-			string SQLCmd = "SELECT id FROM [dbo].[StoredQueries]";
-			System.Data.SqlClient.SqlDataAdapter MyDA = new System.Data.SqlClient.SqlDataAdapter(SQLCmd, MyCon);
+			string SQLCmd = "SELECT * FROM [dbo].[StoredQueries]";
+			if (whereSql != null && 0 < whereSql.Length)
+				SQLCmd += " WHERE " + whereSql;
+			if (orderBySql != null && 0 < orderBySql.Length)
+				SQLCmd += " ORDER BY " + orderBySql;
+			using (System.Data.SqlClient.SqlDataAdapter MyDA = new System.Data.SqlClient.SqlDataAdapter(SQLCmd, MyCon))
+			{
 			MyDA.Fill(results);
+			}
+			}
 			return results;
 		}
 	}
