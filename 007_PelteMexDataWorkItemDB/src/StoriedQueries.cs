@@ -26,7 +26,8 @@ namespace PelteMex.Data.WorkItemDB
         {
             DataTable ResultDataTable = new DataTable("StoredQueries");
 
-            SqlConnection SQLCon = new SqlConnection();
+            using (SqlConnection SQLCon = new SqlConnection())
+            {
             SQLCon.ConnectionString = string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
             SQLCon.Open();
 
@@ -34,6 +35,7 @@ namespace PelteMex.Data.WorkItemDB
             SqlDataAdapter SQLDA = new SqlDataAdapter(strsql, SQLCon);
             SQLDA.FillSchema(ResultDataTable, SchemaType.Source);
             SQLDA.Fill(ResultDataTable);
+            }
 
             return ResultDataTable;
         }
@@ -42,7 +44,8 @@ namespace PelteMex.Data.WorkItemDB
         {
             try
             {
-                SqlConnection SQLCon = new SqlConnection(string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking"));
+                using (SqlConnection SQLCon = new SqlConnection(string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking")))
+                {
                 SQLCon.ConnectionString = string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
                 SQLCon.Open();
                 DataSet DSUpdate = new DataSet();
@@ -62,9 +65,11 @@ namespace PelteMex.Data.WorkItemDB
                     SQLDAUpdate.UpdateCommand = SQLcb.GetUpdateCommand();
                     SQLDAUpdate.Update(DSUpdate, "StoredQueries");
                 }
+                }
             }
             catch (Exception)
             {
+                throw;
             }
         }
     }
