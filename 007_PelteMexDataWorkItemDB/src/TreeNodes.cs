@@ -54,17 +54,19 @@ namespace PelteMex.Data.WorkItemDB
             {
                 aTable = new DataTable("TreeNodes");
 
-                SqlConnection aConn = new SqlConnection();
-                aConn.ConnectionString = _connString;
-                aConn.Open();
+                using (SqlConnection aConn = new SqlConnection())
+                {
+                    aConn.ConnectionString = _connString;
+                    aConn.Open();
 
-                string sql = GetAllLayoutNodesRecursiveSQL;
-                SqlDataAdapter adapter = new SqlDataAdapter(sql, aConn);
-                // A null project name becomes an empty string because a null parameter value would
-                // not be sent.
-                adapter.SelectCommand.Parameters.AddWithValue("@ProjectName", ProjectName ?? "");
-                adapter.FillSchema(aTable, System.Data.SchemaType.Source);
-                adapter.Fill(aTable);
+                    string sql = GetAllLayoutNodesRecursiveSQL;
+                    SqlDataAdapter adapter = new SqlDataAdapter(sql, aConn);
+                    // A null project name becomes an empty string because a null parameter value would
+                    // not be sent.
+                    adapter.SelectCommand.Parameters.AddWithValue("@ProjectName", ProjectName ?? "");
+                    adapter.FillSchema(aTable, System.Data.SchemaType.Source);
+                    adapter.Fill(aTable);
+                }
             }
             catch (Exception ex)
             {
@@ -80,14 +82,16 @@ namespace PelteMex.Data.WorkItemDB
         {
             System.Data.DataTable dataTable = new DataTable("TreeNodes");
                         
-            SqlConnection aConn = new SqlConnection();
-            aConn.ConnectionString = _connString;
-            aConn.Open();
+            using (SqlConnection aConn = new SqlConnection())
+            {
+                aConn.ConnectionString = _connString;
+                aConn.Open();
 
-            string sql = CreateSQLGetCommand(whereSql, orderBySql);
-            SqlDataAdapter adapter = new SqlDataAdapter(sql, aConn);
-            adapter.FillSchema(dataTable, System.Data.SchemaType.Source);
-            adapter.Fill(dataTable);
+                string sql = CreateSQLGetCommand(whereSql, orderBySql);
+                SqlDataAdapter adapter = new SqlDataAdapter(sql, aConn);
+                adapter.FillSchema(dataTable, System.Data.SchemaType.Source);
+                adapter.Fill(dataTable);
+            }
 
             return dataTable;
         }
@@ -100,42 +104,48 @@ namespace PelteMex.Data.WorkItemDB
             //Save the modified dataTable
 
 
-            SqlConnection aConn = new SqlConnection();
-            aConn.ConnectionString = _connString;
-            aConn.Open();
-
-            DataSet ds = new DataSet();
-            string sql = null;
-            SqlDataAdapter adapter = null;
-            SqlCommandBuilder builder = null;
-
-            // This column is removed from the caller's own table before copying, so the caller
-            // sees it gone afterwards.
-            dtTreeNodes.Columns.Remove("DeletedCacheStamp");
-            for (int intRow = 0; intRow < dtTreeNodes.Rows.Count; intRow++)
+            using (SqlConnection aConn = new SqlConnection())
             {
-                //Load Existing data from the db
-                whereSQL = "ID = @ID";
-                // Each row is fetched by ID into the same DataSet table, so the fetched row at
-                // index intRow lines up with dtTreeNodes row intRow only while each ID matches
-                // exactly one row.
-                sql = CreateSQLGetCommand(whereSQL, orderbySQL);
-                adapter = new SqlDataAdapter(sql, aConn);
-                adapter.SelectCommand.Parameters.AddWithValue("@ID", dtTreeNodes.Rows[intRow]["ID"]);
-                // The command builder needs the primary key from the SELECT to build the UPDATE
-                // statement.
-                builder = new SqlCommandBuilder(adapter);
-                adapter.Fill(ds, "TreeNodes");
+                aConn.ConnectionString = _connString;
+                aConn.Open();
 
-                //Update each column in the DataRow
-                for(int intCol = 0; intCol < dtTreeNodes.Columns.Count; intCol++)
+                DataSet ds = new DataSet();
+                string sql = null;
+                SqlDataAdapter adapter = null;
+                SqlCommandBuilder builder = null;
+
+                // This column is removed from the caller's own table before copying, so the caller
+                // sees it gone afterwards.
+                dtTreeNodes.Columns.Remove("DeletedCacheStamp");
+                for (int intRow = 0; intRow < dtTreeNodes.Rows.Count; intRow++)
                 {
-                    string strColName = dtTreeNodes.Columns[intCol].ColumnName;
-                    ds.Tables["TreeNodes"].Rows[intRow][strColName] = dtTreeNodes.Rows[intRow][strColName];
+                    //Load Existing data from the db
+                    whereSQL = "ID = @ID";
+                    // Each row is fetched by ID into the same DataSet table, so the fetched row at
+                    // index intRow lines up with dtTreeNodes row intRow only while each ID matches
+                    // exactly one row.
+                    sql = CreateSQLGetCommand(whereSQL, orderbySQL);
+                    using (adapter = new SqlDataAdapter(sql, aConn))
+                    {
+                        adapter.SelectCommand.Parameters.AddWithValue("@ID", dtTreeNodes.Rows[intRow]["ID"]);
+                        // The command builder needs the primary key from the SELECT to build the UPDATE
+                        // statement.
+                        using (builder = new SqlCommandBuilder(adapter))
+                        {
+                            adapter.Fill(ds, "TreeNodes");
 
+                            //Update each column in the DataRow
+                            for(int intCol = 0; intCol < dtTreeNodes.Columns.Count; intCol++)
+                            {
+                                string strColName = dtTreeNodes.Columns[intCol].ColumnName;
+                                ds.Tables["TreeNodes"].Rows[intRow][strColName] = dtTreeNodes.Rows[intRow][strColName];
+
+                            }
+                            adapter.UpdateCommand = builder.GetUpdateCommand();
+                            adapter.Update(ds, "TreeNodes");
+                        }
+                    }
                 }
-                adapter.UpdateCommand = builder.GetUpdateCommand();
-                adapter.Update(ds, "TreeNodes");
             }
         }
     }
