@@ -676,6 +676,7 @@ namespace PelteMex.Data.WorkItemDB
 		{
 			System.Data.DataTable dt = new System.Data.DataTable("TreeProperties");
 			System.Data.SqlClient.SqlConnection AccConn = new System.Data.SqlClient.SqlConnection();
+			try {
 			AccConn.ConnectionString = _connString;
 			
 			AccConn.Open();	
@@ -686,6 +687,7 @@ namespace PelteMex.Data.WorkItemDB
 			oAdapter.FillSchema(dt,System.Data.SchemaType.Source);
 			oAdapter.Fill(dt);
 			return dt;
+			} finally { AccConn.Close(); }
 
 		}
 
@@ -710,6 +712,7 @@ namespace PelteMex.Data.WorkItemDB
 			System.Data.SqlClient.SqlCommandBuilder ocmdBldr = null;
 			int Row = 0;
 			
+			try {
 			for (Row=0; Row<dtTreeProperties.Rows.Count; Row=Row+1)
 			{
 				// AreaId goes in as a parameter taken from each input row. This only lines up if
@@ -734,6 +737,7 @@ namespace PelteMex.Data.WorkItemDB
 				oAdapter.UpdateCommand = ocmdBldr.GetUpdateCommand();
 				oAdapter.Update(dsFinal,"TreeProperties");
 			}
+			} finally { AccConn.Close(); }
 
 		}
 		/// <summary>
@@ -751,6 +755,7 @@ namespace PelteMex.Data.WorkItemDB
 
 			System.Data.DataSet dsFinal = new System.Data.DataSet();
 			
+			try {
 			string SQLCommand = CreateSQLGetCommand(SQLFilter, SQLOrderBy);
 			System.Data.SqlClient.SqlDataAdapter oAdapter = new System.Data.SqlClient.SqlDataAdapter(SQLCommand,AccConn);
 			System.Data.SqlClient.SqlCommandBuilder ocmdBldr = new System.Data.SqlClient.SqlCommandBuilder(oAdapter);
@@ -767,6 +772,7 @@ namespace PelteMex.Data.WorkItemDB
 				oAdapter.UpdateCommand = ocmdBldr.GetInsertCommand();
 				oAdapter.Update(dsFinal,"TreeProperties");
 			}
+			} finally { AccConn.Close(); }
 		}
 	} // end of TreeProperties
 		
@@ -796,6 +802,7 @@ namespace PelteMex.Data.WorkItemDB
 		{
 			System.Data.DataTable dt = new System.Data.DataTable("tbl_security_objects");
 			System.Data.SqlClient.SqlConnection AccConn = new System.Data.SqlClient.SqlConnection();
+			try {
 			AccConn.ConnectionString = _connString;
 			AccConn.Open();	
 			string SQLCommand = CreateSQLGetCommand(whereSql, orderBySql);
@@ -805,6 +812,7 @@ namespace PelteMex.Data.WorkItemDB
 			oAdapter.FillSchema(dt,System.Data.SchemaType.Source);
 			oAdapter.Fill(dt);
 			return dt;
+			} finally { AccConn.Close(); }
 
 		}
 		/// <summary>
@@ -815,6 +823,7 @@ namespace PelteMex.Data.WorkItemDB
 		public void Insert(string Server, string FileLocation, System.Data.DataTable dttbl_security_objects)
 		{
 			System.Data.SqlClient.SqlConnection AccConn = new System.Data.SqlClient.SqlConnection();
+			try {
 			AccConn.ConnectionString = _connString;
 			AccConn.Open();
 
@@ -835,6 +844,7 @@ namespace PelteMex.Data.WorkItemDB
 			}
 			oAdapter.UpdateCommand = ocmdBldr.GetInsertCommand();
 			oAdapter.Update(dsFinal,"tbl_security_objects");
+			} finally { AccConn.Close(); }
 		}
 
 		public void Update(string Server, string FileLocation, System.Data.DataTable dttbl_security_objects)
@@ -853,14 +863,15 @@ namespace PelteMex.Data.WorkItemDB
 			System.Data.SqlClient.SqlCommandBuilder ocmdBldr = null;
 			int Row = 0;
 			
+			try {
 			for (Row=0; Row<dttbl_security_objects.Rows.Count; Row=Row+1)
 			{
-				// The LIKE pattern matches any object_id that contains the value, so more than one
-				// stored row can match. The rows then fill the DataSet in that order.
-				SQLFilter = "object_id Like '%' + @object_id + '%'";
+				// The filter matches object_id exactly, so each input row loads its one stored
+				// row. The rows then fill the DataSet in that order.
+				SQLFilter = "object_id = @object_id";
 				SQLCommand = CreateSQLGetCommand(SQLFilter, SQLOrderBy);
 				System.Data.SqlClient.SqlCommand selectCmd = new System.Data.SqlClient.SqlCommand(SQLCommand, AccConn);
-				// The value is turned into a string so it can be joined with the wildcards.
+				// The value is passed in as a string.
 				selectCmd.Parameters.AddWithValue("@object_id", dttbl_security_objects.Rows[Row]["object_id"].ToString());
 						
 				oAdapter = new System.Data.SqlClient.SqlDataAdapter(selectCmd);
@@ -874,6 +885,7 @@ namespace PelteMex.Data.WorkItemDB
 				oAdapter.UpdateCommand = ocmdBldr.GetUpdateCommand();
 				oAdapter.Update(dsFinal,"tbl_security_objects");
 			}
+			} finally { AccConn.Close(); }
 
 		}
 
