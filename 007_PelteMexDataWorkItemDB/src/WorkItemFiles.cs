@@ -23,14 +23,19 @@ namespace PelteMex.Data.WorkItemDB
 			DataTable WorkItemFiles_DT = new DataTable("WorkItemFiles");
 			SqlConnection objSQLConn = new SqlConnection();
 			objSQLConn.ConnectionString = string.Format(DFLT_CONN_STR, Server,"TfsWorkItemTracking"); 
+			using (objSQLConn)
+			{
 			objSQLConn.Open(); 
 			// The filter and order text are placed into the SQL as given.
 			string l_strSQL = CreateSQLGetCommand(whereSql, orderBySql);
-			SqlDataAdapter l_WorkItemFilesAdap = new SqlDataAdapter(l_strSQL, objSQLConn);  
+			using (SqlDataAdapter l_WorkItemFilesAdap = new SqlDataAdapter(l_strSQL, objSQLConn))
+			{
 			// Loading the schema first brings in key and column constraints from the source table
 			// before the rows are filled.
 			l_WorkItemFilesAdap.FillSchema(WorkItemFiles_DT, SchemaType.Source);
 			l_WorkItemFilesAdap.Fill(WorkItemFiles_DT);
+			}
+			}
 			return WorkItemFiles_DT;
 			
 		}
@@ -41,7 +46,8 @@ namespace PelteMex.Data.WorkItemDB
 			try
 			{
 				
-				SqlConnection l_sqlconn = new SqlConnection(string.Format(DFLT_CONN_STR, Server,"TfsWorkItemTracking"));
+				using (SqlConnection l_sqlconn = new SqlConnection(string.Format(DFLT_CONN_STR, Server,"TfsWorkItemTracking")))
+				{
 				l_sqlconn.ConnectionString = string.Format(DFLT_CONN_STR, Server,"TfsWorkItemTracking");
 				l_sqlconn.Open(); 
 
@@ -50,8 +56,9 @@ namespace PelteMex.Data.WorkItemDB
 				// Only rows with this ID are loaded, and the command builder uses them to generate
 				// the UPDATE statement.
 				string l_strSQL = "select * from WorkItemFiles where ID=" + ID; 
-				SqlDataAdapter l_daUpdateable = new SqlDataAdapter(l_strSQL,l_sqlconn);
-				SqlCommandBuilder l_cmdExcelUpdate = new SqlCommandBuilder(l_daUpdateable);
+				using (SqlDataAdapter l_daUpdateable = new SqlDataAdapter(l_strSQL,l_sqlconn))
+				using (SqlCommandBuilder l_cmdExcelUpdate = new SqlCommandBuilder(l_daUpdateable))
+				{
 				
 				l_daUpdateable.Fill(l_dsSource,"WorkItemFiles");
 				for(int i=0; i<dtWorkItemFiles.Rows.Count; i++)
@@ -66,10 +73,13 @@ namespace PelteMex.Data.WorkItemDB
 					l_daUpdateable.UpdateCommand = l_cmdExcelUpdate.GetUpdateCommand(); 
 					l_daUpdateable.Update(l_dsSource,"WorkItemFiles");
 				}    
+				}
+				}
 				
 			}
 			catch(Exception)
 			{
+				throw;
 			}
 		}
 	}
