@@ -177,7 +177,8 @@ public abstract class WorkItemFilesCollection_Base
 	public virtual DataTable GetAsDataTable(string whereSql, string orderBySql, string Server)
 	{
 		DataTable WorkItemFiles_DT = new DataTable("WorkItemFiles");
-		SqlConnection objSQLConn = new SqlConnection();
+		using(SqlConnection objSQLConn = new SqlConnection())
+		{
 		// The server name is formatted into the connection string; the database name is fixed and
 		// Windows authentication is used.
 		objSQLConn.ConnectionString = string.Format(DFLT_CONN_STR, Server,"TfsWorkItemTracking"); 
@@ -185,8 +186,11 @@ public abstract class WorkItemFilesCollection_Base
 		// Only the id column is selected, so the returned table has one column and the filter and
 		// order arguments take no part.
 		string l_strSQL = "SELECT id FROM [dbo].[WorkItemFiles]";
-		SqlDataAdapter l_WorkItemFilesAdap = new SqlDataAdapter(l_strSQL, objSQLConn);  
-		l_WorkItemFilesAdap.Fill(WorkItemFiles_DT);
+		using(SqlDataAdapter l_WorkItemFilesAdap = new SqlDataAdapter(l_strSQL, objSQLConn))
+		{
+			l_WorkItemFilesAdap.Fill(WorkItemFiles_DT);
+		}
+		}
 		return WorkItemFiles_DT;      
 
 	} //GetAsDataTable
