@@ -219,6 +219,8 @@ namespace PelteMex.Data.WorkItemDB
 				sqlConn.Open();
 
 				string sqlCommand = "SELECT id FROM [dbo].[WorkItemLongTexts]";
+				if (whereSql != null && whereSql.Length > 0) sqlCommand += " WHERE " + whereSql;
+				if (orderBySql != null && orderBySql.Length > 0) sqlCommand += " ORDER BY " + orderBySql;
 				System.Data.SqlClient.SqlDataAdapter adapter =  new System.Data.SqlClient.SqlDataAdapter(sqlCommand, sqlConn);
 				// The connection is already open, so Fill leaves it open. The using block closes
 				// it.
