@@ -49,11 +49,18 @@ namespace PelteMex.Data.WorkItemDB
 			//Get server from caller
 			conn.ConnectionString = string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
 		
-			conn.Open();
-			String str_statement = CreateSQLGetCommand(whereSql, orderBySql);
-			SqlDataAdapter da = new SqlDataAdapter(str_statement, conn);
-			da.FillSchema(dt, System.Data.SchemaType.Source);
-			da.Fill(dt);
+			try
+			{
+				conn.Open();
+				String str_statement = CreateSQLGetCommand(whereSql, orderBySql);
+				SqlDataAdapter da = new SqlDataAdapter(str_statement, conn);
+				da.FillSchema(dt, System.Data.SchemaType.Source);
+				da.Fill(dt);
+			}
+			finally
+			{
+				conn.Close();
+			}
 			return dt;
 		}
 
@@ -64,9 +71,9 @@ namespace PelteMex.Data.WorkItemDB
 		/// saved to the data source</param>
 		public void Update(string Server, string FileLocation, DataTable dtWorkItemLongTexts, int ID)
 		{
+			SqlConnection conn = new SqlConnection(string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking"));
 			try
 			{
-				SqlConnection conn = new SqlConnection(string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking"));
 				//Setting the first string as default
 				conn.ConnectionString = string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
 				conn.Open();
@@ -96,6 +103,11 @@ namespace PelteMex.Data.WorkItemDB
 			}
 			catch (Exception)
 			{
+				throw;
+			}
+			finally
+			{
+				conn.Close();
 			}
 		}
 
