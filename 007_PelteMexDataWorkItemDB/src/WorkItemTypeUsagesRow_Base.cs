@@ -5,6 +5,7 @@ namespace PelteMex.Data.WorkItemDB
 	/// <summary>
 	/// This is an Object-Relational Mapping class for WorkItemTypeUsages
 	/// </summary>
+	[Serializable]
 	public abstract class WorkItemTypeUsagesRow_Base
 	{ 
 		private int _workItemTypeUsageID;
