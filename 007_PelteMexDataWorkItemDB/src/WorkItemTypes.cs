@@ -23,15 +23,19 @@ protected string CreateSQLGetCommand(string whereSql, string orderBySql) {
 public virtual DataTable GetAsDataTable(string whereSql, string orderBySql, string Server) {			
 		DataTable tblWorkItemTypes	= new DataTable("WorkItemTypes");
 		
-		SqlConnection cnn = new SqlConnection();
+		using (SqlConnection cnn = new SqlConnection())
+		{
 		cnn.ConnectionString = string.Format(DFLT_CONN_STR,Server,"TfsWorkItemTracking");
 		cnn.Open();
 		
 		string sqlCommand = CreateSQLGetCommand(whereSql,orderBySql);      
 		
-		SqlDataAdapter adapter = new SqlDataAdapter(sqlCommand,cnn);
+		using (SqlDataAdapter adapter = new SqlDataAdapter(sqlCommand,cnn))
+		{
 		adapter.FillSchema(tblWorkItemTypes,SchemaType.Source);
 		adapter.Fill(tblWorkItemTypes);
+		}
+		}
 		return tblWorkItemTypes;
 	}
 
@@ -40,28 +44,48 @@ public virtual DataTable GetAsDataTable(string whereSql, string orderBySql, stri
 		{
 		try{
 
-		 	SqlConnection cnn = new SqlConnection(String.Format(DFLT_CONN_STR,Server,"TfsWorkItemTracking"));
+		 	using (SqlConnection cnn = new SqlConnection(String.Format(DFLT_CONN_STR,Server,"TfsWorkItemTracking")))
+			{
 			cnn.ConnectionString = String.Format(DFLT_CONN_STR,Server,"TfsWorkItemTracking");
 			cnn.Open();	
 			DataSet ds1 = new DataSet(); 
-			SqlDataAdapter adapter = new SqlDataAdapter("select * from WorkItemTypes where ProjectID=@ProjectID",cnn);
+			using (SqlDataAdapter adapter = new SqlDataAdapter("select * from WorkItemTypes where ProjectID=@ProjectID",cnn))
+			{
 			adapter.SelectCommand.Parameters.AddWithValue("@ProjectID", WhereSql);
-			SqlCommandBuilder cb = new SqlCommandBuilder(adapter); 
+			using (SqlCommandBuilder cb = new SqlCommandBuilder(adapter))
+			{
 			adapter.Fill(ds1,"WorkItemTypes"); 
+			DataTable dtTarget = ds1.Tables["WorkItemTypes"];
+			dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["WorkItemTypeID"] };
 
 		for(int i=0;i<dtWorkItemTypes.Rows.Count;i++)
 		{
+			DataColumn[] keyColumns = dtTarget.PrimaryKey;
+			object[] keyValues = new object[keyColumns.Length];
+			for(int k=0;k<keyColumns.Length;k++)
+			{
+				keyValues[k]=dtWorkItemTypes.Rows[i][keyColumns[k].ColumnName];
+			}
+			DataRow targetRow = dtTarget.Rows.Find(keyValues);
+			if(null == targetRow)
+			{
+				throw new InvalidOperationException("No matching WorkItemTypes row found.");
+			}
 			for(int j=0;j<dtWorkItemTypes.Columns.Count;j++)
 			{
 				String ColumnName=dtWorkItemTypes.Columns[j].ColumnName;
-				ds1.Tables["WorkItemTypes"].Rows[i][ColumnName]=dtWorkItemTypes.Rows[i][ColumnName];
+				targetRow[ColumnName]=dtWorkItemTypes.Rows[i][ColumnName];
 			}
 			adapter.UpdateCommand = cb.GetUpdateCommand();
 			adapter.Update(ds1,"WorkItemTypes");
 		}
+			}
+			}
+			}
 		}
 		catch(Exception)
 		{
+			throw;
 		}
 		}
 	}
