@@ -145,7 +145,8 @@ namespace PelteMex.Data.WorkItemDB
         {
             DataTable WorkItemsArea =  new DataTable("WorkItemsAre");
    		   //std. conection code for sql 
-            SqlConnection myConnection = new SqlConnection();
+            using (SqlConnection myConnection = new SqlConnection())
+            {
             myConnection.ConnectionString = CreateConnectionString(Server);
             myConnection.Open();
             //SQL snippet that returns the information you 
@@ -153,10 +154,13 @@ namespace PelteMex.Data.WorkItemDB
             String strSQL = "SELECT * FROM [dbo].[WorkItemsAre] WHERE " + whereSql + " order by " + orderBySql;
             
             //create a new data adaptor to connect to the database 
-            SqlDataAdapter myAdapter = new SqlDataAdapter(strSQL, myConnection);
+            using (SqlDataAdapter myAdapter = new SqlDataAdapter(strSQL, myConnection))
+            {
             //create the datatable (which is like the worksheet in 
             //excel) to hold the data from the database 
             myAdapter.Fill(WorkItemsArea);
+            }
+            }
 
             return WorkItemsArea;
 
@@ -1413,7 +1417,8 @@ namespace PelteMex.Data.WorkItemDB
 			DataTable WorkItemsArea =  new DataTable("WorkItemsAre");
 		
 		   //std. conection code for sql 
-			SqlConnection myConnection = new SqlConnection();
+			using (SqlConnection myConnection = new SqlConnection())
+			{
 			myConnection.ConnectionString = CreateConnectionString(Server);
 			myConnection.Open();
 			//SQL snippet that returns the information you 
@@ -1422,10 +1427,13 @@ namespace PelteMex.Data.WorkItemDB
 			String strSQL = CreateSQLGetCommand(whereSql, null);
 			
 			//create a new data adaptor to connect to the database 
-			SqlDataAdapter myAdapter = new SqlDataAdapter(strSQL, myConnection);
+			using (SqlDataAdapter myAdapter = new SqlDataAdapter(strSQL, myConnection))
+			{
 			//create the datatable (which is like the worksheet in 
 			//excel) to hold the data from the database 
 			myAdapter.Fill(WorkItemsArea);
+			}
+			}
 		
 			return WorkItemsArea;
 		}
