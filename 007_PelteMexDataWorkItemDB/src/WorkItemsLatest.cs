@@ -58,7 +58,8 @@ namespace PelteMex.Data.WorkItemDB
         {
             DataTable tb = new DataTable("WorkItemsLatest");
 
-            SqlConnection cn = new SqlConnection();
+            using (SqlConnection cn = new SqlConnection())
+            {
             cn.ConnectionString = string.Format(this.DFLT_CONN_STR, Server, "TfsWorkItemTracking");
             cn.Open();
             // The id is an int, so its text form can only be digits with an optional minus sign.
@@ -70,6 +71,7 @@ namespace PelteMex.Data.WorkItemDB
             da.FillSchema(tb, SchemaType.Source);
             da.Fill(tb);
             return tb;
+            }
         }
 		#endregion
 
@@ -81,7 +83,8 @@ namespace PelteMex.Data.WorkItemDB
         {
             try
             {
-                SqlConnection cnUpdate = new SqlConnection(string.Format(this.DFLT_CONN_STR, Server, "TfsWorkItemTracking"));
+                using (SqlConnection cnUpdate = new SqlConnection(string.Format(this.DFLT_CONN_STR, Server, "TfsWorkItemTracking")))
+                {
                 cnUpdate.ConnectionString = string.Format(this.DFLT_CONN_STR, Server, "TfsWorkItemTracking");
                 cnUpdate.Open();
                 DataSet dsUpdateAccessData = new DataSet();
@@ -106,10 +109,11 @@ namespace PelteMex.Data.WorkItemDB
                     daUpdate.UpdateCommand = cbUpdate.GetUpdateCommand();
                     daUpdate.Update(dsUpdateAccessData, "WorkItemsLatest");
                 }
+                }
             }
             catch (Exception)
             {
-
+                throw;
             }
         }
 		#endregion // Methods
