@@ -21,7 +21,8 @@ namespace PelteMex.Data.WorkItemDB
         {
             //use SQL server .net dataprovider
             DataTable dtWorkItemsWere = new DataTable("WorkItemsWere");
-            SqlConnection conn = new SqlConnection();
+            using (SqlConnection conn = new SqlConnection())
+            {
 
             conn.ConnectionString = string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
             conn.Open();
@@ -31,13 +32,15 @@ namespace PelteMex.Data.WorkItemDB
             adapter.FillSchema(dtWorkItemsWere, SchemaType.Source);
             adapter.Fill(dtWorkItemsWere);
             return dtWorkItemsWere;
+            }
         }
         
         public void Update(string Server, string FileLocation,DataTable dtWorkItemsWere, int ID)
         {
             try
             {
-                SqlConnection conn = new SqlConnection(string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking"));
+                using (SqlConnection conn = new SqlConnection(string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking")))
+                {
                 conn.ConnectionString = string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking");
                 conn.Open();
 
@@ -58,9 +61,11 @@ namespace PelteMex.Data.WorkItemDB
                     adapter.UpdateCommand = cmdBuilder.GetUpdateCommand();
                     adapter.Update(dsWorkItemsWere, "WorkItemsWere");
                 }
+                }
 
             }
             catch (System.Exception) {
+                throw;
             }
         }
     }
