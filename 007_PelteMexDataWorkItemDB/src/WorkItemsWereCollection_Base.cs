@@ -227,7 +227,8 @@ namespace PelteMex.Data.WorkItemDB
             // The whereSql and orderBySql arguments are not used here.
             DataTable returned = new DataTable("WorkItemsWere");
 
-            SqlConnection conn = new SqlConnection();
+            using (SqlConnection conn = new SqlConnection())
+            {
             // {0} is replaced by the server argument and {1} by the fixed database name.
             // Integrated Security = SSPI signs in with the Windows identity of the running
             // process.
@@ -237,10 +238,13 @@ namespace PelteMex.Data.WorkItemDB
 
             string sql = "SELECT id FROM [dbo].[WorkItemsWere]";
 
-            SqlDataAdapter adapter = new SqlDataAdapter(sql, conn);
+            using (SqlDataAdapter adapter = new SqlDataAdapter(sql, conn))
+            {
             // SqlDataAdapter.Fill uses the open connection as it is and does not close it
             // afterwards.
             adapter.Fill(returned);
+            }
+            }
 
             return returned;
         }
