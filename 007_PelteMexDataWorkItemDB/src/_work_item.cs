@@ -51,25 +51,29 @@ namespace PelteMex.Data.WorkItemDB
         public DataTable GetResultByPrimaryKey(int id, string Server)
         {
             DataTable dt = new DataTable("WorkItemsAre");
-            SqlConnection conn = new SqlConnection();
-            conn.ConnectionString = _connString;
-            conn.Open();
-            string strWhere = "[ID]=" + id;
-            string sql = CreateSQLGetCommand(strWhere, null);
-            SqlDataAdapter adapter = new SqlDataAdapter(sql, conn);
-            adapter.FillSchema(dt, SchemaType.Source);
-            adapter.Fill(dt);
+            using (SqlConnection conn = new SqlConnection())
+            {
+                conn.ConnectionString = _connString;
+                conn.Open();
+                string strWhere = "[ID]=" + id;
+                string sql = CreateSQLGetCommand(strWhere, null);
+                SqlDataAdapter adapter = new SqlDataAdapter(sql, conn);
+                adapter.FillSchema(dt, SchemaType.Source);
+                adapter.Fill(dt);
+            }
             return dt;
         }
         public virtual DataTable GetAsDataTable(string whereSql, string orderBySql)
         {
             DataTable dt = new DataTable("WorkItemsAre");
-            SqlConnection conn = new SqlConnection();
-            conn.ConnectionString = _connString;
-            conn.Open();
-            string sql = CreateSQLGetCommand(whereSql, orderBySql);
-            SqlDataAdapter adapter = new SqlDataAdapter(sql, conn);
-            adapter.Fill(dt);
+            using (SqlConnection conn = new SqlConnection())
+            {
+                conn.ConnectionString = _connString;
+                conn.Open();
+                string sql = CreateSQLGetCommand(whereSql, orderBySql);
+                SqlDataAdapter adapter = new SqlDataAdapter(sql, conn);
+                adapter.Fill(dt);
+            }
             return dt;
         }
         /// <summary>
@@ -78,9 +82,10 @@ namespace PelteMex.Data.WorkItemDB
         /// <param name="ID"></param>
         public void Update(string Server, string FileLocation, DataTable dtWorkItemsAre, int ID)
         {
+            SqlConnection configConn = null;
             try
             {
-                SqlConnection configConn = new SqlConnection(string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking"));
+                configConn = new SqlConnection(string.Format(DFLT_CONN_STR, Server, "TfsWorkItemTracking"));
                 configConn.ConnectionString = _connString;
                 configConn.Open();
                 DataSet myDataSet = new DataSet();
@@ -102,6 +107,12 @@ namespace PelteMex.Data.WorkItemDB
             }
             catch (Exception)
             {
+                throw;
+            }
+            finally
+            {
+                if (configConn != null)
+                    configConn.Close();
             }
         }  
     }
