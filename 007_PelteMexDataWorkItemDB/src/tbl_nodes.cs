@@ -53,8 +53,10 @@ namespace PelteMex.Data.WorkItemDB
             dtSchemaCn.ConnectionString = _connString;
 
             // The adapter uses this already open connection. An adapter leaves a connection open
-            // if it found it open, so the connection stays open after the method returns.
+            // if it found it open, so the connection is closed here once the table is loaded.
             dtSchemaCn.Open();
+            try
+            {
 
             //get the data
             String Select = CreateSQLGetCommand(whereSql, orderBySql); 
@@ -65,6 +67,11 @@ namespace PelteMex.Data.WorkItemDB
             dtAdapter.Fill(gui_dataTable);
             
             return gui_dataTable;
+            }
+            finally
+            {
+                dtSchemaCn.Close();
+            }
 
         }//end of GetAsDataTable()
 
@@ -78,6 +85,8 @@ namespace PelteMex.Data.WorkItemDB
             conn.ConnectionString = _connString; 
 
             conn.Open();
+            try
+            {
 
             DataSet myDataSet = new DataSet();
             // Passing no filter and no order loads the whole table, so the row positions follow
@@ -92,23 +101,30 @@ namespace PelteMex.Data.WorkItemDB
 
             for (int i_rec = 0; i_rec <  dttbl_security_acls.Rows.Count ; i_rec++)
             {
+                DataRow newRow = myDataSet.Tables["tbl_nodes"].NewRow();
                 for (int i_fld = 0; i_fld < dttbl_security_acls.Columns.Count; i_fld++)
                 {
                     String   strFldName = dttbl_security_acls.Columns[i_fld].ColumnName;
                     
-                    // Row i_rec must already exist in the loaded table, or the indexer throws.
+                    // Each source row is copied into a new row of the loaded table.
                     // Every source column name must also exist in tbl_nodes.
-                    myDataSet.Tables["tbl_nodes"].Rows[i_rec][strFldName]  = dttbl_security_acls.Rows[i_rec][strFldName];
+                    newRow[strFldName]  = dttbl_security_acls.Rows[i_rec][strFldName];
 
                 }//end tables columns loop
+                myDataSet.Tables["tbl_nodes"].Rows.Add(newRow);
           
             }//end tbl records(rows) loop
 
-            // The adapter sends rows in the Modified state through UpdateCommand. The copied rows
+            // The adapter sends rows in the Added state through InsertCommand. The copied rows
             // are in that state, so the command set here is the one that runs for them.
-            myAdapter.UpdateCommand = cmdBldr.GetInsertCommand();
+            myAdapter.InsertCommand = cmdBldr.GetInsertCommand();
 
             myAdapter.Update(myDataSet, "tbl_nodes");
+            }
+            finally
+            {
+                conn.Close();
+            }
 
         }//end Insert()
 
@@ -122,6 +138,8 @@ namespace PelteMex.Data.WorkItemDB
 
             conn.ConnectionString = _connString;
             conn.Open();
+            try
+            {
 
             DataSet myDataSet = new DataSet();
             String Select = CreateSQLGetCommand(whereSql, orderBySql); 
@@ -153,6 +171,11 @@ namespace PelteMex.Data.WorkItemDB
                 myAdapter.Update(myDataSet, "tbl_nodes");
 
             }//end tbl records(rows) loop
+            }
+            finally
+            {
+                conn.Close();
+            }
 
 
 
