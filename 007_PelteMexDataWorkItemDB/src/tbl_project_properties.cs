@@ -61,7 +61,8 @@ namespace PelteMex.Data.WorkItemDB
 			DataTable dttbl_project_properties = new DataTable("tbl_project_properties");
 
 			// Create the SqlConnection
-			SqlConnection cn = new SqlConnection();
+			using (SqlConnection cn = new SqlConnection())
+			{
 
 			// Open the connection
 			cn.ConnectionString = _connString;
@@ -81,6 +82,7 @@ namespace PelteMex.Data.WorkItemDB
 
 			// Return the filled DataTable
 			return dttbl_project_properties;
+			}
 		}
 
 		#endregion
@@ -91,7 +93,8 @@ namespace PelteMex.Data.WorkItemDB
 		{
 
 			// Create a SqlConnection
-			SqlConnection cn = new SqlConnection();
+			using (SqlConnection cn = new SqlConnection())
+			{
 
 			// Open the connection
 			cn.ConnectionString = _connString;
@@ -111,17 +114,20 @@ namespace PelteMex.Data.WorkItemDB
 			// Copy data from the input
 			for(int i = 0; i < dttbl_project_properties.Rows.Count; i++)
 			{
+				DataRow newRow = ds.Tables["tbl_project_properties"].NewRow();
 				for(int j = 0; j < dttbl_project_properties.Columns.Count; j++)
 				{
 					string columnName = dttbl_project_properties.Columns[j].ColumnName;
-					ds.Tables["tbl_project_properties"].Rows[i][columnName] = dttbl_project_properties.Rows[i][columnName];
+					newRow[columnName] = dttbl_project_properties.Rows[i][columnName];
 				} // end of for(int j = 0; j < dtTarget.Columns.Count; j++)
+				ds.Tables["tbl_project_properties"].Rows.Add(newRow);
 			} // end of for(int i = 0; i < dtSource.Rows.Count; i++)
 
 			// Perform the insert
 			da.UpdateCommand = cb.GetInsertCommand();
 			da.Update(ds, "tbl_project_properties");
 
+			}
 		}
 
 		#endregion
@@ -132,7 +138,8 @@ namespace PelteMex.Data.WorkItemDB
 		{
 
 			// Create a SqlConnection
-			SqlConnection cn = new SqlConnection();
+			using (SqlConnection cn = new SqlConnection())
+			{
 
 			// Open the connection
 			cn.ConnectionString = _connString;
@@ -163,6 +170,7 @@ namespace PelteMex.Data.WorkItemDB
 
 			} // end of for(int i = 0; i < dtSource.Rows.Count; i++)
 
+			}
 		}
 
 		#endregion
