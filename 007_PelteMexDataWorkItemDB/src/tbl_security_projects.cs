@@ -31,75 +31,83 @@ namespace PelteMex.Data.WorkItemDB
         public DataTable GetAsDataTable(string whereSql, string orderBySql, string Server)
         {
             DataTable ResultDataTable = new DataTable("tbl_security_projects");
-            SqlConnection SQLCon = new SqlConnection();
-            SQLCon.ConnectionString = _connString;
-            SQLCon.Open();
+            using (SqlConnection SQLCon = new SqlConnection())
+            {
+                SQLCon.ConnectionString = _connString;
+                SQLCon.Open();
 
-            string strsql = CreateSQLGetCommand(whereSql, orderBySql);
-            SqlDataAdapter SQLDA = new SqlDataAdapter(strsql, SQLCon);
-            SQLDA.FillSchema(ResultDataTable, SchemaType.Source);
-            SQLDA.Fill(ResultDataTable);
+                string strsql = CreateSQLGetCommand(whereSql, orderBySql);
+                SqlDataAdapter SQLDA = new SqlDataAdapter(strsql, SQLCon);
+                SQLDA.FillSchema(ResultDataTable, SchemaType.Source);
+                SQLDA.Fill(ResultDataTable);
+            }
             return ResultDataTable;
         }
 
         //The Below function is to insert
         public void Insert(string Server, string FileLocation, DataTable dttbl_security_projects)
         {
-            SqlConnection SQLCon = new SqlConnection();
-            SQLCon.ConnectionString = _connString;
-            SQLCon.Open();
-
-            DataSet DSInsert = new DataSet();
-            string strsql = CreateSQLGetCommand(null, null);
-            SqlDataAdapter SQLDAUpdate = new SqlDataAdapter(strsql, SQLCon);
-            SqlCommandBuilder SQLcb = new SqlCommandBuilder(SQLDAUpdate);
-
-            SQLDAUpdate.Fill(DSInsert, "tbl_security_projects");
-
-
-            for (int icnt = 0; icnt < dttbl_security_projects.Rows.Count; icnt++)
+            using (SqlConnection SQLCon = new SqlConnection())
             {
-                for (int jcnt = 0; jcnt < dttbl_security_projects.Columns.Count; jcnt++)
-                {
-                    string ColName = dttbl_security_projects.Columns[jcnt].ColumnName;
-                    DSInsert.Tables["tbl_security_projects"].Rows[icnt][ColName] = dttbl_security_projects.Rows[icnt][ColName];
-                }
-            }
+                SQLCon.ConnectionString = _connString;
+                SQLCon.Open();
 
-            SQLDAUpdate.UpdateCommand = SQLcb.GetInsertCommand();
-            SQLDAUpdate.Update(DSInsert, "tbl_security_projects");
+                DataSet DSInsert = new DataSet();
+                string strsql = CreateSQLGetCommand(null, null);
+                SqlDataAdapter SQLDAUpdate = new SqlDataAdapter(strsql, SQLCon);
+                SqlCommandBuilder SQLcb = new SqlCommandBuilder(SQLDAUpdate);
+
+                SQLDAUpdate.Fill(DSInsert, "tbl_security_projects");
+
+
+                for (int icnt = 0; icnt < dttbl_security_projects.Rows.Count; icnt++)
+                {
+                    DataRow NewRow = DSInsert.Tables["tbl_security_projects"].NewRow();
+                    for (int jcnt = 0; jcnt < dttbl_security_projects.Columns.Count; jcnt++)
+                    {
+                        string ColName = dttbl_security_projects.Columns[jcnt].ColumnName;
+                        NewRow[ColName] = dttbl_security_projects.Rows[icnt][ColName];
+                    }
+                    DSInsert.Tables["tbl_security_projects"].Rows.Add(NewRow);
+                }
+
+                SQLDAUpdate.UpdateCommand = SQLcb.GetInsertCommand();
+                SQLDAUpdate.Update(DSInsert, "tbl_security_projects");
+            }
 
         }
 
         //Below Function is to Update the condition for the whereSQL and the orderbysql will be passed as parameters
         public void Update(string Server, string FileLocation, DataTable dttbl_security_projects, string whereSql, string orderBySql)
         {
-            SqlConnection SQLCon = new SqlConnection();
-
-            SQLCon.ConnectionString = _connString;
-
-            SQLCon.Open();
-
-            DataSet DSUpdate = new DataSet();
-
-            string strsql = CreateSQLGetCommand(whereSql, orderBySql);
-
-            SqlDataAdapter SQLDAUpdate = new SqlDataAdapter(strsql, SQLCon);
-
-            SqlCommandBuilder SQLcb = new SqlCommandBuilder(SQLDAUpdate);
-
-            SQLDAUpdate.Fill(DSUpdate, "tbl_security_projects");
-
-            for (int iCnt = 0; iCnt < dttbl_security_projects.Rows.Count; iCnt++)
+            using (SqlConnection SQLCon = new SqlConnection())
             {
-                for (int jCnt = 0; jCnt < dttbl_security_projects.Columns.Count; jCnt++)
-                {
-                    string ColName = dttbl_security_projects.Columns[jCnt].ColumnName;
-                    DSUpdate.Tables["tbl_security_projects"].Rows[iCnt][ColName] = dttbl_security_projects.Rows[iCnt][ColName];
-                }
 
-                SQLDAUpdate.UpdateCommand = SQLcb.GetUpdateCommand();
-                SQLDAUpdate.Update(DSUpdate, "tbl_security_projects");
+                SQLCon.ConnectionString = _connString;
+
+                SQLCon.Open();
+
+                DataSet DSUpdate = new DataSet();
+
+                string strsql = CreateSQLGetCommand(whereSql, orderBySql);
+
+                SqlDataAdapter SQLDAUpdate = new SqlDataAdapter(strsql, SQLCon);
+
+                SqlCommandBuilder SQLcb = new SqlCommandBuilder(SQLDAUpdate);
+
+                SQLDAUpdate.Fill(DSUpdate, "tbl_security_projects");
+
+                for (int iCnt = 0; iCnt < dttbl_security_projects.Rows.Count; iCnt++)
+                {
+                    for (int jCnt = 0; jCnt < dttbl_security_projects.Columns.Count; jCnt++)
+                    {
+                        string ColName = dttbl_security_projects.Columns[jCnt].ColumnName;
+                        DSUpdate.Tables["tbl_security_projects"].Rows[iCnt][ColName] = dttbl_security_projects.Rows[iCnt][ColName];
+                    }
+
+                    SQLDAUpdate.UpdateCommand = SQLcb.GetUpdateCommand();
+                    SQLDAUpdate.Update(DSUpdate, "tbl_security_projects");
+                }
             }
         }
     }
