@@ -27,13 +27,17 @@ namespace PelteMex.Data.WorkItemDB
 		public virtual DataTable GetAsDataTable(string whereSql, string orderBySql, string Server)
 		{
 			DataTable results = new DataTable("xxTree");
-			SqlConnection MyCon = new SqlConnection();
-			MyCon.ConnectionString = _connString;
-			MyCon.Open();
-			string SQLCmd = CreateSQLGetCommand(whereSql, orderBySql);
-			SqlDataAdapter MyDA = new SqlDataAdapter(SQLCmd, MyCon);
-			MyDA.FillSchema(results, SchemaType.Source);
-			MyDA.Fill(results);
+			using (SqlConnection MyCon = new SqlConnection())
+			{
+				MyCon.ConnectionString = _connString;
+				MyCon.Open();
+				string SQLCmd = CreateSQLGetCommand(whereSql, orderBySql);
+				using (SqlDataAdapter MyDA = new SqlDataAdapter(SQLCmd, MyCon))
+				{
+					MyDA.FillSchema(results, SchemaType.Source);
+					MyDA.Fill(results);
+				}
+			}
 			return results;
 		}
 	}
