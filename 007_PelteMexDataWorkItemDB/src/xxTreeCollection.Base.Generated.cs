@@ -428,9 +428,15 @@ namespace PelteMex.Data.WorkItemDB
                 switch (row.RowState)
                 {
                     case DataRowState.Added:
-                        // Insert writes the new identity into the mapped object only. The DataRow
-                        // keeps its locally generated ID.
-                        Insert( MapRow(row) );
+                        // Insert writes the new identity into the mapped object, and it is then
+                        // copied back over the DataRow's locally generated ID.
+                        xxTreeRow inserted = MapRow(row);
+                        Insert( inserted );
+                        DataColumn idColumn = table.Columns[IDColumnName];
+                        bool wasReadOnly = idColumn.ReadOnly;
+                        idColumn.ReadOnly = false;
+                        try { row[idColumn] = inserted.ID; }
+                        finally { idColumn.ReadOnly = wasReadOnly; }
                         if (acceptChanges)
                             row.AcceptChanges();
                         break;
@@ -862,6 +868,8 @@ namespace PelteMex.Data.WorkItemDB
 			column.ReadOnly = true;
 			column.Unique = true;
 			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
 			// ParentID must be set on every new row because this column rejects nulls.
 			column = table.Columns.Add(ParentIDColumnName, typeof(int));
 			column.AllowDBNull = false;
