@@ -558,8 +558,8 @@ namespace PelteMex.TFS.Management
 				else
 					if(!IsCrossDomain)
 				{
-					RMT_BKUP_DIR = @"\\"+ _destServer + RMT_BKUP_DIR;
-					backupDir = Utility.GetBackupDirectory(TransactionId, RMT_BKUP_DIR,PelteMex.TFS.Management.Utility.FolderType.Report);
+					string rmtBkupDir = @"\\"+ _destServer + RMT_BKUP_DIR;
+					backupDir = Utility.GetBackupDirectory(TransactionId, rmtBkupDir,PelteMex.TFS.Management.Utility.FolderType.Report);
 				}
 					else
 					backupDir = Utility.GetBackupDirectory (TransactionId,BKUP_DIR+@"\Remote",PelteMex.TFS.Management.Utility.FolderType.Report);
@@ -651,7 +651,7 @@ namespace PelteMex.TFS.Management
                         XmlDocument xmlDoc = new XmlDocument();
                         xmlDoc.Load(fsWrite);
                         XmlNodeList serverNodes = xmlDoc.GetElementsByTagName(ServerName);
-                        XmlElement xelem = xmlDoc.CreateElement(project.Name);
+                        XmlElement xelem = xmlDoc.CreateElement(XmlConvert.EncodeLocalName(project.Name));
 
 
                         DataTable workItems = this.GetAvailableWorkItems(project.Name, ServerName);
@@ -669,7 +669,7 @@ namespace PelteMex.TFS.Management
 
                         foreach (DataRow dr in workItems.Rows)
                         {
-                            xelem.InnerXml += "<WorkItem>" + dr["ID"].ToString() + ": " + dr["Title"].ToString() + "</WorkItem>";
+                            xelem.InnerXml += "<WorkItem>" + System.Security.SecurityElement.Escape(dr["ID"].ToString() + ": " + dr["Title"].ToString()) + "</WorkItem>";
                         }
                         foreach (DataRow dr in ReportNames.Rows)
                         {
@@ -787,8 +787,8 @@ namespace PelteMex.TFS.Management
 				else
 					if(!IsCrossDomain)
 				{
-					RMT_BKUP_DIR = @"\\"+ _destServer + RMT_BKUP_DIR;
-					backupDir = Utility.GetBackupDirectory(TransactionId, RMT_BKUP_DIR,PelteMex.TFS.Management.Utility.FolderType.Documents);
+					string rmtBkupDir = @"\\"+ _destServer + RMT_BKUP_DIR;
+					backupDir = Utility.GetBackupDirectory(TransactionId, rmtBkupDir,PelteMex.TFS.Management.Utility.FolderType.Documents);
 				}
 					else
 					backupDir = Utility.GetBackupDirectory (TransactionId,BKUP_DIR+@"\Remote",PelteMex.TFS.Management.Utility.FolderType.Documents);
@@ -848,6 +848,7 @@ namespace PelteMex.TFS.Management
                     TeamFoundationServer sourceControlServer = new TeamFoundationServer(server);
                     VersionControlServer sourceVersionControl = (VersionControlServer)sourceControlServer.GetService(typeof(VersionControlServer));
                     Workspace mysourceWorkspace = sourceVersionControl.GetWorkspace(PhysicalPath);
+                    PendingChange[] pendingBefore = mysourceWorkspace.GetPendingChanges();
 
                     // Pends an edit on the whole tree before it is copied.
                     mysourceWorkspace.PendEdit(PhysicalPath, RecursionType.Full);
@@ -855,6 +856,9 @@ namespace PelteMex.TFS.Management
 
                     //Copies directory to destination
                     Utility.CopyDirectory(PhysicalPath, destination + "\\" + SolutionName);
+                    foreach (PendingChange change in mysourceWorkspace.GetPendingChanges())
+                        if (!Array.Exists(pendingBefore, delegate(PendingChange before) { return before.ServerItem == change.ServerItem; }))
+                            mysourceWorkspace.Undo(change.LocalItem, RecursionType.None);
                     serverWorkspaceName = mysourceWorkspace.Name;
                 }
             
@@ -1107,7 +1111,8 @@ namespace PelteMex.TFS.Management
             dt.Columns.Add("PhysicalPath", typeof(string));
 
 		    DataRow dr;
-            SqlConnection srcconn = new SqlConnection();
+            using (SqlConnection srcconn = new SqlConnection())
+            {
             srcconn.ConnectionString = Utility.GetConnectionString(TFSDataTierName, "TfsVersionControl");
             
 			if(srcconn.State != ConnectionState.Open)
@@ -1134,6 +1139,7 @@ namespace PelteMex.TFS.Management
 
             reader.Close();
             return dt;
+            }
 		}
 		#endregion
 	}

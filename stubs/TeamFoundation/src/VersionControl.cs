@@ -224,6 +224,26 @@ namespace Microsoft.TeamFoundation.VersionControl.Client
             return count;
         }
 
+        /// <summary>Undoes the pending changes at or under a local path; a file left unchanged is read-only again.</summary>
+        public int Undo(string path, RecursionType recursion)
+        {
+            List<string[]> mappings = Mappings();
+            string server = MappedOrThrow(path, mappings);
+            int count = 0;
+            foreach (PendingChange c in GetPendingChanges())
+            {
+                string item = VersionControlServer.ToDb(c.ServerItem);
+                if (!item.Equals(server, StringComparison.OrdinalIgnoreCase) &&
+                    (recursion != RecursionType.Full || !item.StartsWith(server, StringComparison.OrdinalIgnoreCase))) continue;
+                StandIn.Exec(Tfs, VersionControlServer.Db,
+                    "DELETE FROM [dbo].[tbl_PendingChange] WHERE [PendingChangeId] = @PendingChangeId", "@PendingChangeId", c.PendingChangeId);
+                if (c.Command == VersionControlServer.Edit && c.LocalItem != null && File.Exists(c.LocalItem))
+                    File.SetAttributes(c.LocalItem, File.GetAttributes(c.LocalItem) | FileAttributes.ReadOnly);
+                count++;
+            }
+            return count;
+        }
+
         /// <summary>Pends an add of a local file or folder (and, when recursive, everything under it).</summary>
         public int PendAdd(string path, bool recursive)
         {
