@@ -38,8 +38,8 @@ namespace TFSDataManager.Business
                 XmlDocument doc = new XmlDocument();
                 doc.Load(stream);
                 XmlNodeList nodeAppSettings = doc.GetElementsByTagName("appSettings");
-                // Throws if there is no appSettings element; the empty catch below then hides it
-                // and nothing is written.
+                // Throws if there is no appSettings element; nothing is written and the error is
+                // passed to the caller.
                 XmlNodeList nodeAppSettingsList = nodeAppSettings[0].ChildNodes;
                 if (nodeAppSettingsList.Count != 0)
                 {
@@ -101,11 +101,12 @@ namespace TFSDataManager.Business
                 writer.Close();
 
                 // Runs only if the tool's file was saved; any earlier failure skips the agent
-                // update silently.
+                // update and is passed to the caller.
                 UpdateAgentConfigFile(_RemoteServicePort);
             }
             catch (Exception ex)
             {
+                throw;
             }
         }
 
