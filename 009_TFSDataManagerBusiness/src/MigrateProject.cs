@@ -56,9 +56,8 @@ namespace TFSDataManager.Business
                     // The rewrite runs even when the source and target are the same, where it
                     // changes nothing.
                     ProjectWSSSite = ProjectWSSSite.Replace("http://" + SourceServer.ToLower(), "http://" + TargetServer.ToLower());
-                    // The remote result depends on the agent's own flag; SourceServer is not
-                    // passed on.
-                    Flag = _sp.MigrateProjectOnRemote(Environment.MachineName, TargetServer, ProjectName, ProjectWSSSite, TransactionId, BackupLocation, Remark);
+                    // The remote result depends on the agent's own flag.
+                    Flag = _sp.MigrateProjectOnRemote(SourceServer, TargetServer, ProjectName, ProjectWSSSite, TransactionId, BackupLocation, Remark);
                
                 }
             }
