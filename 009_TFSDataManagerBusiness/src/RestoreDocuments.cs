@@ -31,20 +31,26 @@ namespace TFSDataManager.Business
             // Slots 0, 1 and 2 hold ProjectDetails, BackupsetName and Remark; any missing ones
             // stay null.
             string[] Details = new string[3];
-            SqlConnection conn = new SqlConnection();
-            // The database is always reached through the local machine's data tier.
-            string SqlServerName = sp.GetTFSDataTierName(System.Environment.MachineName);
-            conn.ConnectionString = String.Format(DFLT_CONN_STR, SqlServerName, "TFSManagement");
-            if (conn.State != ConnectionState.Open) conn.Open();
-            SqlCommand cmd = conn.CreateCommand();
-            cmd.CommandText = "Select ProjectDetails,BackupsetName,Remark From Transactions where ID =" + TransactionID;
-
-            SqlDataReader dr = cmd.ExecuteReader();
-            while (dr.Read())
+            using (SqlConnection conn = new SqlConnection())
             {
-                Details[0] = dr["ProjectDetails"].ToString();
-                Details[1] = dr["BackupsetName"].ToString();
-                Details[2] = dr["Remark"].ToString();
+                // The database is always reached through the local machine's data tier.
+                string SqlServerName = sp.GetTFSDataTierName(System.Environment.MachineName);
+                conn.ConnectionString = String.Format(DFLT_CONN_STR, SqlServerName, "TFSManagement");
+                if (conn.State != ConnectionState.Open) conn.Open();
+                using (SqlCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "Select ProjectDetails,BackupsetName,Remark From Transactions where ID =" + TransactionID;
+
+                    using (SqlDataReader dr = cmd.ExecuteReader())
+                    {
+                        while (dr.Read())
+                        {
+                            Details[0] = dr["ProjectDetails"].ToString();
+                            Details[1] = dr["BackupsetName"].ToString();
+                            Details[2] = dr["Remark"].ToString();
+                        }
+                    }
+                }
             }
 
             return Details;
