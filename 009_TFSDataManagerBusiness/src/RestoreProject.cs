@@ -79,6 +79,7 @@ namespace TFSDataManager.Business
             }
             catch (Exception err)
             {
+                sp.LogApplicationErrorOnServer(null, err);
             }
             return result;
         }
@@ -91,18 +92,24 @@ namespace TFSDataManager.Business
         public string GetProjectDetails(int TransactionID)
         {
             string Details = null;
-            SqlConnection conn = new SqlConnection();
+            using (SqlConnection conn = new SqlConnection())
+            {
             sp = new ServiceProvider();
             string SqlServerName = sp.GetTFSDataTierName(System.Environment.MachineName);
             conn.ConnectionString = String.Format(DFLT_CONN_STR, SqlServerName, "TFSManagement");
             if (conn.State != ConnectionState.Open) conn.Open();
-            SqlCommand cmd = conn.CreateCommand();
+            using (SqlCommand cmd = conn.CreateCommand())
+            {
             cmd.CommandText = "Select ProjectDetails From Transactions where ID =" + TransactionID;
-            SqlDataReader dr = cmd.ExecuteReader();
+            using (SqlDataReader dr = cmd.ExecuteReader())
+            {
             // With several matching rows the last one wins; with none, the result is null.
             while (dr.Read())
             {
                 Details = dr["ProjectDetails"].ToString();
+            }
+            }
+            }
             }
             return Details;
         }
