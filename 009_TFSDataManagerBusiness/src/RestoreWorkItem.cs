@@ -42,22 +42,28 @@ namespace TFSDataManager.Business
         public string[] GetWorkItemDetails(int TransactionID)
         {
             string[] Details = new string[2];
-            SqlConnection conn = new SqlConnection();
-            sp = new ServiceProvider();
-            string SqlServerName = sp.GetTFSDataTierName(System.Environment.MachineName);
-            conn.ConnectionString = String.Format(DFLT_CONN_STR, SqlServerName, "TFSManagement");
-            if (conn.State != ConnectionState.Open) conn.Open();
-            SqlCommand cmd = conn.CreateCommand();
-            cmd.CommandText = "Select ProjectDetails,WorkItemDetails From Transactions where ID =" + TransactionID;
-
-            SqlDataReader dr = cmd.ExecuteReader();
-            // If several rows match, the last one wins; if none match, both entries stay null.
-            while (dr.Read())
+            using (SqlConnection conn = new SqlConnection())
             {
-                // Slot 0 holds ProjectDetails and slot 1 holds WorkItemDetails; callers index by
-                // position.
-                Details[0] = dr["ProjectDetails"].ToString();
-                Details[1] = dr["WorkItemDetails"].ToString();
+                sp = new ServiceProvider();
+                string SqlServerName = sp.GetTFSDataTierName(System.Environment.MachineName);
+                conn.ConnectionString = String.Format(DFLT_CONN_STR, SqlServerName, "TFSManagement");
+                if (conn.State != ConnectionState.Open) conn.Open();
+                using (SqlCommand cmd = conn.CreateCommand())
+                {
+                    cmd.CommandText = "Select ProjectDetails,WorkItemDetails From Transactions where ID =" + TransactionID;
+
+                    using (SqlDataReader dr = cmd.ExecuteReader())
+                    {
+                        // If several rows match, the last one wins; if none match, both entries stay null.
+                        while (dr.Read())
+                        {
+                            // Slot 0 holds ProjectDetails and slot 1 holds WorkItemDetails; callers index by
+                            // position.
+                            Details[0] = dr["ProjectDetails"].ToString();
+                            Details[1] = dr["WorkItemDetails"].ToString();
+                        }
+                    }
+                }
             }
 
             return Details;
