@@ -70,6 +70,9 @@ namespace TFSDataManager.Tests
             Assert.DoesNotContain(files, f => f.EndsWith(".vssscc") || f.Contains("/bin/"));
             Assert.Contains("<WORKITEMTYPE name=\"Bug\">", File.ReadAllText(Path.Combine(set, "WorkItems/WITypes/Bug.xml")));
             Assert.Contains(TestProjects.Query, File.ReadAllText(Path.Combine(set, "WorkItems/StoredQueries.xml")));
+            DataSet project = new DataSet();
+            project.ReadXml(Path.Combine(set, "Project Info/project_" + p.Name + ".xml"), XmlReadMode.ReadSchema);
+            Assert.Equal(2, project.Tables["tbl_security_objects"].Select("class_id = 'CSS_NODE'").Length);
         }
 
         [Theory]
