@@ -167,7 +167,7 @@ namespace PelteMex.Data.BuildDB
 			// The strings are joined directly after the parameter name, as in
 			// "@DefinitionIdAND[BuildStatus]=". This relies on the parameter name ending before
 			// "AND".
-			string whereSql = "[DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) + "AND[BuildStatus]=" + _db.CreateSqlParameterName(BuildStatusColumnName);
+			string whereSql = "[DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) + " AND [BuildStatus]=" + _db.CreateSqlParameterName(BuildStatusColumnName);
 			IDbCommand cmd = CreateGetCommand(whereSql, null);
 			AddParameter(cmd, DefinitionIdColumnName, DefinitionId);
 			AddParameter(cmd, BuildStatusColumnName, BuildStatus);
@@ -232,7 +232,7 @@ namespace PelteMex.Data.BuildDB
 		public virtual bool Update( tbl_RetentionPolicyRow value )
 		{
 			// Only NumberToKeep is updated, because the two key columns pick out the row.
-			string sql = "UPDATE [dbo].[tbl_RetentionPolicy] SET [NumberToKeep]=" + _db.CreateSqlParameterName(NumberToKeepColumnName) + " WHERE [DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) + "AND[BuildStatus]=" + _db.CreateSqlParameterName(BuildStatusColumnName) + "";
+			string sql = "UPDATE [dbo].[tbl_RetentionPolicy] SET [NumberToKeep]=" + _db.CreateSqlParameterName(NumberToKeepColumnName) + " WHERE [DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) + " AND [BuildStatus]=" + _db.CreateSqlParameterName(BuildStatusColumnName) + "";
 			IDbCommand cmd = _db.CreateCommand(sql);
 			AddParameter(cmd, NumberToKeepColumnName, value.NumberToKeep);
 			AddParameter(cmd, DefinitionIdColumnName, value.DefinitionId);
@@ -315,7 +315,7 @@ namespace PelteMex.Data.BuildDB
 		/// </summary>
 		public virtual bool DeleteByPrimaryKey( int DefinitionId, int BuildStatus )
 		{
-			string whereSql = "[DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) + "AND[BuildStatus]=" + _db.CreateSqlParameterName(BuildStatusColumnName);
+			string whereSql = "[DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) + " AND [BuildStatus]=" + _db.CreateSqlParameterName(BuildStatusColumnName);
 			IDbCommand cmd = CreateDeleteCommand(whereSql);
 			AddParameter(cmd, DefinitionIdColumnName, DefinitionId);
 			AddParameter(cmd, BuildStatusColumnName, BuildStatus);
