@@ -161,7 +161,7 @@ namespace PelteMex.Data.BuildDB {
 		/// from the arguments is not found, and null is returned.
 		/// </summary>
 		public virtual tbl_BuildQueueRow GetByPrimaryKey(int QueueId, int AgentId, DateTime QueueTime, int Priority, int Status) {
-			string strSql = "[QueueId]=" + _db.CreateSqlParameterName(QueueIdColumnName) + "AND[AgentId]=" + _db.CreateSqlParameterName(AgentIdColumnName) + "AND[QueueTime]=" + _db.CreateSqlParameterName(QueueTimeColumnName) + "AND[Priority]=" + _db.CreateSqlParameterName(PriorityColumnName) + "AND[Status]=" + _db.CreateSqlParameterName(StatusColumnName);
+			string strSql = "[QueueId]=" + _db.CreateSqlParameterName(QueueIdColumnName) + " AND [AgentId]=" + _db.CreateSqlParameterName(AgentIdColumnName) + " AND [QueueTime]=" + _db.CreateSqlParameterName(QueueTimeColumnName) + " AND [Priority]=" + _db.CreateSqlParameterName(PriorityColumnName) + " AND [Status]=" + _db.CreateSqlParameterName(StatusColumnName);
 			IDbCommand cmd = CreateGetCommand(strSql, null);
 			AddParameter(cmd, QueueIdColumnName, QueueId);
 			AddParameter(cmd, AgentIdColumnName, AgentId);
@@ -229,7 +229,7 @@ namespace PelteMex.Data.BuildDB {
 			// The five key columns appear only in the WHERE clause. Update therefore cannot change
 			// QueueId, AgentId, QueueTime, Priority or Status; it rewrites only the other eight
 			// columns of the row that matches them.
-			string strSql = "UPDATE [dbo].[tbl_BuildQueue] SET [DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) + ", [GetOption]=" + _db.CreateSqlParameterName(GetOptionColumnName) + ", [CustomGetVersion]=" + _db.CreateSqlParameterName(CustomGetVersionColumnName) + ", [DropLocation]=" + _db.CreateSqlParameterName(DropLocationColumnName) + ", [RequestedFor]=" + _db.CreateSqlParameterName(RequestedForColumnName) + ", [RequestedBy]=" + _db.CreateSqlParameterName(RequestedByColumnName) + ", [CommandLine]=" + _db.CreateSqlParameterName(CommandLineColumnName) + ", [BuildId]=" + _db.CreateSqlParameterName(BuildIdColumnName) + " WHERE [QueueId]=" + _db.CreateSqlParameterName(QueueIdColumnName) + "AND[AgentId]=" + _db.CreateSqlParameterName(AgentIdColumnName) + "AND[QueueTime]=" + _db.CreateSqlParameterName(QueueTimeColumnName) + "AND[Priority]=" + _db.CreateSqlParameterName(PriorityColumnName) + "AND[Status]=" + _db.CreateSqlParameterName(StatusColumnName);
+			string strSql = "UPDATE [dbo].[tbl_BuildQueue] SET [DefinitionId]=" + _db.CreateSqlParameterName(DefinitionIdColumnName) + ", [GetOption]=" + _db.CreateSqlParameterName(GetOptionColumnName) + ", [CustomGetVersion]=" + _db.CreateSqlParameterName(CustomGetVersionColumnName) + ", [DropLocation]=" + _db.CreateSqlParameterName(DropLocationColumnName) + ", [RequestedFor]=" + _db.CreateSqlParameterName(RequestedForColumnName) + ", [RequestedBy]=" + _db.CreateSqlParameterName(RequestedByColumnName) + ", [CommandLine]=" + _db.CreateSqlParameterName(CommandLineColumnName) + ", [BuildId]=" + _db.CreateSqlParameterName(BuildIdColumnName) + " WHERE [QueueId]=" + _db.CreateSqlParameterName(QueueIdColumnName) + " AND [AgentId]=" + _db.CreateSqlParameterName(AgentIdColumnName) + " AND [QueueTime]=" + _db.CreateSqlParameterName(QueueTimeColumnName) + " AND [Priority]=" + _db.CreateSqlParameterName(PriorityColumnName) + " AND [Status]=" + _db.CreateSqlParameterName(StatusColumnName);
 			IDbCommand cmd = _db.CreateCommand(strSql);
 			AddParameter(cmd, DefinitionIdColumnName, value.DefinitionId);
 			AddParameter(cmd, GetOptionColumnName, value.GetOption);
@@ -298,7 +298,7 @@ namespace PelteMex.Data.BuildDB {
 		#region Private/protected methods
 		
 		public virtual bool DeleteByPrimaryKey(int QueueId, int AgentId, DateTime QueueTime, int Priority, int Status) {
-			string strSql = "[QueueId]=" + _db.CreateSqlParameterName(QueueIdColumnName) + "AND[AgentId]=" + _db.CreateSqlParameterName(AgentIdColumnName) + "AND[QueueTime]=" + _db.CreateSqlParameterName(QueueTimeColumnName) + "AND[Priority]=" + _db.CreateSqlParameterName(PriorityColumnName) + "AND[Status]=" + _db.CreateSqlParameterName(StatusColumnName);
+			string strSql = "[QueueId]=" + _db.CreateSqlParameterName(QueueIdColumnName) + " AND [AgentId]=" + _db.CreateSqlParameterName(AgentIdColumnName) + " AND [QueueTime]=" + _db.CreateSqlParameterName(QueueTimeColumnName) + " AND [Priority]=" + _db.CreateSqlParameterName(PriorityColumnName) + " AND [Status]=" + _db.CreateSqlParameterName(StatusColumnName);
 			IDbCommand cmd = CreateDeleteCommand(strSql);
 			AddParameter(cmd, QueueIdColumnName, QueueId);
 			AddParameter(cmd, AgentIdColumnName, AgentId);
