@@ -85,7 +85,7 @@ namespace PelteMex.Data.BuildDB
 		public virtual tbl_BuildInformationFieldRow GetByPrimaryKey(Int32 NodeId, String FieldName) {
 			// The parameter-name text is joined straight onto "AND", so the produced SQL relies on
 			// whatever CreateSqlParameterName returns to keep the tokens apart.
-			string whereSql = "[NodeId]=" + _db.CreateSqlParameterName(NodeIdColumnName) + "AND[FieldName]=" + _db.CreateSqlParameterName(FieldNameColumnName);
+			string whereSql = "[NodeId]=" + _db.CreateSqlParameterName(NodeIdColumnName) + " AND [FieldName]=" + _db.CreateSqlParameterName(FieldNameColumnName);
 			IDbCommand cmd = CreateGetCommand(whereSql, null);
 			AddParameter(cmd, "NodeId", NodeId);
 			AddParameter(cmd, "FieldName", FieldName);
@@ -121,7 +121,7 @@ namespace PelteMex.Data.BuildDB
 		}
 		
 		public virtual bool Update(tbl_BuildInformationFieldRow value) {
-			string SQL = "UPDATE [dbo].[tbl_BuildInformationField] SET [FieldValue]=" + _db.CreateSqlParameterName(FieldValueColumnName) + " WHERE [NodeId]=" + _db.CreateSqlParameterName(NodeIdColumnName) + "AND[FieldName]=" + _db.CreateSqlParameterName(FieldNameColumnName);
+			string SQL = "UPDATE [dbo].[tbl_BuildInformationField] SET [FieldValue]=" + _db.CreateSqlParameterName(FieldValueColumnName) + " WHERE [NodeId]=" + _db.CreateSqlParameterName(NodeIdColumnName) + " AND [FieldName]=" + _db.CreateSqlParameterName(FieldNameColumnName);
 			IDbCommand cmd = _db.CreateCommand(SQL);
 			AddParameter(cmd, FieldValueColumnName, value.FieldValue);
 			AddParameter(cmd, NodeIdColumnName, value.NodeId);
@@ -176,7 +176,7 @@ namespace PelteMex.Data.BuildDB
 		}
 		
 		public virtual bool DeleteByPrimaryKey(Int32 NodeId, String FieldName) {
-			string whereSql = "[NodeId]=" + _db.CreateSqlParameterName(NodeIdColumnName) + "AND[FieldName]=" + _db.CreateSqlParameterName(FieldNameColumnName);
+			string whereSql = "[NodeId]=" + _db.CreateSqlParameterName(NodeIdColumnName) + " AND [FieldName]=" + _db.CreateSqlParameterName(FieldNameColumnName);
 			IDbCommand cmd = CreateDeleteCommand(whereSql);
 			AddParameter(cmd, "NodeId", NodeId);
 			AddParameter(cmd, "FieldName", FieldName);
