@@ -263,7 +263,7 @@ namespace PelteMex.Data.BuildDB
 			// Each placeholder name is the column constant, which is the name AddParameter gives
 			// the bound parameter, so the two must keep matching.
 			string whereSql = "[AssemblySignature]=" + _db.CreateSqlParameterName(AssemblySignatureColumnName);
-			whereSql += "AND[RunId]=" + _db.CreateSqlParameterName(RunIdColumnName);
+			whereSql += " AND [RunId]=" + _db.CreateSqlParameterName(RunIdColumnName);
 			IDbCommand cmd = CreateGetCommand(whereSql, null);
 			AddParameter(cmd, AssemblySignatureColumnName, AssemblySignature);
 			AddParameter(cmd, RunIdColumnName, RunId);
@@ -366,7 +366,7 @@ namespace PelteMex.Data.BuildDB
 		/// <returns>True if the row was updated, false otherwise.</returns>
 		public virtual bool Update(RunCoverageRow value)
 		{
-			string sqlCmd = "UPDATE [dbo].[RunCoverage] SET [AssemblyName]=" + _db.CreateSqlParameterName( AssemblyNameColumnName ) + ", [LinesCovered]=" + _db.CreateSqlParameterName( LinesCoveredColumnName ) + ", [LinesPartiallyCovered]=" + _db.CreateSqlParameterName( LinesPartiallyCoveredColumnName ) + ", [LinesNotCovered]=" + _db.CreateSqlParameterName( LinesNotCoveredColumnName ) + ", [BlocksCovered]=" + _db.CreateSqlParameterName( BlocksCoveredColumnName ) + ", [BlocksNotCovered]=" + _db.CreateSqlParameterName( BlocksNotCoveredColumnName ) + ", [WhUploadComplete]=" + _db.CreateSqlParameterName( WhUploadCompleteColumnName ) + " WHERE [AssemblySignature]=" + _db.CreateSqlParameterName( AssemblySignatureColumnName ) + "AND[RunId]=" + _db.CreateSqlParameterName( RunIdColumnName );
+			string sqlCmd = "UPDATE [dbo].[RunCoverage] SET [AssemblyName]=" + _db.CreateSqlParameterName( AssemblyNameColumnName ) + ", [LinesCovered]=" + _db.CreateSqlParameterName( LinesCoveredColumnName ) + ", [LinesPartiallyCovered]=" + _db.CreateSqlParameterName( LinesPartiallyCoveredColumnName ) + ", [LinesNotCovered]=" + _db.CreateSqlParameterName( LinesNotCoveredColumnName ) + ", [BlocksCovered]=" + _db.CreateSqlParameterName( BlocksCoveredColumnName ) + ", [BlocksNotCovered]=" + _db.CreateSqlParameterName( BlocksNotCoveredColumnName ) + ", [WhUploadComplete]=" + _db.CreateSqlParameterName( WhUploadCompleteColumnName ) + " WHERE [AssemblySignature]=" + _db.CreateSqlParameterName( AssemblySignatureColumnName ) + " AND [RunId]=" + _db.CreateSqlParameterName( RunIdColumnName );
 
 			IDbCommand cmd = _db.CreateCommand(sqlCmd);
 			// Parameters are added in the same order as their placeholders appear in the SQL text,
@@ -486,7 +486,7 @@ namespace PelteMex.Data.BuildDB
 		/// <returns>True if we deleted the row, false otherwise.</returns>
 		public virtual bool DeleteByPrimaryKey(Guid AssemblySignature, Guid RunId)
 		{
-			string sqlCmd = "[AssemblySignature]=" + _db.CreateSqlParameterName(AssemblySignatureColumnName) + "AND[RunId]=" + _db.CreateSqlParameterName(RunIdColumnName);
+			string sqlCmd = "[AssemblySignature]=" + _db.CreateSqlParameterName(AssemblySignatureColumnName) + " AND [RunId]=" + _db.CreateSqlParameterName(RunIdColumnName);
 			IDbCommand cmd = CreateDeleteCommand(sqlCmd);
 			AddParameter(cmd, AssemblySignatureColumnName, AssemblySignature);
 			AddParameter(cmd, RunIdColumnName, RunId);
