@@ -151,7 +151,7 @@ public abstract class tbl_WorkspaceMappingCacheCollection_Base
 		// Placeholder names come from the database object, so the same column constant must be
 		// passed to AddParameter for each placeholder to bind. With no spaces the text reads like
 		// "@WorkspaceIdAND[ParentEnd]=@ParentEnd".
-		string whereSql = "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) + "AND[ParentEnd]=" + _db.CreateSqlParameterName(ParentEndColumnName) + "AND[ChildEnd]=" + _db.CreateSqlParameterName(ChildEndColumnName) + "AND[Type]=" + _db.CreateSqlParameterName(TypeColumnName);
+		string whereSql = "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) + " AND [ParentEnd]=" + _db.CreateSqlParameterName(ParentEndColumnName) + " AND [ChildEnd]=" + _db.CreateSqlParameterName(ChildEndColumnName) + " AND [Type]=" + _db.CreateSqlParameterName(TypeColumnName);
 
 		IDbCommand cmd = CreateGetCommand(whereSql, null);
 
@@ -310,7 +310,7 @@ public abstract class tbl_WorkspaceMappingCacheCollection_Base
 	{
 		// The key is matched on ParentEnd, ChildEnd and Type, never on the Start columns, so rows
 		// that differ only in their Start values can't be deleted one at a time.
-		string SQL = "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) + "AND[ParentEnd]=" + _db.CreateSqlParameterName(ParentEndColumnName) + "AND[ChildEnd]=" + _db.CreateSqlParameterName(ChildEndColumnName) + "AND[Type]=" + _db.CreateSqlParameterName(TypeColumnName);
+		string SQL = "[WorkspaceId]=" + _db.CreateSqlParameterName(WorkspaceIdColumnName) + " AND [ParentEnd]=" + _db.CreateSqlParameterName(ParentEndColumnName) + " AND [ChildEnd]=" + _db.CreateSqlParameterName(ChildEndColumnName) + " AND [Type]=" + _db.CreateSqlParameterName(TypeColumnName);
 
 		IDbCommand cmd = CreateDeleteCommand(SQL);
 
