@@ -410,9 +410,12 @@ namespace PelteMex.Data.CodeDB
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						// The generated ConflictId is set on the temporary row object, not copied
-						// back into this DataRow. The table's ConflictId column is read-only.
-						this.Insert(this.MapRow(row));
+						tbl_ConflictRow added = this.MapRow(row);
+						this.Insert(added);
+						bool idReadOnly = table.Columns[ConflictIdColumnName].ReadOnly;
+						table.Columns[ConflictIdColumnName].ReadOnly = false;
+						row[ConflictIdColumnName] = added.ConflictId;
+						table.Columns[ConflictIdColumnName].ReadOnly = idReadOnly;
 						// Without acceptChanges the row stays Added, and a later call inserts it
 						// again.
 						if (acceptChanges) row.AcceptChanges();
@@ -1010,6 +1013,8 @@ namespace PelteMex.Data.CodeDB
 			ConflictIdColumn.ReadOnly = true;
 			ConflictIdColumn.Unique = true;
 			ConflictIdColumn.AutoIncrement = true;
+			ConflictIdColumn.AutoIncrementSeed = -1;
+			ConflictIdColumn.AutoIncrementStep = -1;
 
 			DataColumn WorkspaceIdColumn = dataTable.Columns.Add(WorkspaceIdColumnName, typeof(int));
 			WorkspaceIdColumn.AllowDBNull = false;
