@@ -2,6 +2,7 @@ namespace PelteMex.Data.CodeDB {
 	/// <summary>
 	/// Represents a record of the 'tbl_Counter' table.
 	/// </summary>
+	[System.Serializable]
 	public abstract class tbl_CounterRow_Base {
 
 		/// <summary>
