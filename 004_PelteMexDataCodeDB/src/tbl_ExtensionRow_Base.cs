@@ -3,6 +3,7 @@ using System.Text;
 namespace PelteMex.Data.CodeDB
 {
     // DTO
+	[System.Serializable]
 	public abstract class tbl_ExtensionRow_Base
 	{
 		public tbl_ExtensionRow_Base()
