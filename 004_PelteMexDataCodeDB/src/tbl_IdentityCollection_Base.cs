@@ -278,7 +278,12 @@ namespace PelteMex.Data.CodeDB
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						tbl_IdentityRow added = MapRow(row);
+						Insert(added);
+						bool idReadOnly = table.Columns[IdentityIdColumnName].ReadOnly;
+						table.Columns[IdentityIdColumnName].ReadOnly = false;
+						row[IdentityIdColumnName] = added.IdentityId;
+						table.Columns[IdentityIdColumnName].ReadOnly = idReadOnly;
 						if (acceptChanges) row.AcceptChanges();
 						break;
 					case DataRowState.Deleted:
@@ -612,6 +617,8 @@ namespace PelteMex.Data.CodeDB
 			dataCol.ReadOnly = true;
 			dataCol.Unique = true;
 			dataCol.AutoIncrement = true;
+			dataCol.AutoIncrementSeed = -1;
+			dataCol.AutoIncrementStep = -1;
 			dataTable.Columns.Add(dataCol);
 			
 			dataCol = new DataColumn(AuthenticationKeyColumnName, typeof(Byte[]));
