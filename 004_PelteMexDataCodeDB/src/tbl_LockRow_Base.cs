@@ -8,6 +8,7 @@ namespace PelteMex.Data.CodeDB
   /// carries the majority of it's public interface and
   /// mapping data for the table it's mapped to.
   /// </summary>
+  [System.Serializable]
   public abstract class tbl_LockRow_Base
   {
     public tbl_LockRow_Base()
