@@ -439,7 +439,12 @@ namespace PelteMex.Data.CodeDB
         switch ( row.RowState )
         {
           case System.Data.DataRowState.Added:
-            Insert(MapRow(row));
+            tbl_PendingChangeRow added = MapRow(row);
+            Insert(added);
+            bool idReadOnly = table.Columns[PendingChangeIdColumnName].ReadOnly;
+            table.Columns[PendingChangeIdColumnName].ReadOnly = false;
+            row[PendingChangeIdColumnName] = added.PendingChangeId;
+            table.Columns[PendingChangeIdColumnName].ReadOnly = idReadOnly;
             if ( acceptChanges )
               row.AcceptChanges();
             break;
@@ -892,6 +897,8 @@ namespace PelteMex.Data.CodeDB
       PendingChangeIdColumn.ReadOnly = true;
       PendingChangeIdColumn.Unique = true;
       PendingChangeIdColumn.AutoIncrement = true;
+      PendingChangeIdColumn.AutoIncrementSeed = -1;
+      PendingChangeIdColumn.AutoIncrementStep = -1;
 
       System.Data.DataColumn WorkspaceIdColumn = table.Columns.Add(WorkspaceIdColumnName, typeof(System.Int32));
       WorkspaceIdColumn.AllowDBNull = false;
