@@ -4,6 +4,7 @@ namespace PelteMex.Data.CodeDB {
 	/// <summary>
 	/// Represents a record of the 'tbl_PendingChange' table.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_PendingChangeRow_Base {
 
 		/// <summary>
