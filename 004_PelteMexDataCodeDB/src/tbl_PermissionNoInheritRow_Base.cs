@@ -4,6 +4,7 @@ namespace PelteMex.Data.CodeDB {
     /// <summary>
     /// Row object for tbl_PermissionNoInherit, keyed by ResourceType and ResourceName only.
     /// </summary>
+    [System.Serializable]
     public abstract class tbl_PermissionNoInheritRow_Base {
         private byte _resourceType;
         private string _resourceName;
