@@ -4,6 +4,7 @@ namespace PelteMex.Data.CodeDB {
     /// <summary>
     /// Row object for tbl_Permission. No column tracks null, so unset fields read as 0 or null.
     /// </summary>
+    [System.Serializable]
     public abstract class tbl_PermissionRow_Base {
         private byte _resourceType;
         private string _resourceName;
