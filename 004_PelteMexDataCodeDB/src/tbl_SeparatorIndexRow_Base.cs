@@ -4,6 +4,7 @@ namespace PelteMex.Data.CodeDB {
     /// <summary>
     /// Row object for tbl_SeparatorIndex, holding a single PathIndex value.
     /// </summary>
+    [System.Serializable]
     public abstract class tbl_SeparatorIndexRow_Base {
         private int _pathIndex;
         public tbl_SeparatorIndexRow_Base() {}
