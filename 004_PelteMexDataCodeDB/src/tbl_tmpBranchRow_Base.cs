@@ -6,6 +6,7 @@ namespace PelteMex.Data.CodeDB {
     /// Row object for tbl_tmpBranch. Only TargetItemId and LockStatus track database null; every
     /// other field holds a plain value and starts at its type default.
     /// </summary>
+    [Serializable]
     public abstract class tbl_tmpBranchRow_Base {
         private int _spId;
         private int _sourceItemId;
