@@ -7,6 +7,7 @@ namespace PelteMex.Data.CodeDB
 	/// Row for tbl_tmpLobParameter. DateUpdated has no null flag, so until it is set it holds
 	/// DateTime.MinValue.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_tmpLobParameterRow_Base
 	{
 		private int _parameterId;
