@@ -7,6 +7,7 @@ namespace PelteMex.Data.CodeDB
 	/// Holds one row of temporary merge data. Each nullable int column has a companion flag, and
 	/// the flag starts out true, so a new row reads as all nulls.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_tmpMergeRow_Base
 	{
 		/// <summary>
