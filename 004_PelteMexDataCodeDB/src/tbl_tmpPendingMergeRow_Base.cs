@@ -5,6 +5,7 @@ namespace PelteMex.Data.CodeDB
 	/// <summary>
 	///    Represents the <c>tbl_tmpPendingMerge</c> table.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_tmpPendingMergeRow_Base
 	{
 		/// <summary>
