@@ -169,7 +169,12 @@ namespace PelteMex.Data.IntegrationDB {
 				DataRow row = rows[i];
 				switch (row.RowState) {
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						tbl_client_eventRow added = MapRow(row);
+						Insert(added);
+						bool idReadOnly = table.Columns["Id"].ReadOnly;
+						table.Columns["Id"].ReadOnly = false;
+						row["Id"] = added.Id;
+						table.Columns["Id"].ReadOnly = idReadOnly;
 						if (acceptChanges) {
 							row.AcceptChanges();
 						}
@@ -380,6 +385,8 @@ namespace PelteMex.Data.IntegrationDB {
 			column.ReadOnly = true;
 			column.Unique = true;
 			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
 
 			column = table.Columns.Add("Event", typeof(string));
 			column.Caption = EventColumnName;
