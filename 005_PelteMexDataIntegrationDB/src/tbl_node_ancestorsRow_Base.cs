@@ -5,6 +5,7 @@ namespace PelteMex.Data.IntegrationDB
 	/// <summary>
 	/// This is a class that represents a row in the 'dbo.tbl_node_ancestors' table.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_node_ancestorsRow_Base
 	{
 		#region member variable list
