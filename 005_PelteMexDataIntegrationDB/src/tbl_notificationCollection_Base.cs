@@ -335,9 +335,12 @@ namespace PelteMex.Data.IntegrationDB
 				switch(row.RowState)
 				{
 					case DataRowState.Added:
-						// MapRow builds a new object, so the generated id is set on that copy and
-						// not on the DataRow. The DataRow keeps its local auto-increment value.
-						Insert(MapRow(row));
+						tbl_notificationRow added = MapRow(row);
+						Insert(added);
+						bool idReadOnly = table.Columns["Id"].ReadOnly;
+						table.Columns["Id"].ReadOnly = false;
+						row["Id"] = added.Id;
+						table.Columns["Id"].ReadOnly = idReadOnly;
 						if(acceptChanges)
 							row.AcceptChanges();
 						break;
@@ -684,6 +687,8 @@ namespace PelteMex.Data.IntegrationDB
 			dataColumn.ReadOnly = true;
 			dataColumn.Unique = true;
 			dataColumn.AutoIncrement = true;
+			dataColumn.AutoIncrementSeed = -1;
+			dataColumn.AutoIncrementStep = -1;
 			
 			dataColumn = table.Columns.Add("Bis_event", typeof(Int32));
 			dataColumn.Caption = Bis_eventColumnName;
