@@ -207,7 +207,12 @@ namespace PelteMex.Data.IntegrationDB
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						tbl_security_objectsRow added = MapRow(row);
+						Insert(added);
+						bool idReadOnly = table.Columns["Oid"].ReadOnly;
+						table.Columns["Oid"].ReadOnly = false;
+						row["Oid"] = added.Oid;
+						table.Columns["Oid"].ReadOnly = idReadOnly;
 						if (acceptChanges)
 						{
 							row.AcceptChanges();
@@ -483,6 +488,8 @@ namespace PelteMex.Data.IntegrationDB
 			column.ReadOnly = true;
 			column.Unique = true;
 			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
 			column = table.Columns.Add("Object_id", typeof (string));
 			column.Caption = Object_idColumnName;
 			column.MaxLength = 1024;
