@@ -157,7 +157,12 @@ namespace PelteMex.Data.IntegrationDB
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						tbl_security_projectsRow added = MapRow(row);
+						Insert(added);
+						bool idReadOnly = table.Columns["Pid"].ReadOnly;
+						table.Columns["Pid"].ReadOnly = false;
+						row["Pid"] = added.Pid;
+						table.Columns["Pid"].ReadOnly = idReadOnly;
 						if (acceptChanges) row.AcceptChanges();
 						break;
 					case DataRowState.Deleted:
@@ -361,6 +366,8 @@ namespace PelteMex.Data.IntegrationDB
 			// Pid is read-only and auto-increment in the table, so added rows get a local value;
 			// Insert replaces it on the row object only, not in the DataTable.
 			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
 			column = dataTable.Columns.Add("Uri", typeof(string));
 			column.Caption = UriColumnName;
 			column.MaxLength = 256;
