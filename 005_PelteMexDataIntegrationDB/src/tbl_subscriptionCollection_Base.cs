@@ -244,7 +244,12 @@ namespace PelteMex.Data.IntegrationDB
 				switch(row.RowState)
 				{
 				case DataRowState.Added:
-					Insert(MapRow(row));
+					tbl_subscriptionRow added = MapRow(row);
+					Insert(added);
+					bool idReadOnly = table.Columns["Id"].ReadOnly;
+					table.Columns["Id"].ReadOnly = false;
+					row["Id"] = added.Id;
+					table.Columns["Id"].ReadOnly = idReadOnly;
 					if (acceptChanges)
 						row.AcceptChanges();
 					break;
@@ -530,6 +535,8 @@ namespace PelteMex.Data.IntegrationDB
 			// AutoIncrement only numbers new rows locally; Insert ignores Id and the database
 			// assigns the real key.
 			newDataColumn.AutoIncrement = true;
+			newDataColumn.AutoIncrementSeed = -1;
+			newDataColumn.AutoIncrementStep = -1;
 
 			// System.String
 			newDataColumn = newDataTable.Columns.Add("Event_type", typeof(System.String));
