@@ -5,6 +5,7 @@ namespace PelteMex.Data.IntegrationDB {
 	/// <summary>
 	/// Data holder for one tbl_tmp_get_nodes row. Spid can be null and has its own null flag.
 	/// </summary>
+	[Serializable]
 	public abstract class tbl_tmp_get_nodesRow_Base
 	{
 
