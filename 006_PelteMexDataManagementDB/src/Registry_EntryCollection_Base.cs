@@ -376,7 +376,19 @@ namespace PelteMex.Data.ManagementDB
 				switch(row.RowState)
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						Registry_EntryRow added = MapRow(row);
+						Insert(added);
+						DataColumn idColumn = table.Columns["Id"];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try
+						{
+							row[idColumn] = added.Id;
+						}
+						finally
+						{
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if (acceptChanges) row.AcceptChanges();
 						continue;
 					case DataRowState.Deleted:
@@ -661,13 +673,15 @@ namespace PelteMex.Data.ManagementDB
 			result.TableName = "Registry_Entry";
 			DataColumn c;
 			// Id is read-only and auto-increment in the table. Its values come from loaded rows or
-			// the local seed, not from the database identity.
+			// the local seed until Update writes the database identity back.
 			c = result.Columns.Add("Id",typeof(int));
 			c.Caption = IdColumnName;
 			c.AllowDBNull = false;
 			c.ReadOnly = true;
 			c.Unique = true;
 			c.AutoIncrement = true;
+			c.AutoIncrementSeed = -1;
+			c.AutoIncrementStep = -1;
 
 			c = result.Columns.Add("Type",typeof(string));
 			c.Caption = TypeColumnName;
