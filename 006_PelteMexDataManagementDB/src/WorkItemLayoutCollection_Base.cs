@@ -335,10 +335,21 @@ namespace PelteMex.Data.ManagementDB
 				switch( row.RowState )
 				{
 					case DataRowState.Added:
-						// Insert writes the new identity back only into the mapped
-						// WorkItemLayoutRow, not into this DataRow, so the row keeps its locally
-						// generated ID.
-						Insert(MapRow(row));
+						// Insert writes the new identity into the mapped WorkItemLayoutRow, and it
+						// is copied back over this DataRow's locally generated ID.
+						WorkItemLayoutRow inserted = MapRow(row);
+						Insert(inserted);
+						DataColumn idColumn = table.Columns[IDColumnName];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try
+						{
+							row[idColumn] = inserted.ID;
+						}
+						finally
+						{
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if( acceptChanges ) row.AcceptChanges();
 						break;
 					case DataRowState.Deleted:
@@ -764,6 +775,8 @@ namespace PelteMex.Data.ManagementDB
 			IDColumn.ReadOnly = true;	//  IDENTITY(1,1) NOT NULL,
 			IDColumn.Unique = true;	//  IDENTITY(1,1) NOT NULL,
 			IDColumn.AutoIncrement = true; //IDENTITY(1,1)
+			IDColumn.AutoIncrementSeed = -1;
+			IDColumn.AutoIncrementStep = -1;
 			
 			
 			DataColumn TypeIDColumn = dataTable.Columns.Add(TypeIDColumnName, typeof(int));
