@@ -4,6 +4,7 @@ namespace PelteMex.Data.ManagementDB
 	/// <summary>
 	/// Plain property bag for one event type row. Fields default to 0 or null until they are set.
 	/// </summary>
+	[System.Serializable]
 	public abstract class Event_TypeRow_Base
 	{
 		private int _fk_registry_entry_id;
