@@ -9,6 +9,7 @@ namespace PelteMex.Data.ManagementDB
 	/// for the <see cref="Objects_SecurityRow"/> object as well
 	/// as methods to track structure changes.
 	/// </summary>
+	[Serializable]
 	public abstract class Objects_SecurityRow_Base
 	{
 		#region Constructors
