@@ -5,6 +5,7 @@ namespace PelteMex.Data.ManagementDB
 	/// Plain property bag for one permission row. It holds no validation, so any value the caller
 	/// sets is kept as given.
 	/// </summary>
+	[System.Serializable]
 	public abstract class PermissionsRow_Base
 	{
 		private int _aceid;
