@@ -8,6 +8,7 @@ namespace PelteMex.Data.ManagementDB
     /// Record of a project security entry; Uri_hash can hold a database null, tracked by its own
     /// flag.
     /// </summary>
+    [Serializable]
     public abstract class Projects_SecurityRow_Base
     {
         private int _pid;
@@ -119,6 +120,7 @@ namespace PelteMex.Data.ManagementDB
     /// Record of a structure node; Parent_id and Sequence_id may be database null, each tracked by
     /// a flag that starts true.
     /// </summary>
+    [Serializable]
     public abstract class NodesRow_Base
     {
         private Guid _id;
