@@ -20,6 +20,7 @@ namespace PelteMex.Data.ManagementDB
   /// <summary>
   /// Defines the Row primitive value type.
   /// </summary>
+  [Serializable]
   public abstract class Project_PropertiesRow_Base
   {
     /// <summary>
