@@ -14,6 +14,7 @@ namespace PelteMex.Data.ManagementDB
     /// Record of a registry entry with Id, Type and TransactionID; no field is nullable, so
     /// ToString cannot throw.
     /// </summary>
+    [Serializable]
     public abstract class Registry_EntryRow_Base
     {
         private int _id;
