@@ -3,6 +3,7 @@ namespace PelteMex.Data.ManagementDB
 	/// <summary>
 	///  Enables access to the data in the Server_Status table.
 	/// </summary>
+	[System.Serializable]
 	public abstract class Server_StatusRow_Base
 	{
 		#region Class Members
