@@ -6,6 +6,7 @@ namespace PelteMex.Data.ManagementDB
 	/// Plain data holder for one Subscription row, with no validation. String fields stay null
 	/// until they are assigned.
 	/// </summary>
+	[System.Serializable]
 	public abstract class SubscriptionRow_Base
 	{
 		private int _id;
