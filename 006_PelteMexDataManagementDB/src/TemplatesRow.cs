@@ -20,6 +20,7 @@ using System.Text;
 	/// <summary>
 	/// Defines the Row primitive value type.
 	///	</summary>
+	[Serializable]
 	public abstract class TemplatesRow_Base
 	{
     /// <summary>
