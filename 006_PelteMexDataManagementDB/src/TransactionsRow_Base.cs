@@ -11,6 +11,7 @@ namespace PelteMex.Data.ManagementDB
 	/// is generated. DO NOT modify this file, instead use the TransactionsRow class
 	/// to add any business logic or override any inherited methods.
 	/// </remarks>
+	[Serializable]
 	public abstract class TransactionsRow_Base
 	{
 		private int _id;
