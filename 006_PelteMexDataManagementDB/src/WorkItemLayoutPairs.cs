@@ -5,6 +5,7 @@ namespace PelteMex.Data.ManagementDB {
 	/// Row linking two work items by ID, with AboveID placed above BelowID. No column is nullable,
 	/// so unset IDs read as 0.
 	/// </summary>
+	[Serializable]
 	public abstract class WorkItemLayoutPairsRow_Base {
 		int _aboveID;
 		int _belowID;
