@@ -5,6 +5,7 @@ namespace PelteMex.Data.ManagementDB
 	/// <summary>
 	///  Enables access to the data in the WorkItemLayout table.
 	/// </summary>
+	[System.Serializable]
 	public abstract class WorkItemLayoutRow_Base
 	{
 		#region Class Members
