@@ -7,6 +7,7 @@ namespace PelteMex.Data.ManagementDB
     /// Plain field holder for one Databases record; it carries no database access itself, so values
     /// are only persisted by whatever collection class receives it.
     /// </summary>
+    [System.Serializable]
     public abstract class DatabasesRow_Base
     {
         private int _fk_registry_entry_id;
