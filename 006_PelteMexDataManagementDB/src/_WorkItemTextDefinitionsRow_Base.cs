@@ -8,6 +8,7 @@ namespace PelteMex.Data.ManagementDB
     /// Field holder for one WorkItemTextDefinitions record. AddedDate, FldID, ID and TransactionID
     /// together form the key the collection uses for lookup and delete.
     /// </summary>
+    [Serializable]
     public abstract class WorkItemTextDefinitionsRow_Base
     {
         private DateTime _addedDate;
