@@ -741,8 +741,8 @@ namespace PelteMex.Data.WorkItemDB
 
 		}
 		/// <summary>
-		/// Loads the whole table once. Then each input row is copied by position onto the loaded
-		/// row at the same index, so the input can have no more rows than the table.
+		/// Loads the whole table once. Then each input row is copied into a new row of the loaded
+		/// table.
 		/// </summary>
 		public void Insert(string Server, string FileLocation, System.Data.DataTable dtTreeProperties)
 		{
@@ -764,12 +764,14 @@ namespace PelteMex.Data.WorkItemDB
 			
 			for (Row=0; Row<dtTreeProperties.Rows.Count; Row=Row+1)
 			{
+				System.Data.DataRow NewRow = dsFinal.Tables["TreeProperties"].NewRow();
 				for (int Col=0; Col<dtTreeProperties.Columns.Count; Col=Col+1)
 				{
 					string ColumnHdr = dtTreeProperties.Columns[Col].ColumnName;
-					dsFinal.Tables["TreeProperties"].Rows[Row][ColumnHdr] = dtTreeProperties.Rows[Row][ColumnHdr];
+					NewRow[ColumnHdr] = dtTreeProperties.Rows[Row][ColumnHdr];
 				}
-				oAdapter.UpdateCommand = ocmdBldr.GetInsertCommand();
+				dsFinal.Tables["TreeProperties"].Rows.Add(NewRow);
+				oAdapter.InsertCommand = ocmdBldr.GetInsertCommand();
 				oAdapter.Update(dsFinal,"TreeProperties");
 			}
 			} finally { AccConn.Close(); }
@@ -816,9 +818,8 @@ namespace PelteMex.Data.WorkItemDB
 
 		}
 		/// <summary>
-		/// Loads every stored row, then copies the input values onto the loaded rows by position.
-		/// The input can have no more rows than the table, and all changes are written in one
-		/// Update call.
+		/// Loads every stored row, then copies each input row into a new row of the loaded table.
+		/// All changes are written in one Update call.
 		/// </summary>
 		public void Insert(string Server, string FileLocation, System.Data.DataTable dttbl_security_objects)
 		{
@@ -836,13 +837,15 @@ namespace PelteMex.Data.WorkItemDB
 			
 			for (int Row=0; Row<dttbl_security_objects.Rows.Count; Row=Row+1)
 			{
+				System.Data.DataRow NewRow = dsFinal.Tables["tbl_security_objects"].NewRow();
 				for (int Col=0; Col<dttbl_security_objects.Columns.Count; Col=Col+1)
 				{
 					string ColumnHdr = dttbl_security_objects.Columns[Col].ColumnName;
-					dsFinal.Tables["tbl_security_objects"].Rows[Row][ColumnHdr] = dttbl_security_objects.Rows[Row][ColumnHdr];
+					NewRow[ColumnHdr] = dttbl_security_objects.Rows[Row][ColumnHdr];
 				}
+				dsFinal.Tables["tbl_security_objects"].Rows.Add(NewRow);
 			}
-			oAdapter.UpdateCommand = ocmdBldr.GetInsertCommand();
+			oAdapter.InsertCommand = ocmdBldr.GetInsertCommand();
 			oAdapter.Update(dsFinal,"tbl_security_objects");
 			} finally { AccConn.Close(); }
 		}
