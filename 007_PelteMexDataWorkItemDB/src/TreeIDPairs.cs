@@ -28,8 +28,8 @@ namespace PelteMex.Data.WorkItemDB
         {
             DataTable dt = new DataTable("TreeIDPairs");
 
-            // The connection is opened here and left open after the method returns.
-            SqlConnection conn = new SqlConnection();
+            using (SqlConnection conn = new SqlConnection())
+            {
 
             conn.ConnectionString = _connString;
             conn.Open();
@@ -39,6 +39,7 @@ namespace PelteMex.Data.WorkItemDB
             // rows are loaded.
             adap.FillSchema(dt, SchemaType.Source);
             adap.Fill(dt);
+            }
             return dt;
         }
 
@@ -47,7 +48,8 @@ namespace PelteMex.Data.WorkItemDB
             string whereSql = null;
             string orderBySql = null;
 
-            SqlConnection conn = new SqlConnection();
+            using (SqlConnection conn = new SqlConnection())
+            {
 
             conn.ConnectionString = _connString;
             conn.Open();
@@ -62,21 +64,23 @@ namespace PelteMex.Data.WorkItemDB
             // SELECT * query.
             adap.Fill(masterDS, "TreeIDPairs");
 
-            // Input row N is copied onto existing row N by column name. The table must already
-            // hold at least as many rows, and every input column name must exist in it, or
-            // indexing throws.
+            // Input row N is copied into a new row by column name. Every input column name must
+            // exist in the table, or indexing throws.
             for (int rowcnt = 0; rowcnt < dtTreeIDPairs.Rows.Count; rowcnt++)
             {
+                DataRow newRow = masterDS.Tables["TreeIDPairs"].NewRow();
                 for (int colcnt = 0; colcnt < dtTreeIDPairs.Columns.Count; colcnt++)
                 {
                     string currColName = dtTreeIDPairs.Columns[colcnt].ColumnName;
-                    masterDS.Tables["TreeIDPairs"].Rows[rowcnt][currColName] = dtTreeIDPairs.Rows[rowcnt][currColName];
+                    newRow[currColName] = dtTreeIDPairs.Rows[rowcnt][currColName];
                 }
-                adap.UpdateCommand = cmdBuilder.GetInsertCommand();
+                masterDS.Tables["TreeIDPairs"].Rows.Add(newRow);
+                adap.InsertCommand = cmdBuilder.GetInsertCommand();
                 // Update runs once per input row, so each copied row is sent before the next is
                 // written.
                 adap.Update(masterDS, "TreeIDPairs");
 
+            }
             }
         }
 
