@@ -98,6 +98,12 @@ namespace TFSDataManager.Tests
                 Harness.Sql(machine, "TfsIntegration", "SELECT value FROM tbl_project_properties WHERE project_id = @p0", p.Id));
             Assert.Equal(TestProjects.BuildDefinition, Harness.Sql(machine, "TfsBuild", "SELECT d.DefinitionName FROM tbl_BuildDefinition d, tbl_BuildGroup g " +
                 "WHERE d.GroupId = g.GroupId AND g.TeamProject = @p0", p.Uri));
+
+            // A server whose property table holds fewer rows than the set: the restore adds the project's rows.
+            Harness.Sql(machine, "TfsIntegration", "DELETE FROM tbl_project_properties");
+            Assert.True(restore.RestoreTeamProject(p.Name, details[2], machine, id, "restore " + p.Name));
+            Assert.Equal("MSF for Agile Software Development - v4.2",
+                Harness.Sql(machine, "TfsIntegration", "SELECT value FROM tbl_project_properties WHERE project_id = @p0", p.Id));
         }
 
         [Fact]
