@@ -168,7 +168,16 @@ namespace PelteMex.Data.WorkItemDB {
 
 				switch(row.RowState) {
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						AttachmentRow inserted = MapRow(row);
+						Insert(inserted);
+						DataColumn idColumn = table.Columns[FileIDColumnName];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try {
+							row[idColumn] = inserted.FileID;
+						} finally {
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if(acceptChanges) {
 							row.AcceptChanges();
 						}
@@ -407,6 +416,8 @@ namespace PelteMex.Data.WorkItemDB {
 			_column.ReadOnly = true;
 			_column.Unique = true;
 			_column.AutoIncrement = true;
+			_column.AutoIncrementSeed = -1;
+			_column.AutoIncrementStep = -1;
 			
 			_column = table.Columns.Add(FileGuidColumnName, typeof(String));
 			_column.MaxLength = 255;
