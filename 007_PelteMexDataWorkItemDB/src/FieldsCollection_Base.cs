@@ -227,9 +227,18 @@ namespace PelteMex.Data.WorkItemDB
 				switch(row.RowState)
 				{
 					case System.Data.DataRowState.Added:
-						// Insert writes the new identity into the mapped record only, not into
-						// this DataRow.
-						Insert(MapRow(row));
+						// Insert writes the new identity into the mapped record, and it is then
+						// copied into this DataRow.
+						FieldsRow inserted = MapRow(row);
+						Insert(inserted);
+						DataColumn idColumn = table.Columns["FldID"];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try {
+							row[idColumn] = inserted.FldID;
+						} finally {
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if(acceptChanges)
 							row.AcceptChanges();
 						break;
@@ -603,6 +612,8 @@ namespace PelteMex.Data.WorkItemDB
 			dataColumn.Unique = true;
 			dataColumn.AllowDBNull = false;
 			dataColumn.AutoIncrement = true;
+			dataColumn.AutoIncrementSeed = -1;
+			dataColumn.AutoIncrementStep = -1;
 			
 			dataColumn = table.Columns.Add("FldIDstr", typeof(string));
 			dataColumn.MaxLength = 10;
