@@ -422,7 +422,16 @@ namespace PelteMex.Data.WorkItemDB
 				DataRow row = rows[i];
 				switch (row.RowState) {
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						TreeNodesRow inserted = MapRow(row);
+						Insert(inserted);
+						DataColumn idColumn = table.Columns[IDColumnName];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try {
+							row[idColumn] = inserted.ID;
+						} finally {
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if (acceptChanges) row.AcceptChanges();
 						break;
 					case DataRowState.Deleted:
@@ -792,6 +801,8 @@ namespace PelteMex.Data.WorkItemDB
 			column.ReadOnly = true;
 			column.Unique = true;
 			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
 
 			column = table.Columns.Add(TypeIDColumnName, typeof(int));
 			column.AllowDBNull = false;
