@@ -143,7 +143,19 @@ namespace PelteMex.Data.WorkItemDB {
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						TreePropertiesRow inserted = MapRow(row);
+						Insert(inserted);
+						DataColumn idColumn = table.Columns[PropIDColumnName];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try
+						{
+							row[idColumn] = inserted.PropID;
+						}
+						finally
+						{
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if (acceptChanges)
 							row.AcceptChanges();
 						break;
@@ -359,6 +371,8 @@ namespace PelteMex.Data.WorkItemDB {
 			dataColumn.ReadOnly = true;
 			dataColumn.Unique = true;
 			dataColumn.AutoIncrement = true;
+			dataColumn.AutoIncrementSeed = -1;
+			dataColumn.AutoIncrementStep = -1;
 
 			// AreaID
 			dataColumn = results.Columns.Add(AreaIDColumnName, typeof(int));
