@@ -261,7 +261,19 @@ namespace PelteMex.Data.WorkItemDB
 				switch (row.RowState)
 				{
 					case DataRowState.Added:
-						Insert(MapRow(row));
+						WorkItemTypeUsagesRow inserted = MapRow(row);
+						Insert(inserted);
+						DataColumn idColumn = table.Columns[WorkItemTypeUsageIDColumnName];
+						bool idReadOnly = idColumn.ReadOnly;
+						idColumn.ReadOnly = false;
+						try
+						{
+							row[idColumn] = inserted.WorkItemTypeUsageID;
+						}
+						finally
+						{
+							idColumn.ReadOnly = idReadOnly;
+						}
 						if (acceptChanges)
 							row.AcceptChanges();
 						break;
@@ -506,6 +518,8 @@ namespace PelteMex.Data.WorkItemDB
 			column.ReadOnly = true;
 			column.Unique = true;
 			column.AutoIncrement = true;
+			column.AutoIncrementSeed = -1;
+			column.AutoIncrementStep = -1;
 			column = table.Columns.Add(FieldIDColumnName, typeof(System.Int32));
 			column.AllowDBNull = false;
 			column = table.Columns.Add(WorkItemTypeIDColumnName, typeof(System.Int32));
