@@ -2,6 +2,7 @@ namespace PelteMex.Data.WorkItemDB {
   /// <summary>
   /// The base table row class which corresponds to the 'ADObjectMemberships' table.
   /// </summary>
+  [System.Serializable()]
   public abstract class ADObjectMembershipsRow_Base
   {
 
