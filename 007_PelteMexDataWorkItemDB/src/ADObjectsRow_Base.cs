@@ -7,6 +7,7 @@ namespace PelteMex.Data.WorkItemDB
 	///		This is the base class for any <see cref="ADObjectsRow"/> implementation that is
 	///		generated.
 	/// </summary>
+	[Serializable]
 	public abstract class ADObjectsRow_Base
 	{
 		#region Constructors (1)
