@@ -3,6 +3,7 @@ namespace PelteMex.Data.WorkItemDB {
 	using System.Xml.Serialization;
 
 	/// <include file='doc/TableRowClass_Base.doc' path='TableRowClass_Base/Members/Class[@name="ActionsRow_Base"]/*' />
+	[System.Serializable]
 	public abstract class ActionsRow_Base {    
 		private int _actionID;
 		private string _name;
