@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 namespace PelteMex.Data.WorkItemDB {
+	[Serializable]
 	public abstract class BackendsRow_Base {
 		private string	_depot;
 		private string	_depotGUID;
