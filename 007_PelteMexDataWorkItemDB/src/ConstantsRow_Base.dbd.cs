@@ -8,6 +8,7 @@ namespace PelteMex.Data.WorkItemDB {
 	/// <summary>
 	/// Plain field holder for one Constants record, with no null tracking on its value-type fields.
 	/// </summary>
+	[Serializable()]
 	public abstract class ConstantsRow_Base {
 		
 		private int _constID;
