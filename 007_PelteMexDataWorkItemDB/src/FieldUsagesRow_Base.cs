@@ -6,6 +6,7 @@ namespace PelteMex.Data.WorkItemDB {
     #region BaseClass
     /// <summary>Defines usages of Fields, to define projects with custom fields and schemata.  Each Usage has a different blob of data with specific knowledge of how apply this usage to the basic idea of work items, or command control, or what have you.</summary>
     /// <remarks>Code should use/subclass FieldUsagesRow rather than FieldUsagesRow_Base.</remarks>
+    [Serializable()]
     public abstract class FieldUsagesRow_Base{
         int _fldUsageID;
         /// <summary>row identifier for the primary keys of the table</summary><remarks>DB Type int.</remarks>
