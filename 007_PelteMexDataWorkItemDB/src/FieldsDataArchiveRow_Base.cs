@@ -6,6 +6,7 @@ namespace PelteMex.Data.WorkItemDB {
     #region BaseClass
     /// <summary>Base class for rows of archived past field data.</summary>
     /// <remarks>Code should use/subclass FieldsDataArchiveRow rather than FieldsDataArchiveRow_Base.</remarks>
+    [Serializable()]
     public abstract class FieldsDataArchiveRow_Base{
         int _fldID;
         /// <summary>from the database: strangely clean archival of old Fields.</summary><remarks><para>From the database: "needed so that indexing filter is easy. Future indicators can include project kinds. At the very least, but temporarily in retrospect, it should have an appropriate WorkItemTypeID... but that challenges assumptions throughout, now."</para><para>DB Type int.</para></remarks>
