@@ -6,6 +6,7 @@ namespace PelteMex.Data.WorkItemDB {
     #region BaseClass
     /// <summary>Base class for the row of data defining the rules system, which provides the authorization system</summary>
     /// <remarks>Code should use/subclass RulesRow rather than RulesRow_Base.</remarks>
+    [Serializable()]
     public abstract class RulesRow_Base{
         int _id;
         /// <summary>row identifier for the primary keys of the table</summary><remarks>DB Type int.</remarks>
@@ -406,8 +407,8 @@ namespace PelteMex.Data.WorkItemDB {
     
     #region DerivedClasses
     /// <summary>
-    /// Empty subclass that code is meant to use instead of the abstract base; its Serializable
-    /// attribute is declared here, not on the base.
+    /// Empty subclass that code is meant to use instead of the abstract base; it carries the
+    /// Serializable attribute, as the base does.
     /// </summary>
     [Serializable()]
 	public class RulesRow : RulesRow_Base {
