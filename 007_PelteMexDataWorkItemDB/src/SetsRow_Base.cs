@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 namespace PelteMex.Data.WorkItemDB {
+	[Serializable]
 	public abstract class SetsRow_Base {
 		private int	_ruleSetID;
 		private int	_parentID;
