@@ -2,6 +2,7 @@ using System;
 using System.Text;
 
 namespace PelteMex.Data.WorkItemDB {
+	[Serializable]
 	public abstract class UpwardCacheRow_Base {
 		private int	_parentID;
 		private int	_spid;
