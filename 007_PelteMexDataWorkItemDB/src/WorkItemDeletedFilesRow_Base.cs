@@ -4,6 +4,7 @@ namespace PelteMex.Data.WorkItemDB
 	/// The base class that implements properties of a &lt;see cref="WorkItemDeletedFilesRow"/&gt; object (which 
 	/// represents a record in a database table).
 	/// </summary>
+	[System.Serializable]
 	public abstract class WorkItemDeletedFilesRow_Base {
 
 		#region Columns
