@@ -307,7 +307,8 @@ namespace TFSDataManager.Business
         /// </summary>
         public int RollBackTransaction(string ServerName, int TypeID)
         {
-            SqlConnection conn = new SqlConnection();
+            using (SqlConnection conn = new SqlConnection())
+            {
             int transactionId = 0;
             string SqlServerName = _sp.GetTFSDataTierName(ServerName);
             conn.ConnectionString = String.Format(DFLT_CONN_STR, SqlServerName, "TFSManagement");
@@ -326,6 +327,7 @@ namespace TFSDataManager.Business
             catch (Exception exp)
             { }
             return transactionId;
+            }
         }
 
         /// <summary>
