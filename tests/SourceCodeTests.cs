@@ -67,9 +67,14 @@ namespace TFSDataManager.Tests
             TestProject p = TestProjects.Create("TFSAPP", TestProjects.NewName("SlnBak"));
             DataRow sln = Solutions(p).Rows[0];
             string set = TestProjects.NewName("set");
+            // the user's own edit in the working folder
+            Workspace ws = ((VersionControlServer)new TeamFoundationServer("http://" + p.Machine + ":8080").GetService(typeof(VersionControlServer))).GetWorkspace(p.SolutionFolder);
+            ws.PendEdit(Path.Combine(p.SolutionFolder, TestProjects.Solution + ".cs"), RecursionType.None);
 
             Assert.True(new BackupSourceCode().BackupSolution(p.Machine, p.Name, (string)sln["SolutionName"], (string)sln["CheckinPath"], (string)sln["PhysicalPath"], "remark", set));
 
+            // the backup leaves no edit of its own pending, and the user's in place
+            Assert.Equal(new[] { "$/" + p.Name + "/" + TestProjects.Solution + "/" + TestProjects.Solution + ".cs" }, Array.ConvertAll(ws.GetPendingChanges(), c => c.ServerItem));
             string copy = Path.Combine(Path.Combine(Path.Combine(Backup, SetId(p.Machine, set).ToString()), "SourceCode"), TestProjects.Solution);
             string[] files = Array.ConvertAll(Directory.GetFiles(copy), f => Path.GetExtension(f));
             Array.Sort(files, StringComparer.Ordinal);
