@@ -62,6 +62,9 @@ namespace TFSDataManager.Tests
         {
             TestProject p = TestProjects.Create(machine, TestProjects.NewName("Srv"));
             string u = Unique();
+            TfsWorkItem task = TestProjects.Store(machine).GetWorkItem(p.WorkItemIds[1]);
+            task.Fields["Title"].Value = "Guard the division & the modulo";
+            task.Save();
 
             Assert.True(new BackupServer().BackupTfsServer(machine, PickDatabases(machine, TfsDatabases), "remark " + u, "set" + u));
 
@@ -73,6 +76,7 @@ namespace TFSDataManager.Tests
             index.Load(Path.Combine(set, "ServerBackupInfo.xml"));
             XmlNode project = index.SelectSingleNode("/" + machine + "/" + p.Name);
             Assert.Equal(p.WorkItemIds.Length, project.SelectNodes("WorkItem").Count);
+            Assert.Equal(p.WorkItemIds[1] + ": Guard the division & the modulo", project.SelectNodes("WorkItem")[1].InnerText);
             Assert.Equal(TestProjects.Report, project.SelectSingleNode("Report").InnerText);
             Assert.Equal("http://" + machine + "/Sites/" + p.Name, project.SelectSingleNode("WssSite").InnerText);
         }
