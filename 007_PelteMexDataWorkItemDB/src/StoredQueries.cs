@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 
 namespace PelteMex.Data.WorkItemDB
 {
-    public class StoriedQueries
+    public class StoredQueries
     {
         private string DFLT_CONN_STR = "Server={0};" + "Database={1};" +
                 "Integrated Security = SSPI";
