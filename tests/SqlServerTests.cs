@@ -119,7 +119,7 @@ namespace TFSDataManager.Tests
             using (TfsIntegration db = new TfsIntegration(ConnectionString("TfsIntegration")))
             {
                 int before = db.tbl_service_interfaceCollection.GetAll().Length;
-                // the 005 batch misses spaces ("SELECTFk_registry_entry_id") after a DELETE of the same table
+                // the 005 batch copies from IntegratedCalendar, a database this server does not have, after a DELETE of the same table
                 SqlException e = Assert.Throws<SqlException>(delegate { db.Migrate_tfs_interface(); });
                 Assert.Equal(102, e.Number);
                 Assert.Equal(before, db.tbl_service_interfaceCollection.GetAll().Length);
