@@ -61,14 +61,25 @@ namespace PelteMex.Data.WorkItemDB
 				{
 				
 				l_daUpdateable.Fill(l_dsSource,"WorkItemFiles");
+				DataTable dtTarget = l_dsSource.Tables["WorkItemFiles"];
+				dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["AddedDate"], dtTarget.Columns["FldID"], dtTarget.Columns["ID"], dtTarget.Columns["FilePath"], dtTarget.Columns["OriginalName"] };
 				for(int i=0; i<dtWorkItemFiles.Rows.Count; i++)
 				{
+					DataColumn[] keyColumns = dtTarget.PrimaryKey;
+					object[] keyValues = new object[keyColumns.Length];
+					for(int k=0; k<keyColumns.Length; k++)
+					{
+						keyValues[k] = dtWorkItemFiles.Rows[i][keyColumns[k].ColumnName];
+					}
+					DataRow targetRow = dtTarget.Rows.Find(keyValues);
+					if(null == targetRow)
+					{
+						throw new InvalidOperationException("No matching WorkItemFiles row found.");
+					}
 					for(int j=0;j<dtWorkItemFiles.Columns.Count;j++)
 					{
 						string strFieldName = dtWorkItemFiles.Columns[j].ColumnName;
-						// Rows are matched by position, so the input table must not have more rows
-						// than were loaded for this ID, or the index is out of range.
-						l_dsSource.Tables["WorkItemFiles"].Rows[i][strFieldName] = dtWorkItemFiles.Rows[i][strFieldName];
+						targetRow[strFieldName] = dtWorkItemFiles.Rows[i][strFieldName];
 					}
 					l_daUpdateable.UpdateCommand = l_cmdExcelUpdate.GetUpdateCommand(); 
 					l_daUpdateable.Update(l_dsSource,"WorkItemFiles");
