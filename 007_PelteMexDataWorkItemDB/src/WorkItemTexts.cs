@@ -85,13 +85,26 @@ namespace PelteMex.Data.WorkItemDB
 				SqlCommandBuilder UpdateCmd = new SqlCommandBuilder(da);
 				//Fill Dataset with table before updating it
 				da.Fill(ds, "WorkItemLongTexts");
+				DataTable dtTarget = ds.Tables["WorkItemLongTexts"];
+				dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["AddedDate"], dtTarget.Columns["FldID"], dtTarget.Columns["ID"] };
 				for (int r = 0; r < dtWorkItemLongTexts.Rows.Count; r++)
 				{
+					DataColumn[] keyColumns = dtTarget.PrimaryKey;
+					object[] keyValues = new object[keyColumns.Length];
+					for (int k = 0; k < keyColumns.Length; k++)
+					{
+						keyValues[k] = dtWorkItemLongTexts.Rows[r][keyColumns[k].ColumnName];
+					}
+					DataRow targetRow = dtTarget.Rows.Find(keyValues);
+					if (null == targetRow)
+					{
+						throw new InvalidOperationException("No matching WorkItemLongTexts row found.");
+					}
 					for (int c = 0; c < dtWorkItemLongTexts.Columns.Count; c++)
 					{
 						//copy each column separately
 						String ColumnName = dtWorkItemLongTexts.Columns[c].ColumnName;
-						ds.Tables["WorkItemLongTexts"].Rows[r][ColumnName] = dtWorkItemLongTexts.Rows[r][ColumnName];
+						targetRow[ColumnName] = dtWorkItemLongTexts.Rows[r][ColumnName];
 					}
 
 					// Update is called inside the loop, so each source row is saved before the
