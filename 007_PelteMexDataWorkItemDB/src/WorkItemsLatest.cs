@@ -93,16 +93,27 @@ namespace PelteMex.Data.WorkItemDB
                 SqlDataAdapter daUpdate = new SqlDataAdapter("select * from WorkItemsLatest where ID=" + ID, cnUpdate);
                 SqlCommandBuilder cbUpdate = new SqlCommandBuilder(daUpdate);
                 daUpdate.Fill(dsUpdateAccessData, "WorkItemsLatest");
+                DataTable dtTarget = dsUpdateAccessData.Tables["WorkItemsLatest"];
+                dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["ID"] };
 
                 for (int row = 0; row < dtWorkItemsLatest.Rows.Count; row++)
                 {
+                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
+                    object[] keyValues = new object[keyColumns.Length];
+                    for (int k = 0; k < keyColumns.Length; k++)
+                    {
+                        keyValues[k] = dtWorkItemsLatest.Rows[row][keyColumns[k].ColumnName];
+                    }
+                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
+                    if (null == targetRow)
+                    {
+                        throw new InvalidOperationException("No matching WorkItemsLatest row found.");
+                    }
                     for (int col = 0; col < dtWorkItemsLatest.Columns.Count; col++)
                     {
                         string columnName = dtWorkItemsLatest.Columns[col].ColumnName;
-                        // Rows are matched by position, so the given table must have no more rows
-                        // than were selected, and every column name must exist in the stored
-                        // table.
-                        dsUpdateAccessData.Tables["WorkItemsLatest"].Rows[row][columnName] = dtWorkItemsLatest.Rows[row][columnName];
+                        // Every column name must exist in the stored table.
+                        targetRow[columnName] = dtWorkItemsLatest.Rows[row][columnName];
                     }
                     // The update command is taken from the builder after the values are copied,
                     // just before each write.
