@@ -49,13 +49,26 @@ namespace PelteMex.Data.WorkItemDB
                 SqlCommandBuilder cmdBuilder = new SqlCommandBuilder(adapter);
 
                 adapter.Fill(dsWorkItemsWere, "WorkItemsWere");
+                DataTable dtTarget = dsWorkItemsWere.Tables["WorkItemsWere"];
+                dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["Revised Date"], dtTarget.Columns["ID"] };
 
                 for (int irow = 0; irow < dtWorkItemsWere.Rows.Count; irow++)
                 {
+                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
+                    object[] keyValues = new object[keyColumns.Length];
+                    for (int k = 0; k < keyColumns.Length; k++)
+                    {
+                        keyValues[k] = dtWorkItemsWere.Rows[irow][keyColumns[k].ColumnName];
+                    }
+                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
+                    if (null == targetRow)
+                    {
+                        throw new System.InvalidOperationException("No matching WorkItemsWere row found.");
+                    }
                     for (int icol = 0; icol < dtWorkItemsWere.Columns.Count; icol++)
                     {
                         string ColumnName = dtWorkItemsWere.Columns[icol].ColumnName;
-                        dsWorkItemsWere.Tables["WorkItemsWere"].Rows[irow][ColumnName] =
+                        targetRow[ColumnName] =
                             dtWorkItemsWere.Rows[irow][ColumnName];
                     }
                     adapter.UpdateCommand = cmdBuilder.GetUpdateCommand();
