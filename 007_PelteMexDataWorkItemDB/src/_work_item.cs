@@ -93,13 +93,26 @@ namespace PelteMex.Data.WorkItemDB
 
                 SqlCommandBuilder myCommandBuilder = new SqlCommandBuilder(myDataAdapter);
                 myDataAdapter.Fill(myDataSet, "WorkItemsAre");
+                DataTable dtTarget = myDataSet.Tables["WorkItemsAre"];
+                dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["ID"] };
                 int i, j;
                 for (i = 0; i < dtWorkItemsAre.Rows.Count; i++)
                 {
+                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
+                    object[] keyValues = new object[keyColumns.Length];
+                    for (int k = 0; k < keyColumns.Length; k++)
+                    {
+                        keyValues[k] = dtWorkItemsAre.Rows[i][keyColumns[k].ColumnName];
+                    }
+                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
+                    if (null == targetRow)
+                    {
+                        throw new InvalidOperationException("No matching WorkItemsAre row found.");
+                    }
                     for (j = 0; j < dtWorkItemsAre.Columns.Count; j++)
                     {
                         string strColName = dtWorkItemsAre.Columns[j].ColumnName;
-                        myDataSet.Tables["WorkItemsAre"].Rows[i][strColName] = dtWorkItemsAre.Rows[i][strColName];
+                        targetRow[strColName] = dtWorkItemsAre.Rows[i][strColName];
                     }
                     myDataAdapter.UpdateCommand = myCommandBuilder.GetUpdateCommand();
                     myDataAdapter.Update(myDataSet, "WorkItemsAre");
