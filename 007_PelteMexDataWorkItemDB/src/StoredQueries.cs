@@ -53,14 +53,27 @@ namespace PelteMex.Data.WorkItemDB
                 SQLDAUpdate.SelectCommand.Parameters.AddWithValue("@ProjectID", WhereSql);
                 SqlCommandBuilder SQLcb = new SqlCommandBuilder(SQLDAUpdate);
                 SQLDAUpdate.Fill(DSUpdate, "StoredQueries");
+                DataTable dtTarget = DSUpdate.Tables["StoredQueries"];
+                dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["ID"] };
 
 
                 for (int icnt = 0; icnt < dtStoredQueries.Rows.Count; icnt++)
                 {
+                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
+                    object[] keyValues = new object[keyColumns.Length];
+                    for (int k = 0; k < keyColumns.Length; k++)
+                    {
+                        keyValues[k] = dtStoredQueries.Rows[icnt][keyColumns[k].ColumnName];
+                    }
+                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
+                    if (null == targetRow)
+                    {
+                        throw new InvalidOperationException("No matching StoredQueries row found.");
+                    }
                     for (int jcnt = 0; jcnt < dtStoredQueries.Columns.Count; jcnt++)
                     {
                         string ColName = dtStoredQueries.Columns[jcnt].ColumnName;
-                        DSUpdate.Tables["StoredQueries"].Rows[icnt][ColName] = dtStoredQueries.Rows[icnt][ColName];
+                        targetRow[ColName] = dtStoredQueries.Rows[icnt][ColName];
                     }
                     SQLDAUpdate.UpdateCommand = SQLcb.GetUpdateCommand();
                     SQLDAUpdate.Update(DSUpdate, "StoredQueries");
