@@ -147,20 +147,31 @@ namespace PelteMex.Data.WorkItemDB
             SqlCommandBuilder cmdBldr = new SqlCommandBuilder(myAdapter);
 
             myAdapter.Fill(myDataSet, "tbl_nodes");
+            DataTable dtTarget = myDataSet.Tables["tbl_nodes"];
+            dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["id"] };
 
             for (int i_rec = 0; i_rec < dttbl_security_acls.Rows.Count; i_rec++)
             {
                 // A refill runs before each row is copied. Rows with keys already in the table are
                 // refreshed rather than added, so the positions stay the same.
                 myAdapter.Fill(myDataSet, "tbl_nodes");
+                DataColumn[] keyColumns = dtTarget.PrimaryKey;
+                object[] keyValues = new object[keyColumns.Length];
+                for (int k = 0; k < keyColumns.Length; k++)
+                {
+                    keyValues[k] = dttbl_security_acls.Rows[i_rec][keyColumns[k].ColumnName];
+                }
+                DataRow targetRow = dtTarget.Rows.Find(keyValues);
+                if (null == targetRow)
+                {
+                    throw new InvalidOperationException("No matching tbl_nodes row found.");
+                }
 
                 for (int i_fld = 0; i_fld < dttbl_security_acls.Columns.Count; i_fld++)
                 {
                     String strFldName = dttbl_security_acls.Columns[i_fld].ColumnName;
 
-                    // If the source has more rows than the filter returns, this indexer throws
-                    // once i_rec goes past the loaded rows.
-                    myDataSet.Tables["tbl_nodes"].Rows[i_rec][strFldName] = dttbl_security_acls.Rows[i_rec][strFldName];
+                    targetRow[strFldName] = dttbl_security_acls.Rows[i_rec][strFldName];
 
                 }//end tables columns loop
 
