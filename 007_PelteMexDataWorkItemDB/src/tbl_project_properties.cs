@@ -154,14 +154,27 @@ namespace PelteMex.Data.WorkItemDB
 			SqlDataAdapter da = new SqlDataAdapter(getSQL, cn);
 			SqlCommandBuilder cb = new SqlCommandBuilder(da);
 			da.Fill(ds, "tbl_project_properties");
+			DataTable dtTarget = ds.Tables["tbl_project_properties"];
+			dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["project_id"], dtTarget.Columns["name"] };
 
 			// Copy data from the input
 			for(int i = 0; i < dttbl_project_properties.Rows.Count; i++)
 			{
+				DataColumn[] keyColumns = dtTarget.PrimaryKey;
+				object[] keyValues = new object[keyColumns.Length];
+				for(int k = 0; k < keyColumns.Length; k++)
+				{
+					keyValues[k] = dttbl_project_properties.Rows[i][keyColumns[k].ColumnName];
+				}
+				DataRow targetRow = dtTarget.Rows.Find(keyValues);
+				if(null == targetRow)
+				{
+					throw new System.InvalidOperationException("No matching tbl_project_properties row found.");
+				}
 				for(int j = 0; j < dttbl_project_properties.Columns.Count; j++)
 				{
 					string columnName = dttbl_project_properties.Columns[j].ColumnName;
-					ds.Tables["tbl_project_properties"].Rows[i][columnName] = dttbl_project_properties.Rows[i][columnName];
+					targetRow[columnName] = dttbl_project_properties.Rows[i][columnName];
 				} // end of for(int j = 0; j < dtTarget.Columns.Count; j++)
 
 				// Perform the update
