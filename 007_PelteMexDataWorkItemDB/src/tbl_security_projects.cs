@@ -96,13 +96,26 @@ namespace PelteMex.Data.WorkItemDB
                 SqlCommandBuilder SQLcb = new SqlCommandBuilder(SQLDAUpdate);
 
                 SQLDAUpdate.Fill(DSUpdate, "tbl_security_projects");
+                DataTable dtTarget = DSUpdate.Tables["tbl_security_projects"];
+                dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["pid"] };
 
                 for (int iCnt = 0; iCnt < dttbl_security_projects.Rows.Count; iCnt++)
                 {
+                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
+                    object[] keyValues = new object[keyColumns.Length];
+                    for (int k = 0; k < keyColumns.Length; k++)
+                    {
+                        keyValues[k] = dttbl_security_projects.Rows[iCnt][keyColumns[k].ColumnName];
+                    }
+                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
+                    if (null == targetRow)
+                    {
+                        throw new System.InvalidOperationException("No matching tbl_security_projects row found.");
+                    }
                     for (int jCnt = 0; jCnt < dttbl_security_projects.Columns.Count; jCnt++)
                     {
                         string ColName = dttbl_security_projects.Columns[jCnt].ColumnName;
-                        DSUpdate.Tables["tbl_security_projects"].Rows[iCnt][ColName] = dttbl_security_projects.Rows[iCnt][ColName];
+                        targetRow[ColName] = dttbl_security_projects.Rows[iCnt][ColName];
                     }
 
                     SQLDAUpdate.UpdateCommand = SQLcb.GetUpdateCommand();
