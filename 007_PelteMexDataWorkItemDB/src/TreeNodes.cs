@@ -121,9 +121,7 @@ namespace PelteMex.Data.WorkItemDB
                 {
                     //Load Existing data from the db
                     whereSQL = "ID = @ID";
-                    // Each row is fetched by ID into the same DataSet table, so the fetched row at
-                    // index intRow lines up with dtTreeNodes row intRow only while each ID matches
-                    // exactly one row.
+                    // Each row is fetched by ID into the same DataSet table.
                     sql = CreateSQLGetCommand(whereSQL, orderbySQL);
                     using (adapter = new SqlDataAdapter(sql, aConn))
                     {
@@ -133,12 +131,25 @@ namespace PelteMex.Data.WorkItemDB
                         using (builder = new SqlCommandBuilder(adapter))
                         {
                             adapter.Fill(ds, "TreeNodes");
+                            DataTable dtTarget = ds.Tables["TreeNodes"];
+                            dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["ID"] };
+                            DataColumn[] keyColumns = dtTarget.PrimaryKey;
+                            object[] keyValues = new object[keyColumns.Length];
+                            for (int k = 0; k < keyColumns.Length; k++)
+                            {
+                                keyValues[k] = dtTreeNodes.Rows[intRow][keyColumns[k].ColumnName];
+                            }
+                            DataRow targetRow = dtTarget.Rows.Find(keyValues);
+                            if (null == targetRow)
+                            {
+                                throw new InvalidOperationException("No matching TreeNodes row found.");
+                            }
 
                             //Update each column in the DataRow
                             for(int intCol = 0; intCol < dtTreeNodes.Columns.Count; intCol++)
                             {
                                 string strColName = dtTreeNodes.Columns[intCol].ColumnName;
-                                ds.Tables["TreeNodes"].Rows[intRow][strColName] = dtTreeNodes.Rows[intRow][strColName];
+                                targetRow[strColName] = dtTreeNodes.Rows[intRow][strColName];
 
                             }
                             adapter.UpdateCommand = builder.GetUpdateCommand();
