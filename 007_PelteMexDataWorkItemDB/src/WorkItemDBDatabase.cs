@@ -692,9 +692,9 @@ namespace PelteMex.Data.WorkItemDB
 		}
 
 		/// <summary>
-		/// Handles one input row at a time. Each input row selects its table row by AreaId, the
-		/// filled rows collect in the same DataSet table, and so the input row at index Row is
-		/// copied onto the DataSet row at the same index.
+		/// Handles one input row at a time. Each input row selects its area's rows by AreaId, the
+		/// filled rows collect in the same DataSet table, and the input row is copied onto the
+		/// DataSet row with the same PropID.
 		/// </summary>
 		public void Update(string Server, string FileLocation, System.Data.DataTable dtTreeProperties)
 		{
@@ -715,8 +715,7 @@ namespace PelteMex.Data.WorkItemDB
 			try {
 			for (Row=0; Row<dtTreeProperties.Rows.Count; Row=Row+1)
 			{
-				// AreaId goes in as a parameter taken from each input row. This only lines up if
-				// each AreaId matches exactly one stored row.
+				// AreaId goes in as a parameter taken from each input row.
 				SQLFilter = "AreaId = @AreaId";
 				SQLCommand = CreateSQLGetCommand(SQLFilter, SQLOrderBy);
 				System.Data.SqlClient.SqlCommand selectCmd = new System.Data.SqlClient.SqlCommand(SQLCommand, AccConn);
@@ -725,12 +724,25 @@ namespace PelteMex.Data.WorkItemDB
 				oAdapter = new System.Data.SqlClient.SqlDataAdapter(selectCmd);
 				ocmdBldr = new System.Data.SqlClient.SqlCommandBuilder(oAdapter);
 				oAdapter.Fill(dsFinal,"TreeProperties");
+				System.Data.DataTable dtTarget = dsFinal.Tables["TreeProperties"];
+				dtTarget.PrimaryKey = new System.Data.DataColumn[] { dtTarget.Columns["PropID"] };
+				System.Data.DataColumn[] keyColumns = dtTarget.PrimaryKey;
+				object[] keyValues = new object[keyColumns.Length];
+				for (int k=0; k<keyColumns.Length; k=k+1)
+				{
+					keyValues[k] = dtTreeProperties.Rows[Row][keyColumns[k].ColumnName];
+				}
+				System.Data.DataRow targetRow = dtTarget.Rows.Find(keyValues);
+				if (null == targetRow)
+				{
+					throw new InvalidOperationException("No matching TreeProperties row found.");
+				}
 				for (int Col=0; Col<dtTreeProperties.Columns.Count; Col=Col+1)
 				{
 					string ColumnHdr = dtTreeProperties.Columns[Col].ColumnName;
 					// Columns are copied by name, so every column in the input table must also
 					// exist in TreeProperties.
-					dsFinal.Tables["TreeProperties"].Rows[Row][ColumnHdr] = dtTreeProperties.Rows[Row][ColumnHdr];
+					targetRow[ColumnHdr] = dtTreeProperties.Rows[Row][ColumnHdr];
 				}
 				// The command builder writes the UPDATE from the SELECT schema. This needs a
 				// primary key or unique column in the selected table.
@@ -869,8 +881,7 @@ namespace PelteMex.Data.WorkItemDB
 			try {
 			for (Row=0; Row<dttbl_security_objects.Rows.Count; Row=Row+1)
 			{
-				// The filter matches object_id exactly, so each input row loads its one stored
-				// row. The rows then fill the DataSet in that order.
+				// The filter matches object_id exactly, so each input row loads its stored row.
 				SQLFilter = "object_id = @object_id";
 				SQLCommand = CreateSQLGetCommand(SQLFilter, SQLOrderBy);
 				System.Data.SqlClient.SqlCommand selectCmd = new System.Data.SqlClient.SqlCommand(SQLCommand, AccConn);
@@ -880,10 +891,23 @@ namespace PelteMex.Data.WorkItemDB
 				oAdapter = new System.Data.SqlClient.SqlDataAdapter(selectCmd);
 				ocmdBldr = new System.Data.SqlClient.SqlCommandBuilder(oAdapter);
 				oAdapter.Fill(dsFinal,"tbl_security_objects");
+				System.Data.DataTable dtTarget = dsFinal.Tables["tbl_security_objects"];
+				dtTarget.PrimaryKey = new System.Data.DataColumn[] { dtTarget.Columns["oid"] };
+				System.Data.DataColumn[] keyColumns = dtTarget.PrimaryKey;
+				object[] keyValues = new object[keyColumns.Length];
+				for (int k=0; k<keyColumns.Length; k=k+1)
+				{
+					keyValues[k] = dttbl_security_objects.Rows[Row][keyColumns[k].ColumnName];
+				}
+				System.Data.DataRow targetRow = dtTarget.Rows.Find(keyValues);
+				if (null == targetRow)
+				{
+					throw new InvalidOperationException("No matching tbl_security_objects row found.");
+				}
 				for (int Col=0; Col<dttbl_security_objects.Columns.Count; Col=Col+1)
 				{
 					string ColumnHdr = dttbl_security_objects.Columns[Col].ColumnName;
-					dsFinal.Tables["tbl_security_objects"].Rows[Row][ColumnHdr] = dttbl_security_objects.Rows[Row][ColumnHdr];
+					targetRow[ColumnHdr] = dttbl_security_objects.Rows[Row][ColumnHdr];
 				}
 				oAdapter.UpdateCommand = ocmdBldr.GetUpdateCommand();
 				oAdapter.Update(dsFinal,"tbl_security_objects");
