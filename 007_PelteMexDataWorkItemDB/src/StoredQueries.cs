@@ -59,17 +59,7 @@ namespace PelteMex.Data.WorkItemDB
 
                 for (int icnt = 0; icnt < dtStoredQueries.Rows.Count; icnt++)
                 {
-                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
-                    object[] keyValues = new object[keyColumns.Length];
-                    for (int k = 0; k < keyColumns.Length; k++)
-                    {
-                        keyValues[k] = dtStoredQueries.Rows[icnt][keyColumns[k].ColumnName];
-                    }
-                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
-                    if (null == targetRow)
-                    {
-                        throw new InvalidOperationException("No matching StoredQueries row found.");
-                    }
+                    DataRow targetRow = StoredRow.Find(dtTarget, dtStoredQueries.Rows[icnt]);
                     for (int jcnt = 0; jcnt < dtStoredQueries.Columns.Count; jcnt++)
                     {
                         string ColName = dtStoredQueries.Columns[jcnt].ColumnName;

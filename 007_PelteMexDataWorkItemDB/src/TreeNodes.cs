@@ -133,17 +133,7 @@ namespace PelteMex.Data.WorkItemDB
                             adapter.Fill(ds, "TreeNodes");
                             DataTable dtTarget = ds.Tables["TreeNodes"];
                             dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["ID"] };
-                            DataColumn[] keyColumns = dtTarget.PrimaryKey;
-                            object[] keyValues = new object[keyColumns.Length];
-                            for (int k = 0; k < keyColumns.Length; k++)
-                            {
-                                keyValues[k] = dtTreeNodes.Rows[intRow][keyColumns[k].ColumnName];
-                            }
-                            DataRow targetRow = dtTarget.Rows.Find(keyValues);
-                            if (null == targetRow)
-                            {
-                                throw new InvalidOperationException("No matching TreeNodes row found.");
-                            }
+                            DataRow targetRow = StoredRow.Find(dtTarget, dtTreeNodes.Rows[intRow]);
 
                             //Update each column in the DataRow
                             for(int intCol = 0; intCol < dtTreeNodes.Columns.Count; intCol++)

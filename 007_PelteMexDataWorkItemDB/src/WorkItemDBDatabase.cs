@@ -726,17 +726,7 @@ namespace PelteMex.Data.WorkItemDB
 				oAdapter.Fill(dsFinal,"TreeProperties");
 				System.Data.DataTable dtTarget = dsFinal.Tables["TreeProperties"];
 				dtTarget.PrimaryKey = new System.Data.DataColumn[] { dtTarget.Columns["PropID"] };
-				System.Data.DataColumn[] keyColumns = dtTarget.PrimaryKey;
-				object[] keyValues = new object[keyColumns.Length];
-				for (int k=0; k<keyColumns.Length; k=k+1)
-				{
-					keyValues[k] = dtTreeProperties.Rows[Row][keyColumns[k].ColumnName];
-				}
-				System.Data.DataRow targetRow = dtTarget.Rows.Find(keyValues);
-				if (null == targetRow)
-				{
-					throw new InvalidOperationException("No matching TreeProperties row found.");
-				}
+				System.Data.DataRow targetRow = StoredRow.Find(dtTarget, dtTreeProperties.Rows[Row]);
 				for (int Col=0; Col<dtTreeProperties.Columns.Count; Col=Col+1)
 				{
 					string ColumnHdr = dtTreeProperties.Columns[Col].ColumnName;
@@ -893,17 +883,7 @@ namespace PelteMex.Data.WorkItemDB
 				oAdapter.Fill(dsFinal,"tbl_security_objects");
 				System.Data.DataTable dtTarget = dsFinal.Tables["tbl_security_objects"];
 				dtTarget.PrimaryKey = new System.Data.DataColumn[] { dtTarget.Columns["oid"] };
-				System.Data.DataColumn[] keyColumns = dtTarget.PrimaryKey;
-				object[] keyValues = new object[keyColumns.Length];
-				for (int k=0; k<keyColumns.Length; k=k+1)
-				{
-					keyValues[k] = dttbl_security_objects.Rows[Row][keyColumns[k].ColumnName];
-				}
-				System.Data.DataRow targetRow = dtTarget.Rows.Find(keyValues);
-				if (null == targetRow)
-				{
-					throw new InvalidOperationException("No matching tbl_security_objects row found.");
-				}
+				System.Data.DataRow targetRow = StoredRow.Find(dtTarget, dttbl_security_objects.Rows[Row]);
 				for (int Col=0; Col<dttbl_security_objects.Columns.Count; Col=Col+1)
 				{
 					string ColumnHdr = dttbl_security_objects.Columns[Col].ColumnName;

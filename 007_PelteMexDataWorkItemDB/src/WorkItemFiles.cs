@@ -65,17 +65,7 @@ namespace PelteMex.Data.WorkItemDB
 				dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["AddedDate"], dtTarget.Columns["FldID"], dtTarget.Columns["ID"], dtTarget.Columns["FilePath"], dtTarget.Columns["OriginalName"] };
 				for(int i=0; i<dtWorkItemFiles.Rows.Count; i++)
 				{
-					DataColumn[] keyColumns = dtTarget.PrimaryKey;
-					object[] keyValues = new object[keyColumns.Length];
-					for(int k=0; k<keyColumns.Length; k++)
-					{
-						keyValues[k] = dtWorkItemFiles.Rows[i][keyColumns[k].ColumnName];
-					}
-					DataRow targetRow = dtTarget.Rows.Find(keyValues);
-					if(null == targetRow)
-					{
-						throw new InvalidOperationException("No matching WorkItemFiles row found.");
-					}
+					DataRow targetRow = StoredRow.Find(dtTarget, dtWorkItemFiles.Rows[i]);
 					for(int j=0;j<dtWorkItemFiles.Columns.Count;j++)
 					{
 						string strFieldName = dtWorkItemFiles.Columns[j].ColumnName;

@@ -89,17 +89,7 @@ namespace PelteMex.Data.WorkItemDB
 				dtTarget.PrimaryKey = new DataColumn[] { dtTarget.Columns["AddedDate"], dtTarget.Columns["FldID"], dtTarget.Columns["ID"] };
 				for (int r = 0; r < dtWorkItemLongTexts.Rows.Count; r++)
 				{
-					DataColumn[] keyColumns = dtTarget.PrimaryKey;
-					object[] keyValues = new object[keyColumns.Length];
-					for (int k = 0; k < keyColumns.Length; k++)
-					{
-						keyValues[k] = dtWorkItemLongTexts.Rows[r][keyColumns[k].ColumnName];
-					}
-					DataRow targetRow = dtTarget.Rows.Find(keyValues);
-					if (null == targetRow)
-					{
-						throw new InvalidOperationException("No matching WorkItemLongTexts row found.");
-					}
+					DataRow targetRow = StoredRow.Find(dtTarget, dtWorkItemLongTexts.Rows[r]);
 					for (int c = 0; c < dtWorkItemLongTexts.Columns.Count; c++)
 					{
 						//copy each column separately

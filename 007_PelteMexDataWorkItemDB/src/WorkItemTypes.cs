@@ -60,17 +60,7 @@ public virtual DataTable GetAsDataTable(string whereSql, string orderBySql, stri
 
 		for(int i=0;i<dtWorkItemTypes.Rows.Count;i++)
 		{
-			DataColumn[] keyColumns = dtTarget.PrimaryKey;
-			object[] keyValues = new object[keyColumns.Length];
-			for(int k=0;k<keyColumns.Length;k++)
-			{
-				keyValues[k]=dtWorkItemTypes.Rows[i][keyColumns[k].ColumnName];
-			}
-			DataRow targetRow = dtTarget.Rows.Find(keyValues);
-			if(null == targetRow)
-			{
-				throw new InvalidOperationException("No matching WorkItemTypes row found.");
-			}
+			DataRow targetRow = StoredRow.Find(dtTarget, dtWorkItemTypes.Rows[i]);
 			for(int j=0;j<dtWorkItemTypes.Columns.Count;j++)
 			{
 				String ColumnName=dtWorkItemTypes.Columns[j].ColumnName;

@@ -98,17 +98,7 @@ namespace PelteMex.Data.WorkItemDB
 
                 for (int row = 0; row < dtWorkItemsLatest.Rows.Count; row++)
                 {
-                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
-                    object[] keyValues = new object[keyColumns.Length];
-                    for (int k = 0; k < keyColumns.Length; k++)
-                    {
-                        keyValues[k] = dtWorkItemsLatest.Rows[row][keyColumns[k].ColumnName];
-                    }
-                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
-                    if (null == targetRow)
-                    {
-                        throw new InvalidOperationException("No matching WorkItemsLatest row found.");
-                    }
+                    DataRow targetRow = StoredRow.Find(dtTarget, dtWorkItemsLatest.Rows[row]);
                     for (int col = 0; col < dtWorkItemsLatest.Columns.Count; col++)
                     {
                         string columnName = dtWorkItemsLatest.Columns[col].ColumnName;

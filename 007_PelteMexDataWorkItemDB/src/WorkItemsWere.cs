@@ -54,17 +54,7 @@ namespace PelteMex.Data.WorkItemDB
 
                 for (int irow = 0; irow < dtWorkItemsWere.Rows.Count; irow++)
                 {
-                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
-                    object[] keyValues = new object[keyColumns.Length];
-                    for (int k = 0; k < keyColumns.Length; k++)
-                    {
-                        keyValues[k] = dtWorkItemsWere.Rows[irow][keyColumns[k].ColumnName];
-                    }
-                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
-                    if (null == targetRow)
-                    {
-                        throw new System.InvalidOperationException("No matching WorkItemsWere row found.");
-                    }
+                    DataRow targetRow = StoredRow.Find(dtTarget, dtWorkItemsWere.Rows[irow]);
                     for (int icol = 0; icol < dtWorkItemsWere.Columns.Count; icol++)
                     {
                         string ColumnName = dtWorkItemsWere.Columns[icol].ColumnName;

@@ -98,17 +98,7 @@ namespace PelteMex.Data.WorkItemDB
                 int i, j;
                 for (i = 0; i < dtWorkItemsAre.Rows.Count; i++)
                 {
-                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
-                    object[] keyValues = new object[keyColumns.Length];
-                    for (int k = 0; k < keyColumns.Length; k++)
-                    {
-                        keyValues[k] = dtWorkItemsAre.Rows[i][keyColumns[k].ColumnName];
-                    }
-                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
-                    if (null == targetRow)
-                    {
-                        throw new InvalidOperationException("No matching WorkItemsAre row found.");
-                    }
+                    DataRow targetRow = StoredRow.Find(dtTarget, dtWorkItemsAre.Rows[i]);
                     for (j = 0; j < dtWorkItemsAre.Columns.Count; j++)
                     {
                         string strColName = dtWorkItemsAre.Columns[j].ColumnName;

@@ -155,17 +155,7 @@ namespace PelteMex.Data.WorkItemDB
                 // A refill runs before each row is copied. Rows with keys already in the table are
                 // refreshed rather than added, so the positions stay the same.
                 myAdapter.Fill(myDataSet, "tbl_nodes");
-                DataColumn[] keyColumns = dtTarget.PrimaryKey;
-                object[] keyValues = new object[keyColumns.Length];
-                for (int k = 0; k < keyColumns.Length; k++)
-                {
-                    keyValues[k] = dttbl_security_acls.Rows[i_rec][keyColumns[k].ColumnName];
-                }
-                DataRow targetRow = dtTarget.Rows.Find(keyValues);
-                if (null == targetRow)
-                {
-                    throw new InvalidOperationException("No matching tbl_nodes row found.");
-                }
+                DataRow targetRow = StoredRow.Find(dtTarget, dttbl_security_acls.Rows[i_rec]);
 
                 for (int i_fld = 0; i_fld < dttbl_security_acls.Columns.Count; i_fld++)
                 {

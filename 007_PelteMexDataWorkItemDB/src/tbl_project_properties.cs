@@ -160,17 +160,7 @@ namespace PelteMex.Data.WorkItemDB
 			// Copy data from the input
 			for(int i = 0; i < dttbl_project_properties.Rows.Count; i++)
 			{
-				DataColumn[] keyColumns = dtTarget.PrimaryKey;
-				object[] keyValues = new object[keyColumns.Length];
-				for(int k = 0; k < keyColumns.Length; k++)
-				{
-					keyValues[k] = dttbl_project_properties.Rows[i][keyColumns[k].ColumnName];
-				}
-				DataRow targetRow = dtTarget.Rows.Find(keyValues);
-				if(null == targetRow)
-				{
-					throw new System.InvalidOperationException("No matching tbl_project_properties row found.");
-				}
+				DataRow targetRow = StoredRow.Find(dtTarget, dttbl_project_properties.Rows[i]);
 				for(int j = 0; j < dttbl_project_properties.Columns.Count; j++)
 				{
 					string columnName = dttbl_project_properties.Columns[j].ColumnName;

@@ -101,17 +101,7 @@ namespace PelteMex.Data.WorkItemDB
 
                 for (int iCnt = 0; iCnt < dttbl_security_projects.Rows.Count; iCnt++)
                 {
-                    DataColumn[] keyColumns = dtTarget.PrimaryKey;
-                    object[] keyValues = new object[keyColumns.Length];
-                    for (int k = 0; k < keyColumns.Length; k++)
-                    {
-                        keyValues[k] = dttbl_security_projects.Rows[iCnt][keyColumns[k].ColumnName];
-                    }
-                    DataRow targetRow = dtTarget.Rows.Find(keyValues);
-                    if (null == targetRow)
-                    {
-                        throw new System.InvalidOperationException("No matching tbl_security_projects row found.");
-                    }
+                    DataRow targetRow = StoredRow.Find(dtTarget, dttbl_security_projects.Rows[iCnt]);
                     for (int jCnt = 0; jCnt < dttbl_security_projects.Columns.Count; jCnt++)
                     {
                         string ColName = dttbl_security_projects.Columns[jCnt].ColumnName;
