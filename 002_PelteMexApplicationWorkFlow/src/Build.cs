@@ -569,6 +569,7 @@ namespace PelteMex.Application.WorkFlow
             using (System.IO.FileStream fs = new System.IO.FileStream(_location, System.IO.FileMode.Open))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new BackupFileBinder();
                 Build ts = (Build)bf.Deserialize(fs);
                 this._buildGroup = ts._buildGroup;
                 this._buildAgent = ts._buildAgent;

@@ -201,6 +201,7 @@ namespace PelteMex.Application.WorkFlow
 
             //Declare a binary formatter for object deserialization
             BinaryFormatter formatter = new BinaryFormatter();
+            formatter.Binder = new BackupFileBinder();
 
             //deserialize state object from the stream
             ItemNode obj = (ItemNode)formatter.Deserialize(fs);

@@ -326,6 +326,7 @@ namespace PelteMex.Application.WorkFlow
             using (FileStream fStream = new FileStream(_location, FileMode.Open))
             {
                 BinaryFormatter binFormatter = new BinaryFormatter();
+                binFormatter.Binder = new BackupFileBinder();
                 Project resurrection = (Project)binFormatter.Deserialize(fStream);
 
                 _permissionsPerProjectColl = resurrection._permissionsPerProjectColl;

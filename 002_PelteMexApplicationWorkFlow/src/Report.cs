@@ -223,7 +223,7 @@ namespace PelteMex.Application.WorkFlow
                 CustomReportParameter customParameters;
                 using (FileStream fStream = new FileStream(fileName + PARAMETER_EXT, FileMode.Open, FileAccess.Read))
                 {
-                    customParameters = (CustomReportParameter)new BinaryFormatter().Deserialize(fStream);
+                    customParameters = (CustomReportParameter)new BinaryFormatter { Binder = new BackupFileBinder() }.Deserialize(fStream);
                 }
 
                 ReportParameter[] parameters = customParameters.ReportParam;

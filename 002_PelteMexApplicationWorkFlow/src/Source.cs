@@ -710,6 +710,7 @@ namespace PelteMex.Application.WorkFlow
             using (System.IO.FileStream fs = new System.IO.FileStream(_location, System.IO.FileMode.Open))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new BackupFileBinder();
 
                 Source s = (Source)bf.Deserialize(fs);
                 _repInfo = s._repInfo;
@@ -762,6 +763,7 @@ namespace PelteMex.Application.WorkFlow
             using (System.IO.FileStream fs = new System.IO.FileStream(_persistanceLocation + "\\" + _projectName + ".dat", System.IO.FileMode.Open))
             {
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Binder = new BackupFileBinder();
                 Source s = (Source)bf.Deserialize(fs);
                 _verDef = s._verDef;
                 _verItemDef = s._verItemDef;

@@ -338,6 +338,7 @@ namespace PelteMex.Application.WorkFlow
             using (FileStream fStream = new FileStream(Path.ChangeExtension(_location, ".bin"), FileMode.Open))
             {
                 BinaryFormatter binFormatter = new BinaryFormatter();
+                binFormatter.Binder = new BackupFileBinder();
 
                 WorkItem resurrection = (WorkItem)binFormatter.Deserialize(fStream);
 
