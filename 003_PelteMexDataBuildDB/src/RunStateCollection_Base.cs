@@ -279,16 +279,16 @@ namespace PelteMex.Data.BuildDB {
         #endregion
         
         #region GetByRunID
-        public virtual RunStateRow[] GetByRunID(int RunId) {
+        public virtual RunStateRow[] GetByRunID(Guid RunId) {
             // Returns an array, so zero or several rows may come back.
             return MapRecords(CreateGetByRunIDCommand(RunId));
         }
 
-        public virtual DataTable GetByRunIDAsDataTable(int RunId) {
+        public virtual DataTable GetByRunIDAsDataTable(Guid RunId) {
             return MapRecordsToDataTable(CreateGetByRunIDCommand(RunId));
         }
         
-        protected virtual IDbCommand CreateGetByRunIDCommand(int RunId) {
+        protected virtual IDbCommand CreateGetByRunIDCommand(Guid RunId) {
             String whereSql = "";
             // The placeholder name must match the parameter added below.
             whereSql += "[RunId]=" + _db.CreateSqlParameterName(RunIdColumnName);
@@ -412,12 +412,12 @@ namespace PelteMex.Data.BuildDB {
         #endregion
         
         #region DeleteByRunID
-        public int DeleteByRunID(int RunId) {
+        public int DeleteByRunID(Guid RunId) {
             // Returns the number of rows removed.
             return CreateDeleteByRunIDCommand(RunId).ExecuteNonQuery();
         }
         
-        protected virtual IDbCommand CreateDeleteByRunIDCommand(int RunId) {
+        protected virtual IDbCommand CreateDeleteByRunIDCommand(Guid RunId) {
             String whereSql = "";
             whereSql += "[RunId]=" + _db.CreateSqlParameterName(RunIdColumnName);
 
