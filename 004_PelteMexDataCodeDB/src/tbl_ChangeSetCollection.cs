@@ -200,9 +200,7 @@ namespace PelteMex.Data.CodeDB
 			IDbCommand cmd = _db.CreateCommand(cmdStr);
 			AddParameter(cmd, ChangeSetIdColumnName, value.ChangeSetId);
 			AddParameter(cmd, OwnerIdColumnName, value.OwnerId);
-			// CreationDate is always set to the current UTC time here. Any value already on the
-			// row is ignored, whereas Update writes value.CreationDate.
-			AddParameter(cmd, CreationDateColumnName, DateTime.Now.ToUniversalTime());
+			AddParameter(cmd, CreationDateColumnName, value.CreationDate);
 			AddParameter(cmd, CommentColumnName, value.Comment);
 			// IsCheckInNoteIdNull sends DBNull, so the nullable column stays NULL and does not
 			// receive a default 0.
