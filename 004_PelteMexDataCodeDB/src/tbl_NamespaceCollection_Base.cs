@@ -86,11 +86,10 @@ namespace PelteMex.Data.CodeDB
 		/// <returns> An instance of the IDbCommand.</returns>
 		protected virtual IDbCommand CreateGetAllCommand(string ProjectName)
 		{
-			// The project name is bound but matched as a substring anywhere in fullpath, so the
-			// name of another project that contains it also matches.
-			IDbCommand command = CreateGetCommand("fullpath like '%' + " + _db.CreateSqlParameterName("ProjectName") + " + '%'", null);
-			// A null project name becomes empty, giving the pattern '%' and so every row.
-			_db.AddParameter(command, "ProjectName", DbType.String, ProjectName ?? string.Empty);
+			// The project's items are those under its root folder $\ProjectName\; a null name
+			// matches nothing.
+			IDbCommand command = CreateGetCommand("fullpath like '$\\' + " + _db.CreateSqlParameterName("ProjectName") + " + '\\%'", null);
+			_db.AddParameter(command, "ProjectName", DbType.String, (object)ProjectName ?? DBNull.Value);
 			return command;
 		}
 		/// <summary>
