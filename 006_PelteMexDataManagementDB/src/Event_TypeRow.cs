@@ -4,8 +4,7 @@ namespace PelteMex.Data.ManagementDB
 {
 
 	/// <summary>
-	/// Serializable so rows can be copied across boundaries. The base class carries no such
-	/// attribute.
+	/// Serializable so rows can be copied across boundaries.
 	/// </summary>
 	[Serializable]
 	public class Event_TypeRow : Event_TypeRow_Base
