@@ -223,8 +223,8 @@ namespace PelteMex.Data.WorkItemDB
         public virtual DataTable GetAsDataTable(string whereSql
             , string orderBySql, string Server)
         {
-            // The result is a separate table named WorkItemsWere, filled only with the id column.
-            // The whereSql and orderBySql arguments are not used here.
+            // The result is a separate table named WorkItemsWere; an empty whereSql or orderBySql
+            // is left out, as in CreateGetCommand.
             DataTable returned = new DataTable("WorkItemsWere");
 
             using (SqlConnection conn = new SqlConnection())
@@ -236,7 +236,15 @@ namespace PelteMex.Data.WorkItemDB
 
             conn.Open();
 
-            string sql = "SELECT id FROM [dbo].[WorkItemsWere]";
+            string sql = "SELECT * FROM [dbo].[WorkItemsWere]";
+            if (null != whereSql && 0 < whereSql.Length)
+            {
+                sql += @" WHERE " + whereSql;
+            }
+            if (null != orderBySql && 0 < orderBySql.Length)
+            {
+                sql += @" ORDER BY " + orderBySql;
+            }
 
             using (SqlDataAdapter adapter = new SqlDataAdapter(sql, conn))
             {
