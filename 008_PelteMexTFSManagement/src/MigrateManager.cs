@@ -118,65 +118,70 @@ namespace PelteMex.TFS.Management
             }
 
 
-            SqlConnection conn;
+            SqlConnection conn = null;
             SqlCommand restoreCommand;
-
-            DataTable temp = new DataTable("Files");
-            temp.Columns.Add(new DataColumn("DatabaseName"));
-
-            Uri directory = new Uri(backupLocation);
-            backupLocation = directory.LocalPath;
-            string[] files = Directory.GetFiles(backupLocation);
-            foreach (string file in files)
+            // The connection is closed and the services are started again however the restore
+            // ends.
+            try
             {
-                // Only files ending exactly in ".bak" are picked up; the test is case sensitive,
-                // so ".BAK" files are skipped.
-                if (file.EndsWith(".bak"))
+
+                DataTable temp = new DataTable("Files");
+                temp.Columns.Add(new DataColumn("DatabaseName"));
+
+                Uri directory = new Uri(backupLocation);
+                backupLocation = directory.LocalPath;
+                string[] files = Directory.GetFiles(backupLocation);
+                foreach (string file in files)
                 {
-                    // Kept with Windows separators: the database name below is cut after the last "\".
-                    temp.Rows.Add(file.Replace(Path.DirectorySeparatorChar, '\\'));
+                    // Only files ending exactly in ".bak" are picked up; the test is case sensitive,
+                    // so ".BAK" files are skipped.
+                    if (file.EndsWith(".bak"))
+                    {
+                        // Kept with Windows separators: the database name below is cut after the last "\".
+                        temp.Rows.Add(file.Replace(Path.DirectorySeparatorChar, '\\'));
+                    }
                 }
-            }
-            conn = new SqlConnection(Utility.GetConnectionString(TFS_DATATIER_NAME, "master"));
-            conn.Open();
-            restoreCommand = new SqlCommand("RestoreDatabase", conn);
-            restoreCommand.CommandTimeout = _TIMEOUT;
-            restoreCommand.CommandType = CommandType.StoredProcedure;
+                conn = new SqlConnection(Utility.GetConnectionString(TFS_DATATIER_NAME, "master"));
+                conn.Open();
+                restoreCommand = new SqlCommand("RestoreDatabase", conn);
+                restoreCommand.CommandTimeout = _TIMEOUT;
+                restoreCommand.CommandType = CommandType.StoredProcedure;
 
-            restoreCommand.Parameters.Add(new SqlParameter("@backupFile", SqlDbType.VarChar));
-            restoreCommand.Parameters.Add(new SqlParameter("@newDatabaseName", SqlDbType.VarChar));
+                restoreCommand.Parameters.Add(new SqlParameter("@backupFile", SqlDbType.VarChar));
+                restoreCommand.Parameters.Add(new SqlParameter("@newDatabaseName", SqlDbType.VarChar));
 
-            foreach (DataRow r in temp.Rows)
-            {
-                string backupFile;
-                backupFile = (string)r["DatabaseName"];
-                restoreCommand.Parameters["@backupFile"].Value = backupFile;
-                // Strips the folder and the last five characters from the backup path, so
-                // "D:\bk\TfsBuild.bak" gives "TfsBuild": the ".bak" plus one more. The database
-                // name is therefore one character shorter than the file name, and every restore
-                // target depends on this arithmetic.
-                restoreCommand.Parameters["@newDatabaseName"].Value = backupFile.Substring(backupFile.LastIndexOf(@"\") + 1, backupFile.Length - 5 - backupFile.LastIndexOf("\\"));
+                foreach (DataRow r in temp.Rows)
+                {
+                    string backupFile;
+                    backupFile = (string)r["DatabaseName"];
+                    restoreCommand.Parameters["@backupFile"].Value = backupFile;
+                    // Strips the folder and the last five characters from the backup path, so
+                    // "D:\bk\TfsBuild.bak" gives "TfsBuild": the ".bak" plus one more. The database
+                    // name is therefore one character shorter than the file name, and every restore
+                    // target depends on this arithmetic.
+                    restoreCommand.Parameters["@newDatabaseName"].Value = backupFile.Substring(backupFile.LastIndexOf(@"\") + 1, backupFile.Length - 5 - backupFile.LastIndexOf("\\"));
                                 
-                // A failed restore is logged and the loop goes on, so one bad backup file does not
-                // stop the remaining databases from being restored.
-                try
-                {
-                    // WSS_Config is never restored here, even when its backup file is present;
-                    // every other ".bak" file in the folder is passed to RestoreDatabase.
-                    if (restoreCommand.Parameters["@newDatabaseName"].Value.ToString() != "WSS_Config")
-                        restoreCommand.ExecuteNonQuery();
-                }
-                catch (Exception Ex)
-                {
-                    Utility.LogToApplication("PelteMex TFS", Ex);
+                    // A failed restore is logged and the loop goes on, so one bad backup file does not
+                    // stop the remaining databases from being restored.
+                    try
+                    {
+                        // WSS_Config is never restored here, even when its backup file is present;
+                        // every other ".bak" file in the folder is passed to RestoreDatabase.
+                        if (restoreCommand.Parameters["@newDatabaseName"].Value.ToString() != "WSS_Config")
+                            restoreCommand.ExecuteNonQuery();
+                    }
+                    catch (Exception Ex)
+                    {
+                        Utility.LogToApplication("PelteMex TFS", Ex);
+                    }
                 }
             }
-            
-           
-            conn.Close();
-            // Services come back only when the method reaches this point; an exception thrown
-            // earlier (opening master, listing the folder) leaves IIS and the schedulers stopped.
-            StartServicesForServerRestore();
+            finally
+            {
+                if (conn != null)
+                    conn.Close();
+                StartServicesForServerRestore();
+            }
 
         }
 
