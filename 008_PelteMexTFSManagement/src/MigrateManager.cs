@@ -285,15 +285,15 @@ namespace PelteMex.TFS.Management
                 cmd.CommandText = string.Format("update tbl_subscription set Address = 'http://{0}:8080/WorkItemTracking/v1.0/Integration.asmx' where event_type like 'BuildCompletionEvent%'", Environment.MachineName);
                 cmd.ExecuteNonQuery();
 
-                // This row and the VersionControl update below both match 'DataChangedEvent%'.
-                // Because they run in order, those rows end up with the VersionControl address.
-                cmd.CommandText = string.Format("update tbl_subscription set Address = 'http://{0}:8080/WorkItemTracking/V1.0/SyncEventsListener.asmx' where event_type like 'DataChangedEvent%'", Environment.MachineName);
+                // Work item tracking and version control both subscribe to 'DataChangedEvent'; each
+                // subscription is told apart by the service its address points at.
+                cmd.CommandText = string.Format("update tbl_subscription set Address = 'http://{0}:8080/WorkItemTracking/V1.0/SyncEventsListener.asmx' where event_type like 'DataChangedEvent%' and Address like '%/WorkItemTracking/%'", Environment.MachineName);
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = string.Format("update tbl_subscription set Address = 'http://{0}:8080/Warehouse/v1.0/warehousecontroller.asmx' where event_type like 'ProjectCreatedEvent%'", Environment.MachineName);
                 cmd.ExecuteNonQuery();
 
-                cmd.CommandText = string.Format("update tbl_subscription set Address = 'http://{0}:8080/VersionControl/V1.0/Integration.asmx' where event_type like 'DataChangedEvent%'", Environment.MachineName);
+                cmd.CommandText = string.Format("update tbl_subscription set Address = 'http://{0}:8080/VersionControl/V1.0/Integration.asmx' where event_type like 'DataChangedEvent%' and Address like '%/VersionControl/%'", Environment.MachineName);
                 cmd.ExecuteNonQuery();
 
                 cmd.CommandText = string.Format("update tbl_service_interface set url = 'http://{0}/ReportServer/ReportService.asmx' where name = 'ReportsService'", Environment.MachineName);
