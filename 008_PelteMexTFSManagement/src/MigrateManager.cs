@@ -1021,13 +1021,11 @@ namespace PelteMex.TFS.Management
                 }
 
                 //restore the code
-                sp.SourceCodeRestoreOnRemote(SrcServer, TargetServer, SrcProject, TargetProject, localBackupDir, TransactionId, null, null);
+                result = sp.SourceCodeRestoreOnRemote(SrcServer, TargetServer, SrcProject, TargetProject, localBackupDir, TransactionId, null, null);
 
                 //remove the bak files for Source Code
                 DeleteBackupSet(TransactionId);
                 DeleteBackupSetDirectory(TransactionId, Environment.MachineName);
-
-                result = true;
             }
             catch (Exception Ex)
             {
@@ -1080,20 +1078,18 @@ namespace PelteMex.TFS.Management
                 localBackupDir = Utility.GetBackupDirectory(TransactionId, RmtBackupDir, Utility.FolderType.Source);
 
                 //Backup source code for each solution
-                sp.BackupIndividualSolution(SrcServer, SrcProject, SolutionName, CheckinPath, PhysicalPath, null, null, TransactionId, Utility.TransactionType.MigrateSourceCode);
+                result = sp.BackupIndividualSolution(SrcServer, SrcProject, SolutionName, CheckinPath, PhysicalPath, null, null, TransactionId, Utility.TransactionType.MigrateSourceCode);
 
                 //if direct call, restore the code.
                 if (DirectCall)
                 {
                     //restore the code
-                    sp.SourceCodeRestoreOnRemote(SrcServer, TargetServer, SrcProject, TargetProject, localBackupDir, TransactionId, null, SolutionName);
+                    result &= sp.SourceCodeRestoreOnRemote(SrcServer, TargetServer, SrcProject, TargetProject, localBackupDir, TransactionId, null, SolutionName);
 
                     //remove the bak files for Source Code
                     DeleteBackupSet(TransactionId);
                     DeleteBackupSetDirectory(TransactionId, TFS_DATATIER_NAME);
                 }
-
-                result = true;
             }
             catch (Exception Ex)
             {
