@@ -288,7 +288,7 @@ namespace PelteMex.TFS.Management
                     IServiceProvider otherprovider = CreateRemoteChannel(server, WorkFlowUtility.DestTFSICredential);
                     (otherprovider as IContextChannel).OperationTimeout = new TimeSpan(0, 20, 0);
 
-                    otherprovider.RestoreServer(null, _RMT_BKUP_DIR_LOCATION, remark);
+                    restoredServerOnRemote = otherprovider.RestoreServer(null, _RMT_BKUP_DIR_LOCATION, remark);
                     (otherprovider as IContextChannel).Close();
                 }
 
