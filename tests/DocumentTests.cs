@@ -52,10 +52,13 @@ namespace TFSDataManager.Tests
             SPListCollection lists = new SPSite(p.SiteUrl).RootWeb.Lists;
             lists.Add("Forms", "", SPListTemplateType.XMLForm);
             lists.Add("Tasks", "", SPListTemplateType.GenericList);
+            // a sub-site of the project site, with a library of its own
+            Directory.CreateDirectory(LibraryFolder(p, "Team"));
+            new SPSite(p.SiteUrl + "/Team").RootWeb.Lists.Add("Team Documents", "", SPListTemplateType.DocumentLibrary);
 
             string[] libraries = new BackupDocuments().GetDocuments(p.Name, "TFSAPP");
 
-            Assert.Equal(new[] { TestProjects.Library }, libraries.Where(l => l != null));
+            Assert.Equal(new[] { TestProjects.Library, "Team Documents" }, libraries.Where(l => l != null));
         }
 
         [Fact]

@@ -741,7 +741,7 @@ namespace PelteMex.TFS.Management
                         SPListCollection collList = web.Lists;
 
                         //Loop through the lists of type document libraries to get all the doc libs.
-                        docLibs = new string[collList.Count];
+                        Array.Resize(ref docLibs, i + collList.Count);
                         foreach (SPList oList in collList)
                         {
                             if (oList.BaseType == SPBaseType.DocumentLibrary)
