@@ -700,6 +700,9 @@ namespace PelteMex.TFS.Management
                     input.Write(promptResponse);
 
                 }
+                // The output is read to its end first, so a tool that writes more than the pipe
+                // holds is not left blocked while this waits for it to exit.
+                process.StandardOutput.ReadToEnd();
                 //Wait for the end of the process
                 process.WaitForExit();
 
