@@ -55,6 +55,8 @@ namespace TFSDataManager.Tests
                 Assert.Equal(1, list.Rows.Count);
                 Assert.Equal("TFSB", list.Rows[0]["Name"]);
                 Assert.Equal("http://tfsb:8080/", list.Rows[0]["URI"]);
+                // added again, the name stands twice; removing it takes both entries
+                Assert.True(global.ValidateTFSServerName("tfsb", 8080));
 
                 global.UpdateXMLFile("tfsb", "http://tfsb:8080/", false);
                 Assert.Empty(global.GetTFSServerList().Rows);

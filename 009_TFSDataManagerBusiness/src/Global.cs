@@ -226,13 +226,13 @@ namespace TFSDataManager.Business
                     XmlNodeList nodelist;
                     nodelist = docxml.GetElementsByTagName("Server");
 
-                    for (int i = 0; i < nodelist.Count; i++)
+                    // Walks the live node list from the end, so removing an entry shifts none of
+                    // those still to be visited.
+                    for (int i = nodelist.Count - 1; i >= 0; i--)
                     {
                         // The stored name is upper-cased, and so is the name to remove.
                         if (nodelist[i].FirstChild.InnerText.ToUpper() == _ServerName.ToUpper())
                         {
-                            // Removing from the live node list shifts later items down, so the
-                            // entry right after a removed one is skipped.
                             nodelist[i].ParentNode.RemoveChild(nodelist[i]);
                         }
                     }
