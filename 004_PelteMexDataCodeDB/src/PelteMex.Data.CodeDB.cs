@@ -599,7 +599,7 @@ namespace PelteMex.Data.CodeDB
 			string commandText = "INSERT INTO [dbo].[tbl_ReleaseNote] ([ReleaseNoteId], [DateCreated]) VALUES (" + _db.CreateSqlParameterName(ReleaseNoteIdColumnName) + ", " + _db.CreateSqlParameterName(DateCreatedColumnName) + ")";
 			IDbCommand cmd = _db.CreateCommand(commandText);
 			AddParameter(cmd, ReleaseNoteIdColumnName, value.ReleaseNoteId);
-			AddParameter(cmd, DateCreatedColumnName, DateTime.Now.ToUniversalTime());
+			AddParameter(cmd, DateCreatedColumnName, value.DateCreated);
 			// The insert supplies an explicit value for the ReleaseNoteId column, and
 			// CreateDataTable marks that column as an auto-increment identity. IDENTITY_INSERT
 			// must be ON for the insert to succeed. Both SET commands and the insert must run on

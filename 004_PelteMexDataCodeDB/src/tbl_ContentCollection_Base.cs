@@ -166,8 +166,7 @@ namespace PelteMex.Data.CodeDB
 			sql = "INSERT INTO [dbo].[tbl_Content] ([CreationDate], [Content], [FileId], [OffsetFrom], [OffsetTo]) VALUES (" + _db.CreateSqlParameterName("CreationDate") + ", " + _db.CreateSqlParameterName("Content") + ", " + _db.CreateSqlParameterName("FileId") + ", " + _db.CreateSqlParameterName("OffsetFrom") + ", " + _db.CreateSqlParameterName("OffsetTo") + ")";
 			IDbCommand cmd = _db.CreateCommand(sql);
 
-			// CreationDate is always the current UTC time at insert, not value.CreationDate.
-			AddParameter(cmd, "CreationDate", DateTime.Now.ToUniversalTime());
+			AddParameter(cmd, "CreationDate", value.CreationDate);
 			AddParameter(cmd, "Content", value.Content);
 			AddParameter(cmd, "FileId", value.FileId);
 			AddParameter(cmd, "OffsetFrom", value.OffsetFrom);

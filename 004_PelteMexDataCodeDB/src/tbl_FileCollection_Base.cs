@@ -163,7 +163,7 @@ namespace PelteMex.Data.CodeDB {
         }
 
         /// <summary>Inserts a new row in the database.</summary>
-        /// <remarks>The identity value is inserted explicitly; the creation date is set to the current UTC time.</remarks>
+        /// <remarks>The identity value is inserted explicitly, and so is the row's creation date.</remarks>
         /// <param name="value">A <see cref="tbl_FileRow"/> instance.</param>
         public virtual void Insert(tbl_FileRow value) {
             // FileId is listed explicitly, so the caller's value is stored rather than one
@@ -177,9 +177,7 @@ namespace PelteMex.Data.CodeDB {
             this.AddParameter(cmd, HashValueColumnName, value.HashValue);
             this.AddParameter(cmd, FileLengthColumnName, value.FileLength);
             this.AddParameter(cmd, ContentTypeColumnName, value.ContentType);
-            // CreationDate always comes from the clock at insert time, in UTC. Any value set on
-            // the row is ignored here, though Update does write the row's own value.
-            this.AddParameter(cmd, CreationDateColumnName, DateTime.Now.ToUniversalTime());
+            this.AddParameter(cmd, CreationDateColumnName, value.CreationDate);
             this.AddParameter(cmd, CompressedLengthColumnName, value.CompressedLength);
             this.AddParameter(cmd, CompressionTypeColumnName, value.CompressionType);
             // SQL Server rejects an explicit value for an identity column unless IDENTITY_INSERT

@@ -148,8 +148,7 @@ namespace PelteMex.Data.CodeDB
 		
 		/// <summary>
 		/// Copies a mapping to another project. Every occurrence of SrcProjectName in ServerItem is
-		/// replaced, not only a leading one. CreationDate is set to the current UTC time, and
-		/// value.CreationDate is ignored.
+		/// replaced, not only a leading one. The mapping keeps its own CreationDate.
 		/// </summary>
 		public virtual void Insert(tbl_WorkingFolderRow value, string SrcProjectName, string DestProjectName)
 		{
@@ -168,7 +167,7 @@ namespace PelteMex.Data.CodeDB
 			AddParameter(cmd, "ServerItem", value.ServerItem.Replace(SrcProjectName, DestProjectName));
 			AddParameter(cmd, "LocalItem", value.LocalItem);
 			AddParameter(cmd, "MappingType", value.MappingType);
-			AddParameter(cmd, "CreationDate", DateTime.Now.ToUniversalTime());
+			AddParameter(cmd, "CreationDate", value.CreationDate);
 			AddParameter(cmd, "Depth", value.Depth);
 			cmd.ExecuteNonQuery();
 		}
