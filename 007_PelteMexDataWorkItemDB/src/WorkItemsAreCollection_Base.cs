@@ -151,11 +151,7 @@ namespace PelteMex.Data.WorkItemDB
             myConnection.Open();
             //SQL snippet that returns the information you 
             //need from the database 
-            String strSQL = "SELECT * FROM [dbo].[WorkItemsAre]";
-            if (null != whereSql && 0 < whereSql.Length)
-                strSQL += " WHERE " + whereSql;
-            if (null != orderBySql && 0 < orderBySql.Length)
-                strSQL += " order by " + orderBySql;
+            String strSQL = CreateGetCommand(whereSql, orderBySql).CommandText;
             
             //create a new data adaptor to connect to the database 
             using (SqlDataAdapter myAdapter = new SqlDataAdapter(strSQL, myConnection))

@@ -223,8 +223,8 @@ namespace PelteMex.Data.WorkItemDB
         public virtual DataTable GetAsDataTable(string whereSql
             , string orderBySql, string Server)
         {
-            // The result is a separate table named WorkItemsWere; an empty whereSql or orderBySql
-            // is left out, as in CreateGetCommand.
+            // The result is a separate table named WorkItemsWere, read with the query that
+            // CreateGetCommand builds.
             DataTable returned = new DataTable("WorkItemsWere");
 
             using (SqlConnection conn = new SqlConnection())
@@ -236,15 +236,7 @@ namespace PelteMex.Data.WorkItemDB
 
             conn.Open();
 
-            string sql = "SELECT * FROM [dbo].[WorkItemsWere]";
-            if (null != whereSql && 0 < whereSql.Length)
-            {
-                sql += @" WHERE " + whereSql;
-            }
-            if (null != orderBySql && 0 < orderBySql.Length)
-            {
-                sql += @" ORDER BY " + orderBySql;
-            }
+            string sql = CreateGetCommand(whereSql, orderBySql).CommandText;
 
             using (SqlDataAdapter adapter = new SqlDataAdapter(sql, conn))
             {
