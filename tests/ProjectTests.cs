@@ -34,13 +34,14 @@ namespace TFSDataManager.Tests
         public void ProjectDetailsGiveServerSiteAndStructureAndNullForAnUnknownName()
         {
             TestProject p = TestProjects.Create("TFSAPP", TestProjects.NewName("Info"));
+            TestProjects.Create("TFSAPP", TestProjects.NewName("Other"));
 
             TFSProjectInfo info = new BackupProject().GetProjectInfo(p.Name.ToUpperInvariant(), "TFSAPP");
             Assert.Equal(p.Name, info.Name);
             Assert.Equal(new Uri(p.Uri), info.Location);
             Assert.Equal("tfsapp", info.Server);
             Assert.Equal(new Uri(p.SiteUrl), info.WSS);
-            Assert.Equal(new[] { "Area", "Iteration" }, info.Structure.NodeInfo.Select("ProjectUri = '" + p.Uri + "'").Select(n => (string)n["Name"]).OrderBy(n => n));
+            Assert.Equal(new[] { "Area", "Iteration" }, info.Structure.NodeInfo.Select().Select(n => (string)n["Name"]).OrderBy(n => n));
             Assert.Contains(p.Name, new RestoreProject().GetProjects("TFSAPP").Select(i => i.Name));
             Assert.Equal(p.Uri, new RestoreProject().GetProject(p.Name, "TFSAPP").Location.ToString());
 

@@ -2183,11 +2183,12 @@ namespace PelteMex.TFS.Management
                 NodeInfo[] nodes;
                 projects = css.ListAllProjects();
                 TFSProjectInfo projectDetail;
-                PelteMex.TFS.Management.Data.ProjectStructure dataset = new PelteMex.TFS.Management.Data.ProjectStructure();
+                PelteMex.TFS.Management.Data.ProjectStructure dataset;
                 String TFSDataTierName;
 
                 foreach (ProjectInfo project in projects)
                 {
+                    dataset = new PelteMex.TFS.Management.Data.ProjectStructure();
                     TFSDataTierName = GetTFSDataTierName(serverName);
 
                     projectDetail = new TFSProjectInfo(project, TFSDataTierName);
